@@ -1,0 +1,7 @@
+namespace VelvaVan.Data.Models.Web.Requests.TrackRequests;
+/// <summary>
+/// Has no members, so it serializes to an empty JSON object, {}.
+/// </summary>
+public record TrackDirectSearchRequest
+{
+}

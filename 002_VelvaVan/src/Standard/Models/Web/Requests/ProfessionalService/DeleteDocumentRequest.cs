@@ -1,0 +1,17 @@
+using Newtonsoft.Json;
+using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
+using VelvaVan.Standard.Models.Web.Requests.ProfessionalService.Interfaces;
+using Pelvilix.VelvaVan.Models.Web.Requests.Bases;
+
+namespace VelvaVan.Standard.Models.Web.Requests.ProfessionalService
+{
+    /// <summary>
+    /// Has no properties, so it serializes as an empty object.
+    /// </summary>
+    public class DeleteDocumentRequest
+    {
+        public DeleteDocumentRequest()
+        {
+        }
+    }
+}

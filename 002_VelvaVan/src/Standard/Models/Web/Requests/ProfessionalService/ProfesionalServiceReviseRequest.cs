@@ -1,0 +1,16 @@
+using static VelvaVan.Standard.Constants.CatalogItems.Yes;
+using static VelvaVan.Standard.Constants.CatalogItems.YesNo;
+
+namespace VelvaVan.Standard.Models.Web.Requests.ProfessionalService
+{
+    /// <summary>
+    /// Has no fields, so it always serializes as an empty object.
+    /// </summary>
+    public class ProfesionalServiceReviseRequest
+    {
+        public ProfesionalServiceReviseRequest()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using VelvaVan.Standard.Models.App.Entities;
+using Newtonsoft.Json;
+
+namespace VelvaVan.Standard.Models.Web.Responses.ProfessionalServices
+{
+    /// <summary>
+    /// Revision form request with the user and customer it was filled for.
+    /// </summary>
+    public class RevisionDataContext : VelvaVan.Standard.Models.Web.Requests.ProfessionalService.RevisionFormRequest
+    {
+        [JsonProperty("user")]
+        public Person User { get; set; }
+
+        [JsonProperty("customerContext")]
+        public App.Models.Customer CustomerContext { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using VelvaVan.UI.ActionResults;
+using VelvaVan.UI.ViewModels.Strategies;
+using VelvaVan.UI.Views.Strategies;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace VelvaVan.UI.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class GSView : BaseApplicationPage<ViewModels.GuidedSearchViewModel>, IGuidedSearchView, Pelvilix.Services.Contracts.IView
+    {
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace VelvaVan.UI.Views
+{
+	public partial class ManageAssetsPage : BaseApplicationPage<VelvaVan.UI.ViewModels.ManageAssetsPageViewModel>
+	{
+	}
+}

@@ -1,0 +1,44 @@
+using VelvaVan.Core.Api;
+using VelvaVan.Core.Constants;
+using VelvaVan.Core.Extensions;
+using VelvaVan.Core.Interfaces;
+using VelvaVan.Standard.Models.App;
+using VelvaVan.Standard.Models.App.Enums;
+using VelvaVan.UI.ViewModels;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Pelvilix.Enums;
+using Pelvilix.MVVM.Extensions;
+using Pelvilix.MVVM.Views.Pages;
+using Pelvilix.MVVM.Views.Pages.Native;
+using Pelvilix.MVVM.Views.Texts.Label;
+
+namespace VelvaVan.UI.Views
+{
+	/// <summary>
+	/// No connection page
+	/// </summary>
+	[XamlFilePath("Views/NoConnection/NoConnectionPage.xaml")]
+	public partial class NoConnectionPage : BaseApplicationPage<NoConnectionViewModel>
+	{
+		#region Lifecycle
+		/// <summary>
+		/// Constructor
+		/// </summary>
+		public NoConnectionPage() : base(false, true, true, false, double.MinValue, true) => InitializeComponent();
+		#endregion
+
+		#region Methods
+		/// <summary>
+		/// Execute a command
+		/// </summary>
+		/// <param name="command">command</param>
+		/// <param name="customCommand">Current View custom command</param>
+		/// <param name="parameters">Parameters</param>
+		protected override void CommandExecutedProtected(enCommand command, enCustomCommand customCommand, dynamic parameters = null)
+		{
+			
+		}
+        #endregion
+    }
+}

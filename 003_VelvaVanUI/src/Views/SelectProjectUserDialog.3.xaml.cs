@@ -1,0 +1,12 @@
+using VelvaVan.UI.ViewModels;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Pelvilix.MVVM.Views.Controls;
+
+namespace VelvaVan.UI.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SelectProjectUserDialog : BaseApplicationPage<SelectProjectUserDialogViewModel>, ISelectProjectUserDialogView
+    {
+    }
+}

@@ -1,0 +1,15 @@
+namespace VelvaVan.UI.Views
+{
+    using VelvaVan.UI.ViewModels;
+    using Pelvilix.MVVM.ViewModels;
+    using FFImageLoading.Forms;
+    using FFImageLoading.Transformations;
+    using Xamarin.Forms;
+    using Xamarin.Forms.Xaml;
+    using VelvaVan.UI.Contracts.Views;
+
+    [XamlFilePath("Views/Projects/SelectProjectUserDialog.xaml")]
+    public partial class SelectProjectUserDialog : BaseApplicationPage<SelectProjectUserDialogViewModel>, ISelectProjectUserDialogView
+    {
+    }
+}

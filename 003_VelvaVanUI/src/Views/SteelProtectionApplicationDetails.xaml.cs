@@ -1,0 +1,17 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Pelvilix.MVVM.Extensions;
+using VelvaVan.Core.Constants;
+
+namespace VelvaVan.UI.Views
+{
+    [XamlFilePath("Views/JALLALIA/EJ/SteelProtectionApplicationDetails.xaml")]
+    public partial class SteelProtectionApplicationDetails : ScrollView
+    {
+        public SteelProtectionApplicationDetails()
+        {
+            // Builds the XAML tree; the fields bind to the inherited BindingContext.
+            InitializeComponent();
+        }
+    }
+}

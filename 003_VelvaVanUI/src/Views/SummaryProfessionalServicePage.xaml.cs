@@ -1,0 +1,28 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using VelvaVan.UI.ViewModels;
+using VelvaVan.UI.Core;
+using Pelvilix.MVVM.Views.Controls;
+using Pelvilix.MVVM.Extensions;
+using VelvaVan.UI.Core.Extensions;
+using VelvaVan.Core.Constants;
+using VelvaVan.UI.ViewModels.SetEJRequest.Summary;
+using Pelvilix.MVVM.Models;
+
+namespace VelvaVan.UI.Views
+{
+    /// <summary>
+    /// Page to display request overview
+    /// </summary>
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SummaryProfessionalServicePage : BaseApplicationPage<SummaryProfessionalServiceViewModel>
+    {
+
+        public SummaryProfessionalServicePage()
+        {
+            // Builds the XAML layout, whose compiled bindings expect PreviousCommand,
+            // RepeatCommand and NewEJRequestCommand on SummaryProfessionalServiceViewModel.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Pelvilix.Data.Models;
+using Pelvilix.Enums;
+
+namespace Pelvilix.MVVM.ViewModels
+{
+    public partial class BasePopupViewModel : BasePopupViewModel<PopupInfo, enCommand>
+    {
+    }
+}
