@@ -22,29 +22,22 @@ namespace VelvaVan.UI.Converters
 
             switch (documentType)
             {
-                case enDocumentType.pdf:
+                case enDocumentType.Pdf:
                     iconName = Icons.csPDF_ICON;
                     break;
-                case enDocumentType.xlsx:
+                case enDocumentType.Excel:
                     iconName = Icons.csEXCEL_ICON;
                     break;
-                case enDocumentType.docx:
+                case enDocumentType.Word:
                     iconName = Icons.csWORD_ICON;
                     break;
-                case enDocumentType.html:
+                case enDocumentType.Html:
                     iconName = Icons.csHTML_ICON;
                     break;
-                // Images, plain text, logs and XML have no icon of their own and share the generic
+                // Pictures and files of no known kind have no icon of their own and share the generic
                 // document icon.
-                case enDocumentType.jpg:
-                case enDocumentType.png:
-                case enDocumentType.bmp:
-                case enDocumentType.tif:
-                case enDocumentType.tiff:
-                case enDocumentType.gif:
-                case enDocumentType.txt:
-                case enDocumentType.log:
-                case enDocumentType.xml:
+                case enDocumentType.Picture:
+                case enDocumentType.Other:
                     iconName = Icons.csDOCUMENT_ICON;
                     break;
             }

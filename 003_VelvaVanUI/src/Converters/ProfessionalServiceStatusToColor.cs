@@ -32,7 +32,7 @@ namespace VelvaVan.UI.Converters
         Dictionary<enProfessionalServiceStatus, Color> _statusColorDictionary = new()
         {
             { enProfessionalServiceStatus.Cancelled, GetAppColor("keyProfessionalServiceStatusColorCancelled") },
-            { enProfessionalServiceStatus.Completed, GetAppColor("keyProfessionalServiceStatusColorCompleted") },
+            { enProfessionalServiceStatus.Complete, GetAppColor("keyProfessionalServiceStatusColorCompleted") },
             { enProfessionalServiceStatus.Draft, GetAppColor("keyProfessionalServiceStatusColorDraft") },
             { enProfessionalServiceStatus.InfoNeeded, GetAppColor("keyProfessionalServiceStatusColorInfoNeeded") },
             { enProfessionalServiceStatus.Initial, GetAppColor("keyProfessionalServiceStatusColorInitial") },

@@ -84,7 +84,7 @@ namespace VelvaVan.UI.ViewModels
 			set => SetProperty(ref _Accessibilities, value);
 		}
 
-		public string AccessiblityLabel => _translateExtensionService.Translate(ApplicationType == enApplicationType.EJPenetration
+		public string AccessiblityLabel => _translateExtensionService.Translate(ApplicationType == enApplicationType.Penetration
 			 ? "ej.create.access_for_installation_penetrant"
 			 : "ej.create.access_for_installation_joint");
 

@@ -142,19 +142,19 @@ namespace VelvaVan.UI.ViewModels
         {
             // The service type is stored in a field because the dialog callback OnSelectProject
             // reads it later.
-            _profServiceType = enProfessionalServicesType.RetainerServices;
+            _profServiceType = enProfessionalServicesType.Question;
             return NavigateToSelectProjects();
         }
 
         Task OnRevisionEJCommand()
         {
-            _profServiceType = enProfessionalServicesType.RevisingEngineringJudgment;
+            _profServiceType = enProfessionalServicesType.RevisionEJ;
             return NavigateToSelectProjects();
         }
 
         Task HandleEJCommand()
         {
-            _profServiceType = enProfessionalServicesType.EngineeringJudgment;
+            _profServiceType = enProfessionalServicesType.EJ;
             return NavigateToSelectProjects();
         }
 

@@ -178,14 +178,14 @@ namespace VelvaVan.UI.ViewModels
             // because the map holds references to them.
             _controlData = new Dictionary<int, Dictionary<int, ProfServiceControlBaseViewModel>>()
             {
-                { CreateKey(enProfessionalServicesType.Ej, enApplicationType.None), profDictionaryEJPNW },
-                { CreateKey(enProfessionalServicesType.Ej, enApplicationType.Penetration), profDictionaryEJPNW },
-                { CreateKey(enProfessionalServicesType.Ej, enApplicationType.Joint), profDictionaryEJPNW },
-                { CreateKey(enProfessionalServicesType.Ej, enApplicationType.CurtainWall), profDictionaryEJPNW },
-                { CreateKey(enProfessionalServicesType.Ej, enApplicationType.Endo_Shield), profDictionaryER },
-                { CreateKey(enProfessionalServicesType.Ej, enApplicationType.Steel_Protection), profDictionaryTC },
-                { CreateKey(enProfessionalServicesType.Revision, enApplicationType.None), profDictionaryCA },
-                { CreateKey(enProfessionalServicesType.Questions, enApplicationType.None), profDictionaryCA }
+                { CreateKey(enProfessionalServicesType.EJ, enApplicationType.None), profDictionaryEJPNW },
+                { CreateKey(enProfessionalServicesType.EJ, enApplicationType.Penetration), profDictionaryEJPNW },
+                { CreateKey(enProfessionalServicesType.EJ, enApplicationType.Joint), profDictionaryEJPNW },
+                { CreateKey(enProfessionalServicesType.EJ, enApplicationType.CurtainWall), profDictionaryEJPNW },
+                { CreateKey(enProfessionalServicesType.EJ, enApplicationType.EndoShield), profDictionaryER },
+                { CreateKey(enProfessionalServicesType.EJ, enApplicationType.SteelProtection), profDictionaryTC },
+                { CreateKey(enProfessionalServicesType.RevisionEJ, enApplicationType.None), profDictionaryCA },
+                { CreateKey(enProfessionalServicesType.Question, enApplicationType.None), profDictionaryCA }
             };
 
             // Step order must match the indexes yielded by GetInitialStepsCollection. Other code
@@ -377,11 +377,11 @@ namespace VelvaVan.UI.ViewModels
             {
                 // Applies only to the step-5 details page of the Penetration, Joint and
                 // CurtainWall flows.
-                if (PSType == enProfessionalServicesType.Ej && ApplicationType != enApplicationType.Endo_Shield && StepIndex == 5)
+                if (PSType == enProfessionalServicesType.EJ && ApplicationType != enApplicationType.EndoShield && StepIndex == 5)
                 {
                     // The Penetration key is used for all three types because they share one step
                     // dictionary.
-                    var dic = _controlData[CreateKey(enProfessionalServicesType.Ej, enApplicationType.Penetration)];
+                    var dic = _controlData[CreateKey(enProfessionalServicesType.EJ, enApplicationType.Penetration)];
                     if (dic[StepIndex] is ApplicationTypeDetailsViewModel control &&
                         (control.SelectedPenetrationType != null && control.SelectedPenetrationType.Option == "ej.create.membrane"))
                     {
@@ -451,7 +451,7 @@ namespace VelvaVan.UI.ViewModels
                 var psInfo = Model.ActionState == enAction.Duplicate ? Model.ProfessionalServiceInfo : null;
                 switch (PSType)
                 {
-                    case enProfessionalServicesType.Ej:
+                    case enProfessionalServicesType.EJ:
                         switch (ApplicationType)
                         {
                             case enApplicationType.Penetration:
@@ -463,20 +463,20 @@ namespace VelvaVan.UI.ViewModels
                             case enApplicationType.CurtainWall:
                                 result = await _professionalService.PostProfService(_profService as CurtainWallEJ, psInfo);
                                 break;
-                            case enApplicationType.Endo_Shield:
+                            case enApplicationType.EndoShield:
                                 result = await _professionalService.PostProfService(_profService as EndoShieldEJ, psInfo);
                                 break;
-                            case enApplicationType.Steel_Protection:
+                            case enApplicationType.SteelProtection:
                                 result = await _professionalService.PostProfService(_profService as SteelProtectionEJ, psInfo);
                                 break;
                         }
                         break;
 
-                    case enProfessionalServicesType.Questions:
+                    case enProfessionalServicesType.Question:
                         result = await _professionalService.PostProfService(_profService as Question, psInfo);
                         break;
 
-                    case enProfessionalServicesType.Revision:
+                    case enProfessionalServicesType.RevisionEJ:
                         result = await _professionalService.PostProfService(_profService as RevisionEJ, psInfo);
                         break;
                 }
@@ -520,7 +520,7 @@ namespace VelvaVan.UI.ViewModels
 
                 switch (PSType)
                 {
-                    case enProfessionalServicesType.Ej:
+                    case enProfessionalServicesType.EJ:
                         switch (ApplicationType)
                         {
                             case enApplicationType.Penetration:
@@ -532,20 +532,20 @@ namespace VelvaVan.UI.ViewModels
                             case enApplicationType.CurtainWall:
                                 result = await _professionalService.PostInitialFormProfService(_profService as CurtainWallEJ);
                                 break;
-                            case enApplicationType.Endo_Shield:
+                            case enApplicationType.EndoShield:
                                 result = await _professionalService.PostInitialFormProfService(_profService as EndoShieldEJ);
                                 break;
-                            case enApplicationType.Steel_Protection:
+                            case enApplicationType.SteelProtection:
                                 result = await _professionalService.PostInitialFormProfService(_profService as SteelProtectionEJ);
                                 break;
                         }
                         break;
 
-                    case enProfessionalServicesType.Questions:
+                    case enProfessionalServicesType.Question:
                         result = await _professionalService.PostInitialFormProfService(_profService as Question);
                         break;
 
-                    case enProfessionalServicesType.Revision:
+                    case enProfessionalServicesType.RevisionEJ:
                         result = await _professionalService.PostInitialFormProfService(_profService as RevisionEJ);
                         break;
                 }
@@ -588,7 +588,7 @@ namespace VelvaVan.UI.ViewModels
             {
                 switch (PSType)
                 {
-                    case enProfessionalServicesType.Ej:
+                    case enProfessionalServicesType.EJ:
 
                         switch (ApplicationType)
                         {
@@ -674,7 +674,7 @@ namespace VelvaVan.UI.ViewModels
 
                                 return penetration;
 
-                            case enApplicationType.Endo_Shield:
+                            case enApplicationType.EndoShield:
                                 EndoShieldEJ endoShield = new EndoShieldEJ();
                                 FillProfServiceData(_profServiceInfo);
                                 endoShield.ProfessionalServiceInfo = _profServiceInfo;
@@ -782,7 +782,7 @@ namespace VelvaVan.UI.ViewModels
 
                                 return joint;
 
-                            case enApplicationType.Steel_Protection:
+                            case enApplicationType.SteelProtection:
                                 SteelProtectionEJ steelProtection = new SteelProtectionEJ();
                                 FillProfServiceData(_profServiceInfo);
                                 steelProtection.ProfessionalServiceInfo = _profServiceInfo;
@@ -805,7 +805,7 @@ namespace VelvaVan.UI.ViewModels
 
                         break;
 
-                    case enProfessionalServicesType.Questions:
+                    case enProfessionalServicesType.Question:
                         FillProfServiceData(_profServiceInfo);
 
                         var question = new Question
@@ -816,7 +816,7 @@ namespace VelvaVan.UI.ViewModels
 
                         return question;
 
-                    case enProfessionalServicesType.Revision:
+                    case enProfessionalServicesType.RevisionEJ:
                         RevisionEJ revision = new RevisionEJ();
                         FillProfServiceData(_profServiceInfo);
                         revision.ProfessionalServiceInfo = _profServiceInfo;
@@ -1095,12 +1095,12 @@ namespace VelvaVan.UI.ViewModels
 
             if (professionalServiceBase is EndoShieldEJ)
             {
-                ApplicationType = enApplicationType.Endo_Shield;
+                ApplicationType = enApplicationType.EndoShield;
             }
 
             if (professionalServiceBase is SteelProtectionEJ)
             {
-                ApplicationType = enApplicationType.Steel_Protection;
+                ApplicationType = enApplicationType.SteelProtection;
             }
         }
 
@@ -1131,15 +1131,15 @@ namespace VelvaVan.UI.ViewModels
 
             switch (PSType)
             {
-                case enProfessionalServicesType.Ej:
+                case enProfessionalServicesType.EJ:
                     FillEjViewModels();
                     break;
 
-                case enProfessionalServicesType.Revision:
+                case enProfessionalServicesType.RevisionEJ:
                     ContactInformationVm.IsRevision = true;
                     break;
 
-                case enProfessionalServicesType.Questions:
+                case enProfessionalServicesType.Question:
                     AdditionalCommentVm.IsQuestion = true;
                     break;
             }
@@ -1149,11 +1149,11 @@ namespace VelvaVan.UI.ViewModels
             await base.OnNavigatedProtectedWithModel(p);
             // Reset to Penetration for Ej and None otherwise. A duplicate then overrides it below
             // with the copied request's type.
-            ApplicationType = PSType == enProfessionalServicesType.Ej ? enApplicationType.Penetration : enApplicationType.None;
+            ApplicationType = PSType == enProfessionalServicesType.EJ ? enApplicationType.Penetration : enApplicationType.None;
 
             PopulateContactInformation();
 
-            if ((p.ActionState == enAction.Duplicate) && (p.ProfessionalServiceType == enProfessionalServicesType.Ej))
+            if ((p.ActionState == enAction.Duplicate) && (p.ProfessionalServiceType == enProfessionalServicesType.EJ))
             {
                 FillDataFromDuplicate(p.ProfessionalServiceInfo.ProfessionalServiceBaseObject);
             }
@@ -1268,8 +1268,8 @@ namespace VelvaVan.UI.ViewModels
         {
             switch (PSType)
             {
-                case enProfessionalServicesType.Ej:
-                    if (ApplicationType == enApplicationType.Steel_Protection)
+                case enProfessionalServicesType.EJ:
+                    if (ApplicationType == enApplicationType.SteelProtection)
                     {
                         yield return new StepItemViewModel() { Index = 1, DisplayName = _translateExtensionService.Translate("ej.create.mob_contact_information") };
                         yield return new StepItemViewModel() { Index = 2, DisplayName = _translateExtensionService.Translate("ej.create.assembly_details") };
@@ -1280,7 +1280,7 @@ namespace VelvaVan.UI.ViewModels
                         yield return new StepItemViewModel() { Index = 7, DisplayName = _translateExtensionService.Translate("ej.steps.review_submit.name") };
                     }
 
-                    else if (ApplicationType != enApplicationType.Endo_Shield)
+                    else if (ApplicationType != enApplicationType.EndoShield)
                     {
                         // For Penetration, Joint and CurtainWall, the step names come from the
                         // form data. Their count is expected to match the seven controls
@@ -1302,13 +1302,13 @@ namespace VelvaVan.UI.ViewModels
                     }
                     break;
 
-                case enProfessionalServicesType.Questions:
+                case enProfessionalServicesType.Question:
                     yield return new StepItemViewModel() { Index = 1, DisplayName = _translateExtensionService.Translate("services.tickets.questions") };
                     yield return new StepItemViewModel() { Index = 2, DisplayName = _translateExtensionService.Translate("ej.create.comments") };
                     yield return new StepItemViewModel() { Index = 3, DisplayName = _translateExtensionService.Translate("ej.steps.review_submit.name") };
                     break;
 
-                case enProfessionalServicesType.Revision:
+                case enProfessionalServicesType.RevisionEJ:
                     yield return new StepItemViewModel() { Index = 1, DisplayName = _translateExtensionService.Translate("services.tickets.ej_revision") };
                     yield return new StepItemViewModel() { Index = 2, DisplayName = _translateExtensionService.Translate("ej.create.additional_comments") };
                     yield return new StepItemViewModel() { Index = 3, DisplayName = _translateExtensionService.Translate("ej.steps.review_submit.name") };
@@ -1342,7 +1342,7 @@ namespace VelvaVan.UI.ViewModels
                 {
                     // A duplicate switched to another application type drops the old typed object.
                     // Only the F rating value carries over to the new type.
-                    if (Model.ActionState == enAction.Duplicate && Model.ProfessionalServiceType == enProfessionalServicesType.Ej
+                    if (Model.ActionState == enAction.Duplicate && Model.ProfessionalServiceType == enProfessionalServicesType.EJ
                         && ApplicationType != detailViewModel.SelectedApplicationType.ApplicationType)
                     {
                         // change application type
@@ -1371,13 +1371,13 @@ namespace VelvaVan.UI.ViewModels
                                 Model.ProfessionalServiceInfo.PenetrationObject = null;
                                 break;
 
-                            case enApplicationType.Endo_Shield:
+                            case enApplicationType.EndoShield:
                                 fRatingValue = Model.ProfessionalServiceInfo.EndoShieldObject.EndoShieldFRating;
                                 Model.ProfessionalServiceInfo = Model.ProfessionalServiceInfo.Duplicate();
                                 Model.ProfessionalServiceInfo.EndoShieldObject = null;
                                 break;
 
-                            case enApplicationType.Steel_Protection:
+                            case enApplicationType.SteelProtection:
                                 fRatingValue = Model.ProfessionalServiceInfo.SteelProtectionObject.SteelProtectionRating;
                                 Model.ProfessionalServiceInfo = Model.ProfessionalServiceInfo.Duplicate();
                                 Model.ProfessionalServiceInfo.SteelProtectionObject = null;
@@ -1472,7 +1472,7 @@ namespace VelvaVan.UI.ViewModels
                                     break;
                                 }
 
-                            case enApplicationType.Endo_Shield:
+                            case enApplicationType.EndoShield:
                                 {
                                     var endoShield = new EndoShieldEJ();
 
@@ -1494,7 +1494,7 @@ namespace VelvaVan.UI.ViewModels
                                     break;
                                 }
 
-                            case enApplicationType.Steel_Protection:
+                            case enApplicationType.SteelProtection:
                                 {
                                     var steelProtection = new SteelProtectionEJ();
 
@@ -1534,13 +1534,13 @@ namespace VelvaVan.UI.ViewModels
 
             base.ChangeSteps();
 
-            if (PSType == enProfessionalServicesType.Ej)
+            if (PSType == enProfessionalServicesType.EJ)
             {
                 // Steps is zero-based here, so Steps[4] is the step with Index 5. It is renamed to
                 // the details page for the current type.
-                if (StepIndex == 4 && ApplicationType != enApplicationType.Endo_Shield)
+                if (StepIndex == 4 && ApplicationType != enApplicationType.EndoShield)
                 {
-                    if (ApplicationType != enApplicationType.Endo_Shield && ApplicationType != enApplicationType.Steel_Protection)
+                    if (ApplicationType != enApplicationType.EndoShield && ApplicationType != enApplicationType.SteelProtection)
                     {
                         Steps[4].DisplayName = _translateExtensionService.Translate(ApplicationType == enApplicationType.Penetration ? "ej.create.penetration_details" :
                                                                                     ApplicationType == enApplicationType.Joint ? "ej.create.joint_details" : "ej.create.curtain_wall_details");
@@ -1623,7 +1623,7 @@ namespace VelvaVan.UI.ViewModels
 
                     await _navigationService.PopAsync(1, false);                                                                                           // manage project information
 
-                    if (PSType == enProfessionalServicesType.Ej)
+                    if (PSType == enProfessionalServicesType.EJ)
                     {
                         await _navigationService.Navigate("csSummaryProfessionalServiceView", new CreateProfessionalServiceArgs(enAction.Duplicate, PSType, _selectedProject, _profServiceInfo), false);
                     }

@@ -143,7 +143,7 @@ namespace VelvaVan.UI.ViewModels
             {
                 // The wizard page is popped before the new project is opened.
                 await _navigationService.PopAsync(1, true);
-                _commandsBus.RaiseCommand(enCustomCommand.OpenProject, project);
+                _commandsBus.RaiseCommand(enCustomCommand.ProjectCreated, project);
             }
         }
 

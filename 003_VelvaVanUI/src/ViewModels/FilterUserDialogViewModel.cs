@@ -108,9 +108,9 @@ namespace VelvaVan.UI.ViewModels
             {
                 PSStatusFilterItems.Add(new FilterItemViewModel { FilterItem = new DialogFilterItem { Id = 6, Translation = _translateExtensionService.Translate("project_page.tickets.state.ej.In Progress"), Status = enProfessionalServiceStatus.InProgress } });
             }
-            if (Model.InputFilters.Item3.Contains((int)enProfessionalServiceStatus.Completed))
+            if (Model.InputFilters.Item3.Contains((int)enProfessionalServiceStatus.Complete))
             {
-                PSStatusFilterItems.Add(new FilterItemViewModel { FilterItem = new DialogFilterItem { Id = 7, Translation = _translateExtensionService.Translate("project_page.tickets.state.ej.Complete"), Status = enProfessionalServiceStatus.Completed } });
+                PSStatusFilterItems.Add(new FilterItemViewModel { FilterItem = new DialogFilterItem { Id = 7, Translation = _translateExtensionService.Translate("project_page.tickets.state.ej.Complete"), Status = enProfessionalServiceStatus.Complete } });
             }
 
             if (Model.InputFilters.Item3.Contains((int)enProfessionalServiceStatus.InfoNeeded))
@@ -128,9 +128,9 @@ namespace VelvaVan.UI.ViewModels
                 PSStatusFilterItems.Add(new FilterItemViewModel { FilterItem = new DialogFilterItem { Id = 1, Translation = _translateExtensionService.Translate("project_page.tickets.state.ej.Initial"), Status = enProfessionalServiceStatus.Initial } });
             }
 
-            if (Model.InputFilters.Item3.Contains((int)enProfessionalServiceStatus.InitialRequested))
+            if (Model.InputFilters.Item3.Contains((int)enProfessionalServiceStatus.InitialRequest))
             {
-                PSStatusFilterItems.Add(new FilterItemViewModel { FilterItem = new DialogFilterItem { Id = 9, Translation = _translateExtensionService.Translate("project_page.tickets.state.ej.Initial Request"), Status = enProfessionalServiceStatus.InitialRequested } });
+                PSStatusFilterItems.Add(new FilterItemViewModel { FilterItem = new DialogFilterItem { Id = 9, Translation = _translateExtensionService.Translate("project_page.tickets.state.ej.Initial Request"), Status = enProfessionalServiceStatus.InitialRequest } });
             }
 
             if (Model.InputFilters.Item3.Contains((int)enProfessionalServiceStatus.Received))

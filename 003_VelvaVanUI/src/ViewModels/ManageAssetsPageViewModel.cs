@@ -57,7 +57,7 @@ namespace VelvaVan.UI.ViewModels
         /// OnOkSelectSortByPopUp compare against it to decide whether the sort indicator shows the
         /// default.
         /// </summary>
-        protected readonly enSortType _SortSolutionsByDefault = enSortType.LatestModifiedDate;
+        protected readonly enSortType _SortSolutionsByDefault = enSortType.lastModifiedOn;
 
         /// <summary>
         /// Snapshot of the solutions being assigned. It is set just before the project dialog opens
@@ -515,7 +515,7 @@ namespace VelvaVan.UI.ViewModels
                 new DialogAction { Translation = _translateExtensionService.Translate("FilterNameZA"), Id = (int)enSortType.NameDesc },
                 new DialogAction
                 {
-                    Translation = _translateExtensionService.Translate("fs_mobile.csDateModified"), Id = (int)enSortType.LatestModifiedDate,
+                    Translation = _translateExtensionService.Translate("fs_mobile.csDateModified"), Id = (int)enSortType.lastModifiedOn,
                 }
             });
 
@@ -884,7 +884,7 @@ namespace VelvaVan.UI.ViewModels
                     case enSortType.NameAsc:
                         solutions = solutions.OrderBy(x => x.name).ToList();
                         break;
-                    case enSortType.LatestModifiedDate:
+                    case enSortType.lastModifiedOn:
                         // This changes the cached solutions themselves: a ModifiedAt earlier than
                         // CreatedAt is raised to CreatedAt, so never-edited items sort by their
                         // creation time.

@@ -272,13 +272,13 @@ namespace VelvaVan.UI.ViewModels
             base.IsBusy = this._synchronizationService.IsItemBeingInSynchronization(model);
             // Duplicate is shown for every EJ request, but for curtain wall requests only once
             // they are COMPLETE or RECEIVED.
-            this.IsDuplicateVisible = (base.IsVisible && (model.ProfessionalServiceType == enProfessionalServicesType.EJ || (model.ProfessionalServiceType == enProfessionalServicesType.CurtainWall && (model.Status == enProfessionalServiceStatus.COMPLETE || model.Status == enProfessionalServiceStatus.RECEIVED))));
+            this.IsDuplicateVisible = (base.IsVisible && (model.ProfessionalServiceType == enProfessionalServicesType.EJ || (model.ProfessionalServiceType == enProfessionalServicesType.CurtainWall && (model.Status == enProfessionalServiceStatus.Complete || model.Status == enProfessionalServiceStatus.Received))));
             // Resend applies only to EXTERNAL_ERROR requests of the EJ, curtain wall or LBS types.
-            this.IsResendVisible = (base.IsVisible && (model.ProfessionalServiceType == enProfessionalServicesType.EJ || model.ProfessionalServiceType == enProfessionalServicesType.CurtainWall || model.ProfessionalServiceType == enProfessionalServicesType.LBS) && model.Status == enProfessionalServiceStatus.EXTERNAL_ERROR);
+            this.IsResendVisible = (base.IsVisible && (model.ProfessionalServiceType == enProfessionalServicesType.EJ || model.ProfessionalServiceType == enProfessionalServicesType.CurtainWall || model.ProfessionalServiceType == enProfessionalServicesType.LBS) && model.Status == enProfessionalServiceStatus.ExternalError);
             bool isReviseVisible;
             // Revise needs a completed, duplicable request whose project is either absent or still
             // in editing.
-            if (this.IsDuplicateVisible && model.Status == enProfessionalServiceStatus.COMPLETE)
+            if (this.IsDuplicateVisible && model.Status == enProfessionalServiceStatus.Complete)
             {
                 Project projectInstance = model.ProjectInstance;
                 isReviseVisible = (projectInstance == null || projectInstance.Editing);
@@ -291,11 +291,11 @@ namespace VelvaVan.UI.ViewModels
             bool isCopyVisible;
             // A completed EJ request can always be copied; any other completed request never can,
             // and an unfinished one only while its project is absent or in editing.
-            if (model.Status == enProfessionalServiceStatus.COMPLETE && model.ProfessionalServiceType == enProfessionalServicesType.EJ)
+            if (model.Status == enProfessionalServiceStatus.Complete && model.ProfessionalServiceType == enProfessionalServicesType.EJ)
             {
                 isCopyVisible = true;
             }
-            else if (model.Status != enProfessionalServiceStatus.COMPLETE)
+            else if (model.Status != enProfessionalServiceStatus.Complete)
             {
                 Project projectInstance2 = model.ProjectInstance;
                 isCopyVisible = (projectInstance2 == null || projectInstance2.Editing);
@@ -412,28 +412,28 @@ namespace VelvaVan.UI.ViewModels
             double widthPercent;
             switch (base.Model.Status)
             {
-                case enProfessionalServiceStatus.CANCELLED:
+                case enProfessionalServiceStatus.Cancelled:
                     widthPercent = 0.2;
                     break;
-                case enProfessionalServiceStatus.COMPLETE:
+                case enProfessionalServiceStatus.Complete:
                     widthPercent = (this._settingsService.UserLanguage == Pelvilix.Enums.enLanguage.Italian ? 0.21 : 0.2);
                     break;
-                case enProfessionalServiceStatus.DRAFT:
+                case enProfessionalServiceStatus.Draft:
                     widthPercent = 0.14;
                     break;
-                case enProfessionalServiceStatus.INFO_NEEDED:
+                case enProfessionalServiceStatus.InfoNeeded:
                     widthPercent = (this._settingsService.UserLanguage == Pelvilix.Enums.enLanguage.Italian ? 0.34 : 0.23);
                     break;
-                case enProfessionalServiceStatus.EXTERNAL_ERROR:
+                case enProfessionalServiceStatus.ExternalError:
                     widthPercent = (this._settingsService.UserLanguage == Pelvilix.Enums.enLanguage.Italian ? 0.34 : 0.23);
                     break;
-                case enProfessionalServiceStatus.INITIAL:
+                case enProfessionalServiceStatus.Initial:
                     widthPercent = 0.16;
                     break;
-                case enProfessionalServiceStatus.INITIAL_REQUEST:
+                case enProfessionalServiceStatus.InitialRequest:
                     widthPercent = 0.2;
                     break;
-                case enProfessionalServiceStatus.IN_PROGRESS:
+                case enProfessionalServiceStatus.InProgress:
                     widthPercent = (this._settingsService.UserLanguage == Pelvilix.Enums.enLanguage.Italian ? 0.26 : 0.22);
                     break;
                 case enProfessionalServiceStatus.NOT_ASSIGNED:
@@ -442,7 +442,7 @@ namespace VelvaVan.UI.ViewModels
                 case enProfessionalServiceStatus.REVIEW_NEEDED:
                     widthPercent = 0.25;
                     break;
-                case enProfessionalServiceStatus.RECEIVED:
+                case enProfessionalServiceStatus.Received:
                     widthPercent = (this._settingsService.UserLanguage == Pelvilix.Enums.enLanguage.Italian ? 0.22 : 0.2);
                     break;
                 default:
@@ -485,34 +485,34 @@ namespace VelvaVan.UI.ViewModels
             string translation;
             switch (status)
             {
-                case enProfessionalServiceStatus.INITIAL:
+                case enProfessionalServiceStatus.Initial:
                     translation = this._translateExtensionService.Translate("project_page.tickets.state.ej.Initial", false, false);
                     break;
-                case enProfessionalServiceStatus.DRAFT:
+                case enProfessionalServiceStatus.Draft:
                     translation = this._translateExtensionService.Translate("project_page.tickets.state.ej.Draft", false, false);
                     break;
-                case enProfessionalServiceStatus.CANCELLED:
+                case enProfessionalServiceStatus.Cancelled:
                     translation = this._translateExtensionService.Translate("project_page.tickets.state.ej.Cancelled", false, false);
                     break;
-                case enProfessionalServiceStatus.RECEIVED:
+                case enProfessionalServiceStatus.Received:
                     translation = this._translateExtensionService.Translate("project_page.tickets.state.ej.Received", false, false);
                     break;
-                case enProfessionalServiceStatus.ARCHIVED:
+                case enProfessionalServiceStatus.Archived:
                     translation = this._translateExtensionService.Translate("project_page.tickets.state.ej.Archived", false, false);
                     break;
-                case enProfessionalServiceStatus.IN_PROGRESS:
+                case enProfessionalServiceStatus.InProgress:
                     translation = this._translateExtensionService.Translate("project_page.tickets.state.ej.In Progress", false, false);
                     break;
-                case enProfessionalServiceStatus.COMPLETE:
+                case enProfessionalServiceStatus.Complete:
                     translation = this._translateExtensionService.Translate("project_page.tickets.state.ej.Complete", false, false);
                     break;
-                case enProfessionalServiceStatus.EXTERNAL_ERROR:
+                case enProfessionalServiceStatus.ExternalError:
                     translation = this._translateExtensionService.Translate("ej.state.External Error", false, false);
                     break;
-                case enProfessionalServiceStatus.INFO_NEEDED:
+                case enProfessionalServiceStatus.InfoNeeded:
                     translation = this._translateExtensionService.Translate("project_page.tickets.state.ej.Info Needed", false, false);
                     break;
-                case enProfessionalServiceStatus.INITIAL_REQUEST:
+                case enProfessionalServiceStatus.InitialRequest:
                     translation = this._translateExtensionService.Translate("project_page.tickets.state.ej.Initial Request", false, false);
                     break;
                 default:

@@ -47,12 +47,12 @@ namespace VelvaVan.UI.ViewModels
 
         private readonly IList<enProfessionalServicesType> _selectedTypesDefault = new List<enProfessionalServicesType>()
         {
-            enProfessionalServicesType.WorkPermit,
-            enProfessionalServicesType.NOC,
-            enProfessionalServicesType.Inspection,
+            enProfessionalServicesType.EJ,
+            enProfessionalServicesType.RevisionEJ,
+            enProfessionalServicesType.Question,
         };
 
-        protected readonly enSortType _SortByDefault = enSortType.CreatedAt;
+        protected readonly enSortType _SortByDefault = enSortType.Created;
 
         public ObservableRangeCollection<ProfessionalServiceViewModelItem> Items { get; set; } =
             new ObservableRangeCollection<ProfessionalServiceViewModelItem>();
@@ -213,7 +213,7 @@ namespace VelvaVan.UI.ViewModels
                 {
                     enSortType.TicketNoDescending => professionalServices.OrderByDescending(x => x.TicketName).ToList(),
                     enSortType.TicketNoAscending => professionalServices.OrderBy(x => x.TicketName).ToList(),
-                    enSortType.CreatedAt => professionalServices.OrderByDescending(x => x.CreatedAt).ToList(),
+                    enSortType.Created => professionalServices.OrderByDescending(x => x.CreatedAt).ToList(),
                     enSortType.Status => professionalServices.OrderByDescending(x => x.Status).ToList(),
                     _ => professionalServices,
                 };

@@ -219,7 +219,7 @@ namespace VelvaVan.UI.ViewModels
 
                 // Only revision requests show the EJ number. The value comes from a cast to
                 // RevisionEJ, so any other subtype shows an empty value instead of throwing.
-                if (_ProfessionalService.ProfessionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.Revisions)
+                if (_ProfessionalService.ProfessionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.RevisionEJ)
                 {
                     contactInfo.Properties.Add(new ReviewPropertyBlock
                     {
@@ -287,7 +287,7 @@ namespace VelvaVan.UI.ViewModels
                 }
                 // Support requests require comments, so their heading carries the required marker.
                 // Every other type shows optional additional comments.
-                var commentsNextIndex = _ProfessionalService.ProfessionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.Support ? $"{_translateExtensionService.Translate("ej.create.comments")} *" : $"{_translateExtensionService.Translate("ej.create.additional_comments")}";
+                var commentsNextIndex = _ProfessionalService.ProfessionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.Question ? $"{_translateExtensionService.Translate("ej.create.comments")} *" : $"{_translateExtensionService.Translate("ej.create.additional_comments")}";
                 var commentsBlock = new ReviewBlock
                 {
                     IsDimmed = isDimmed,
@@ -821,7 +821,7 @@ namespace VelvaVan.UI.ViewModels
                 }
                 #endregion
             }
-            else if (ApplicationType == enApplicationType.ESH || ProfessionalService.ProfessionalServiceInfo.EndoShieldObject != null)
+            else if (ApplicationType == enApplicationType.EndoShield || ProfessionalService.ProfessionalServiceInfo.EndoShieldObject != null)
             {
                 // The cast yields null when the request is not an EndoShieldEJ. That null would
                 // throw on first use and be logged by FillDataAsync.
@@ -943,7 +943,7 @@ namespace VelvaVan.UI.ViewModels
             // the numbers, so reordering a list needs matching title changes. ESH ends with the
             // endo shield application block, steel protection puts application details second, and
             // all other types end with the placement block.
-            if (ApplicationType == enApplicationType.ESH)
+            if (ApplicationType == enApplicationType.EndoShield)
                 return new List<ReviewBlock> { assemblyDetail, ratingBlock, additionalAttributeBlock, endoShieldPlacementItem };
             if (ApplicationType == enApplicationType.SteelProtection)
                 return new List<ReviewBlock> { assemblyDetail, applicationDetail, ratingBlock, additionalAttributeBlock };

@@ -412,12 +412,12 @@ namespace VelvaVan.UI.ViewModels
                 new DialogAction
                 {
                     Translation = _translateExtensionService.Translate("FilterNameAZ"),
-                    Id = (int)enSortType.A2Z
+                    Id = (int)enSortType.NameAsc
                 },
                 new DialogAction
                 {
                     Translation = _translateExtensionService.Translate("FilterNameZA"),
-                    Id = (int)enSortType.Z2A
+                    Id = (int)enSortType.NameDesc
                 },
             };
 

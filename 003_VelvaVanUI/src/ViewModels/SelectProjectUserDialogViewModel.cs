@@ -344,17 +344,17 @@ namespace VelvaVan.UI.ViewModels
                 new DialogAction()
                 {
                     Translation = _translateExtensionService.Translate("fs_mobile.csRecentlyModified"),
-                    Id = (int) enSortType.Modified
+                    Id = (int) enSortType.lastModifiedOn
                 },
                 new DialogAction()
                 {
                     Translation = _translateExtensionService.Translate("FilterNameAZ"),
-                    Id = (int) enSortType.Name_az
+                    Id = (int) enSortType.NameAsc
                 },
                 new DialogAction()
                 {
                     Translation = _translateExtensionService.Translate("FilterNameZA"),
-                    Id = (int) enSortType.Name_za
+                    Id = (int) enSortType.NameDesc
                 },
             };
 
@@ -740,13 +740,13 @@ namespace VelvaVan.UI.ViewModels
 
 			switch (SortBy)
 			{
-				case enSortType.Name_za:
+				case enSortType.NameDesc:
 					query = query.OrderByDescending(x => x.Name).ToList();
                     break;
-                case enSortType.Name_az:
+                case enSortType.NameAsc:
 					query = query.OrderBy(x => x.Name).ToList();
 					break;
-                case enSortType.Modified:
+                case enSortType.lastModifiedOn:
 					query = query.OrderByDescending(x => x.ModifiedAt).ToList();
 					break;
 				case enSortType.Created:

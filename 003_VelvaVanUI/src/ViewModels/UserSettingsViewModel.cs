@@ -205,7 +205,7 @@ namespace VelvaVan.UI.ViewModels
                     return;
 
                 // The environment picker is offered only in non-production builds.
-                IsChangeEnvironmentVisible = GlobalSettings.BuildSettingsInformation.Environment != enEnvironmentType.Production;
+                IsChangeEnvironmentVisible = GlobalSettings.BuildSettingsInformation.Environment != enEnvironmentType.PROD;
 
                 IsQABuild = GlobalSettings.BuildSettingsInformation.Destination == enDestinationType.QACB;
 

@@ -300,7 +300,7 @@ namespace VelvaVan.Core.Settings
             // that service picks the file. Otherwise the build's Environment does. For example,
             // environment "Qa" gives "appsettings.qa.json". This rule must match the one in
             // InitEndPoints, or secrets and paths come from different environments.
-            var fileName = (BuildSettingsInformation.Destination == enReleaseType.APPCENTER && DependencyService.Instance.Get<IApplicationSettingsService>(enDependencyFetchTarget.GlobalInstance) != null) ? $"appsettings.{DependencyService.Instance.Get<IApplicationSettingsService>(enDependencyFetchTarget.GlobalInstance).EnvironmentName.ToLower(CultureInfo.InvariantCulture)}.json" : $"appsettings.{BuildSettingsInformation.Environment.ToString().ToLower(CultureInfo.InvariantCulture)}.json";
+            var fileName = (BuildSettingsInformation.Destination == enDestinationType.APPCENTER && DependencyService.Instance.Get<IApplicationSettingsService>(enDependencyFetchTarget.GlobalInstance) != null) ? $"appsettings.{DependencyService.Instance.Get<IApplicationSettingsService>(enDependencyFetchTarget.GlobalInstance).EnvironmentName.ToLower(CultureInfo.InvariantCulture)}.json" : $"appsettings.{BuildSettingsInformation.Environment.ToString().ToLower(CultureInfo.InvariantCulture)}.json";
             var resourceName = $"{typeof(GlobalSettings).Namespace}.{fileName}";
 
             // If the resource name does not exist, GetManifestResourceStream returns null and the
@@ -318,7 +318,7 @@ namespace VelvaVan.Core.Settings
             // Same selection rule as the file name in ReloadEndpoints. Enum.Parse is
             // case-sensitive here and throws if EnvironmentName does not match an
             // enEnvironmentType member.
-            Environment = (BuildSettingsInformation.Destination == enReleaseType.APPCENTER && DependencyService.Instance.Get<IApplicationSettingsService>(enDependencyFetchTarget.GlobalInstance) != null)
+            Environment = (BuildSettingsInformation.Destination == enDestinationType.APPCENTER && DependencyService.Instance.Get<IApplicationSettingsService>(enDependencyFetchTarget.GlobalInstance) != null)
                 ? (enEnvironmentType)Enum.Parse(typeof(enEnvironmentType), DependencyService.Instance.Get<IApplicationSettingsService>(enDependencyFetchTarget.GlobalInstance).EnvironmentName)
                 : BuildSettingsInformation.Environment;
 

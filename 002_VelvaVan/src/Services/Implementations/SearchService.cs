@@ -53,7 +53,7 @@ namespace VelvaVan.Services.Implementations
         {
             return await _webService.SendPostRequest<TypicalsResultRequest, List<Typical>>(item, 
                                                                                            await GetTreeID(),
-                                                                                           sortType == enSortType.NameAZ ? "desc" : sortType == enSortType.NameZA ? "asc" : string.Empty);
+                                                                                           sortType == enSortType.NameAsc ? "desc" : sortType == enSortType.NameDesc ? "asc" : string.Empty);
         }
 
         public async Task<Response<List<Typical>>> GetTypicalResults(IEnumerable<Typical> items)
