@@ -1,5 +1,4 @@
 using VelvaVan.Standard.Models.App.Enums;
-using VelvaVan.Standard.Models.App.Helpers;
 using UC = VelvaVan.Standard.Models.App.Entities;
 using System.Collections.Generic;
 using System.Linq;

@@ -17,7 +17,6 @@ namespace VelvaVan.UI.ViewModels
     using VelvaVan.Standard.Models.App.Search;
     using VelvaVan.Standard.Models.App.UserDialogs;
     using VelvaVan.UI.Arguments;
-    using VelvaVan.Standard.Models.App.Projects;
     using VelvaVan.UI.Views;
 
     using Pelvilix.Data.Extensions;

@@ -7,10 +7,8 @@ using VelvaVan.Standard.Models.Contracts;
 using Pelvilix.Data.Constants;
 using Pelvilix.Data.Extensions;
 using Pelvilix.Data.Models;
-using Pelvilix.Data.Providers.Contracts;
 using Pelvilix.Extensions;
 using Pelvilix.MVVM;
-using Pelvilix.MVVM.ViewModels.Contracts;
 
 namespace VelvaVan.UI.ViewModels
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using VelvaVan.Core.Extensions;
 using VelvaVan.Standard.Models.App.Entities;
 using VelvaVan.Standard.Models.Contracts;
 using VelvaVan.Standard.Models.Web.Responses;

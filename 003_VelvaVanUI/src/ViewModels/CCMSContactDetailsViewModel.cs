@@ -9,7 +9,6 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
-using Pelvilix.ContractService;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.Commands;
 

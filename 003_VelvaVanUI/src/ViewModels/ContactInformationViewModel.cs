@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Input;
 
-using VelvaVan.Core.ViewModels;
 
 using VelvaVan.Standard.Models.Contracts;
 using VelvaVan.UI.ViewModels;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using VelvaVan.Core.Models.App.Arguments;
 using VelvaVan.Core.Models.App.Models;
-using Pelvilix.MVVM.Interfaces;
-using Pelvilix.MVVM.Arguments;
 using Pelvilix.Extensions;
 using System.Windows.Input;
 using Pelvilix.MVVM.Commands;

@@ -3,17 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
-using Pelvilix.Web.PCL;
 using Pelvilix.Data.Extensions;
 using Pelvilix.Extensions;
 using Pelvilix.MVVM;
-using Pelvilix.MVVM.Bindable;
 using Pelvilix.MVVM.Commands;
 using System.Windows.Input;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
 using Pelvilix.Enums;
-using VelvaVan.Standard.Models.App.Exceptions;
 using VelvaVan.Standard.Models.Contracts;
 using VelvaVan.Standard.Models.Web.Responses.User;
 

@@ -6,7 +6,6 @@ using VelvaVan.Standard.Models.App.Enums;
 using VelvaVan.Standard.Models.Contracts;
 using Pelvilix.Data.Models;
 using Pelvilix.Extensions;
-using Pelvilix.MVVM.Bindable;
 using VelvaVan.Core.Models.Web.Requests.Projects;
 using VelvaVan.Standard.Models.Web.Responses;
 using VelvaVan.UI.ViewModels.Projects;

@@ -1,12 +1,10 @@
 using VelvaVan.Standard.Models.App.Arguments;
-using VelvaVan.Standard.Models.App.Dtos.Requests;
 using VelvaVan.Standard.Models.App.Entities;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Pelvilix.Data.Extensions;
 using Pelvilix.Data.Models.Exceptions;
 using Pelvilix.Enums;
 using Pelvilix.Extensions;
-using Pelvilix.Interfaces;
 using Pelvilix.MVVM.Commands;
 using Pelvilix.MVVM.Commands.Contracts;
 using Pelvilix.Services;
@@ -18,8 +16,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Pelvilix.MVVM.ViewModels;
 using FFImageLoading.Forms;
-using VelvaVan.Standard.Models.App.ReportModel;
-using VelvaVan.UI.PageViewModel;
  
 
 namespace VelvaVan.UI.ViewModels

@@ -1,4 +1,3 @@
-using VelvaVan.Core.Models.App.Commands;
 using VelvaVan.Core.Models.App.EJ;
 using VelvaVan.Core.Models.App.UserDialogs.Interfaces;
 using VelvaVan.Core.Services.Contracts;

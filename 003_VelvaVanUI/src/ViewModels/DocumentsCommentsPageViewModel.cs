@@ -1,4 +1,3 @@
-using VelvaVan.Core.Messages;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
 using System;
 using System.Threading.Tasks;

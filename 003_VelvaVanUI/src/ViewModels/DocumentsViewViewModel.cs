@@ -1,12 +1,7 @@
-using VelvaVan.Core.Models.App.Commands;
 using VelvaVan.Core.Models.App.UserDialogs.Interfaces;
 using VelvaVan.Core.Services.Contracts;
-using VelvaVan.Core.Services.Enums;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
-using VelvaVan.Standard.Models.Web.Interfaces;
 using VelvaVan.Standard.Models.Web.Requests.ProfessionalService;
-using VelvaVan.Standard.Models.Web.Requests.Project;
-using VelvaVan.Standard.Services.Contracts;
 using VelvaVan.UI.Converters;
 using VelvaVan.UI.Views;
 using System;
@@ -14,13 +9,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Pelvilix.Data.Enums;
 using Pelvilix.Data.Models;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.Commands;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
-using Pelvilix.Services.Extensions;
 
 namespace VelvaVan.UI.ViewModels
 {

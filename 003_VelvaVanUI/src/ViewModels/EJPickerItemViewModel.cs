@@ -1,12 +1,8 @@
-using VelvaVan.Core.Models.App.Commands;
-using VelvaVan.Core.Models.App.Switches;
 using VelvaVan.Core.Services.Contracts;
 using VelvaVan.Standard.Models.App.Enums;
 using Pelvilix.Models.Contracts;
 using Pelvilix.MVVM.Commands;
 using Pelvilix.Services;
-using Pelvilix.Services.Factories;
-using Pelvilix.Standard.Models.Enums;
 using VelvaVan.Core.Models.App.Models;
 using VelvaVan.Standard.Models.Contracts;
 using Pelvilix.Services.Contracts;

@@ -1,16 +1,12 @@
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
 using VelvaVan.Standard.Models.App.Enums;
 using VelvaVan.Standard.Models.Contracts;
-using VelvaVan.Standard.Resources.Strings;
-using VelvaVan.UI.Controls;
 using VelvaVan.UI.Services.Contracts;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Pelvilix.Data;
 using Pelvilix.Data.Extensions;
-using Pelvilix.Forms.Services.Contracts;
 using Pelvilix.MVVM.Commands;
 using Pelvilix.MVVM.Commands.Contracts;
 using Pelvilix.MVVM.Extensions;

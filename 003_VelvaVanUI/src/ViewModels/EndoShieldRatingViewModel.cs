@@ -1,15 +1,12 @@
-using VelvaVan.Standard.Interfaces.Services;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
 using VelvaVan.Standard.Models.App.Enums;
 using VelvaVan.Standard.Models.Contracts;
-using VelvaVan.Standard.Resources.Strings;
 using VelvaVan.UI.Services.Contracts;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Pelvilix.Data;
 using Pelvilix.Data.Extensions;
 using Pelvilix.MVVM.Commands;
 using Pelvilix.MVVM.Commands.Contracts;

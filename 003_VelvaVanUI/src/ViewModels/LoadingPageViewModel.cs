@@ -3,12 +3,9 @@ using Pelvilix;
 using Pelvilix.MVVM.Commands;
 using Pelvilix.MVVM.ViewModels;
 using Xamarin.Forms;
-using Pelvilix.DependenciesRegistration.Attributes;
 using Pelvilix.Services.Contracts;
-using Pelvilix.Language;
 using Pelvilix.Services;
 using Pelvilix.Extensions;
-using Pelvilix.Utils;
 using Pelvilix.Enums;
 using VelvaVan.Core.Models.App.UserDialogs.Interfaces;
 using VelvaVan.Core.Services;
@@ -17,14 +14,6 @@ using Pelvilix.Data.Models;
 using VelvaVan.Core.Constants;
 using VelvaVan.Core.Models.Web.Responses;
 using VelvaVan.Standard.Models.Web.Responses;
-using VelvaVan.Core.Models.Infrastructure;
-using VelvaVan.Core.Builders;
-using VelvaVan.Standard.Models.App.Core;
-using VelvaVan.Core.Extensions;
-using VelvaVan.UI.Factories;
-using VelvaVan.UI.Models;
-using VelvaVan.UI.Models.Contracts;
-using VelvaVan.UI.ViewModels.Contracts;
 
 namespace VelvaVan.UI.ViewModels
 {

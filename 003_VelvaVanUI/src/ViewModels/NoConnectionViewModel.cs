@@ -1,5 +1,3 @@
-using VelvaVan.UI.Extensions;
-using VelvaVan.UI.Resources;
 using Xamarin.Forms;
 
 namespace VelvaVan.UI.ViewModels

@@ -2,8 +2,6 @@ using System.Threading.Tasks;
 using VelvaVan.Services.Contracts;
 using VelvaVan.Standard.Models.App.Enums;
 using VelvaVan.Standard.Models.Contracts;
-using VelvaVan.UI.Extensions;
-using VelvaVan.UI.Resources;
 using Pelvilix.Data.Models;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.Commands;

@@ -1,4 +1,3 @@
-using VelvaVan.Standard.Enums;
 using VelvaVan.Standard.Models.App.Search;
 using Xamarin.Forms;
 using Pelvilix.Data.Extensions;

@@ -1,4 +1,3 @@
-using VelvaVan.Standard.Enums;
 using VelvaVan.Standard.Models.App.Search;
 using System.Windows.Input;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VelvaVan.Standard.Helpers;
 using VelvaVan.Standard.Models.Contracts;
 
 namespace VelvaVan.UI.ViewModels

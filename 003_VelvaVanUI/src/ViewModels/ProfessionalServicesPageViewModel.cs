@@ -4,40 +4,22 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using VelvaVan.Core.Constants;
 using VelvaVan.Core.Models.App.Arguments;
 using VelvaVan.Core.Models.App.Enums;
-using VelvaVan.Core.Services.Contracts.Custom;
-using VelvaVan.Core.Services.Contracts.Orchestrators;
-using VelvaVan.Core.Services.Custom.Services;
 using VelvaVan.Services.Contracts;
-using VelvaVan.Services.Contracts.Queries;
 using VelvaVan.Standard.Models.App.Entities;
-using VelvaVan.Standard.Models.App.Entities.EWP;
-using VelvaVan.Standard.Models.App.Entities.Projects;
-using VelvaVan.Standard.Models.App.Extensions;
-using VelvaVan.Standard.Models.App.Categories;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
-using VelvaVan.Standard.Models.App.Entities.ShopCommon;
 using VelvaVan.Standard.Models.App.Enums;
-using VelvaVan.Standard.Models.App.Extensions;
 using VelvaVan.Standard.Models.App.UserDialogs;
-using VelvaVan.Standard.Models.Web.Requests.EWPRequests;
 using VelvaVan.Standard.Models.Web.Responses;
-using VelvaVan.UI.Models;
-using VelvaVan.UI.Services;
-using VelvaVan.UI.Services.Base;
-using VelvaVan.UI.Services.Base.Contracts;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Pelvilix.Data.Extensions;
 using Pelvilix.Data.Models;
-using Pelvilix.Data.Utils;
 using Pelvilix.Enums;
 using Pelvilix.Extensions;
 using Pelvilix.MVVM.Commands;
 using Pelvilix.Services;
-using Pelvilix.UI.UI;
-using Pelvilix.UI.UI.Base;
-using Pelvilix.Utils;
 
 namespace VelvaVan.UI.ViewModels
 {
@@ -104,8 +86,8 @@ namespace VelvaVan.UI.ViewModels
             set => SetProperty(ref _IsAnyItemsOnProfServicesTab, value);
         }
 
-        public string TapOnAddProjectButton => string.Format(_translateExtensionService.Translate(TranslateConstants.csTapOnAddButtonToCreateProject),
-            $"{_translateExtensionService.Translate(TranslateConstants.assignment_modal_add_project)}");
+        public string TapOnAddProjectButton => string.Format(_translateExtensionService.Translate(TranslationsConstants.csTapOnAddButtonToCreateProject),
+            $"{_translateExtensionService.Translate(TranslationsConstants.assignment_modal_add_project)}");
 
         #endregion Properties
 
@@ -139,12 +121,12 @@ namespace VelvaVan.UI.ViewModels
             {
                 InputFilters = new Tuple<List<int>, List<int>, List<int>>(_selectedTypes.Cast<int>().ToList(), _selectedStatus == null ? new List<int>() : _selectedStatus.Cast<int>().ToList(),
                     _selectedStatusDefault.Cast<int>().ToList()),
-                CancelText = _translateExtensionService.Translate(TranslateConstants.dashboard_projects_navigation_modals_cancel),
+                CancelText = _translateExtensionService.Translate(TranslationsConstants.dashboard_projects_navigation_modals_cancel),
                 OkAction = OnOkSelectFilterByPopUp,
-                Title = _translateExtensionService.Translate(TranslateConstants.fs_s_additional_filters_filter)
+                Title = _translateExtensionService.Translate(TranslationsConstants.fs_s_additional_filters_filter)
             };
 
-            return _navigationService.NavigateModal(ViewNamesConstants.csFilterUserDialog, popupInfo);
+            return _navigationService.NavigateModal(NavigationRoutes.csFilterUserDialog, popupInfo);
         }
 
         private Task OnOkSelectFilterByPopUp(object arg)
@@ -308,14 +290,14 @@ namespace VelvaVan.UI.ViewModels
 
         private async Task OnOpenCreateProjectPageCommand()
         {
-            await _navigationService.Navigate(string.Format(ViewNamesConstants.csCreateProjectView), null, true);
+            await _navigationService.Navigate(string.Format(NavigationRoutes.csCreateProjectView), null, true);
         }
 
         private Task OnSelectProject(object arg)
         {
             if (BottomSheetParameter is ProfessionalServiceViewModelItem item)
             {
-                return _navigationService.Navigate(ViewNamesConstants.csProfessionalServiceView,
+                return _navigationService.Navigate(NavigationRoutes.csProfessionalServiceView,
                     new CreateProfessionalServiceArgs(enAction.DuplicateRequest, item.Model.ProfessionalServiceType,
                         (arg as Tuple<bool, object>).Item2 as Project, item.Model), true);
             }
@@ -525,7 +507,7 @@ namespace VelvaVan.UI.ViewModels
                         // Duplicating first asks for a target project; OnSelectProject then opens
                         // the request form for it.
                         await _projectServices.ShowProjectSelectionDialog(OnSelectProject, "",
-                            _translateExtensionService.Translate(TranslateConstants.assignment_modal_assign),
+                            _translateExtensionService.Translate(TranslationsConstants.assignment_modal_assign),
                             enOpeningProjectDialogMode.ShowDialogWithSelected, SelectedProject);
                         break;
 
@@ -535,7 +517,7 @@ namespace VelvaVan.UI.ViewModels
 
                         if (response.IsSuccess)
                         {
-                            await _navigationService.Navigate(ViewNamesConstants.csProfessionalServiceView,
+                            await _navigationService.Navigate(NavigationRoutes.csProfessionalServiceView,
                                 new CreateProfessionalServiceArgs(enAction.ReviseRequest, response.Model.ProfessionalServicesType,
                                     SelectedProject, response.Model.ProfessionalServiceBaseObject.ProfessionalServiceInfo), true);
                         }

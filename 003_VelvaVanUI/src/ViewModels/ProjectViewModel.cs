@@ -1,7 +1,5 @@
 #region Using Directives
 
-using VelvaVan.Standard.Enums.Translations;
-using VelvaVan.Standard.Extensions;
 using VelvaVan.Standard.Models.App.Entities;
 using VelvaVan.Standard.Models.App.Enums;
 using System.Collections.Generic;
@@ -15,9 +13,7 @@ using Pelvilix.Data.Models;
 using Pelvilix.Enums;
 using Pelvilix.Models.Contracts;
 using Pelvilix.MVVM.Commands;
-using Pelvilix.MVVM.Services.Contracts;
 using Pelvilix.MVVM.ViewModels;
-using Pelvilix.Utilities.Translations.Extensions;
 
 #endregion
 

@@ -6,9 +6,6 @@ using Xamarin.Forms;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.Commands;
 using Pelvilix.Models;
-using Pelvilix.Services.Contracts.Conectivity;
-using Pelvilix.Utilities.Translations.Extensions;
-using VelvaVan.Standard.Enums.Translations;
 using VelvaVan.UI.ViewModels.Base;
 
 #endregion

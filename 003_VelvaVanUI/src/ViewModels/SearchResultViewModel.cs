@@ -18,7 +18,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.CommunityToolkit.ObjectModel;
-using Pelvilix.Commands.Contracts;
 using Pelvilix.Data.Extensions;
 using Pelvilix.Data.Models;
 using Pelvilix.Enums;

@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using System.Windows.Input;
 using VelvaVan.Core.Constants;
-using VelvaVan.Standard.Models.Analytics;
 using VelvaVan.Standard.Models.App.Enums;
 using VelvaVan.UI.Arguments;
 using Pelvilix.Data.Extensions;

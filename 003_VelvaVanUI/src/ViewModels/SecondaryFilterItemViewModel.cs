@@ -1,4 +1,3 @@
-using VelvaVan.Core.Models.App.UserDialogs.Contracts;
 using VelvaVan.Core.Models.App.UserDialogs.Interfaces;
 using VelvaVan.Data.Models.App.Search;
 using System.Windows.Input;

@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using Pelvilix.Data.Extensions;
 using Pelvilix.MVVM.Commands;
 using Pelvilix.Services.Contracts;
-using Pelvilix.Services.Navigation;
 
 namespace VelvaVan.UI.ViewModels
 {

@@ -9,7 +9,6 @@ using Pelvilix.Data.Extensions;
 using Pelvilix.Enums;
 using Pelvilix.Extensions;
 using Pelvilix.MVVM.Commands;
-using Pelvilix.MVVM.Navigations;
 using Pelvilix.MVVM.ViewModels;
 using Pelvilix.Services;
 using VelvaVan.Standard.Models.Contracts;

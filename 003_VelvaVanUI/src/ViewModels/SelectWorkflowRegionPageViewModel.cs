@@ -1,18 +1,15 @@
 using VelvaVan.Standard.Models.App.Entities;
 using VelvaVan.Standard.Models.App.Enums;
 using Xamarin.Forms.Xaml;
-using Pelvilix.Data;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
-using VelvaVan.Standard.Helpers;
 using Pelvilix.Data.Extensions;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.ViewModels;
-using Pelvilix.ViewModels;
 
 namespace VelvaVan.UI.ViewModels
 {

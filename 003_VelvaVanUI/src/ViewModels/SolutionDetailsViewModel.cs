@@ -5,7 +5,6 @@ using System.Windows.Input;
 using VelvaVan.Services.Contracts;
 using VelvaVan.Standard.Models.App.Entities;
 using VelvaVan.Standard.Models.App.Enums;
-using VelvaVan.Standard.Models.App.Helpers;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Pelvilix.Data.Extensions;
 using Pelvilix.Data.Models;
@@ -15,7 +14,6 @@ using Pelvilix.MVVM.Commands;
 using Pelvilix.MVVM.Extensions;
 using Pelvilix.MVVM.ViewModels;
 using Pelvilix.Services;
-using Pelvilix.Services.Contracts.File;
 using IDependencyService = Pelvilix.Services.Contracts.IDependencyService;
 
 namespace VelvaVan.UI.ViewModels

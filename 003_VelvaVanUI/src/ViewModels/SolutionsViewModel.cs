@@ -2,17 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using VelvaVan.Core.Extensions;
 using VelvaVan.Services.Contracts;
-using VelvaVan.Services.Extensions;
 using VelvaVan.Standard.Models.App.Enums;
-using VelvaVan.UI.Constants;
-using VelvaVan.UI.Extensions;
-using VelvaVan.UI.Resources;
 using Pelvilix.Data.Models;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.Commands;
-using Pelvilix.Threading.Tasks;
 using IDependencyService = Pelvilix.Services.Contracts.IDependencyService;
 
 namespace VelvaVan.UI.ViewModels

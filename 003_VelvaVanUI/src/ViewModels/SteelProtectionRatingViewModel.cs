@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using VelvaVan.Standard.Models.App.Enums;
 using VelvaVan.Standard.Models.Contracts;
-using VelvaVan.UI.Misc;
 using Xamarin.Forms;
 using Pelvilix.Data.Extensions;
 using XamarinEssentials = Xamarin.Essentials;

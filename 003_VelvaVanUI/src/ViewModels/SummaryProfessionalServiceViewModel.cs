@@ -9,7 +9,6 @@ using Pelvilix.MVVM.Commands;
 using Pelvilix.Enums;
 using System;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
-using Pelvilix.Data.Enums;
 
 namespace VelvaVan.UI.ViewModels
 {

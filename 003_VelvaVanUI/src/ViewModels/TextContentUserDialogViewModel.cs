@@ -4,7 +4,6 @@ using Xamarin.Forms;
 using Pelvilix;
 using Pelvilix.MVVM.ViewModels;
 using VelvaVan.UI.ViewModels.Base;
-using Pelvilix.DependenciesRegistration.Attributes;
 
 namespace VelvaVan.UI.ViewModels
 {

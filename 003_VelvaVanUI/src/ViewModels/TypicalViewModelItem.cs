@@ -5,7 +5,6 @@ using System.Windows.Input;
 using VelvaVan.Core.Constants;
 using VelvaVan.Standard.Models.App.Entities;
 using VelvaVan.Standard.Models.App.Enums;
-using VelvaVan.Standard.Models.Frame;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Pelvilix.Data.Extensions;
 using Pelvilix.Data.Models;

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using VelvaVan.Core.Constants;
 using VelvaVan.Core.Models.App.Enums;
-using VelvaVan.Core.Models.App.Intefaces;
 using VelvaVan.Core.Models.App.Models;
 using VelvaVan.Core.Models.App.UserDialogs.Interfaces;
 using VelvaVan.Core.Settings;

@@ -7,7 +7,6 @@ using VelvaVan.Core;
 using VelvaVan.Core.Constants;
 using VelvaVan.Core.Models.App.UserDialogs.Interfaces;
 using VelvaVan.Core.Settings;
-using VelvaVan.Standard.Controls.Base.Types;
 using VelvaVan.Standard.Models.App.Arguments;
 using VelvaVan.Standard.Models.App.Enums;
 using VelvaVan.UI.ViewModels.Base;
@@ -19,8 +18,6 @@ using Pelvilix.Models;
 using Pelvilix.MVVM.Commands;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
-using Pelvilix.UI.Base;
-using Pelvilix.ViewModels;
 
 namespace VelvaVan.UI.ViewModels
 {

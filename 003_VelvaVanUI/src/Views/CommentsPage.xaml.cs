@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.Commands.Contracts;
 using Pelvilix.MVVM.Extensions;
-using Pelvilix.MVVM.Views;
 using Pelvilix.Services;
 using System.Threading.Tasks;
 namespace VelvaVan.UI.Views

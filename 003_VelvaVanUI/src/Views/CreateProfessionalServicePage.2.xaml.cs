@@ -1,10 +1,7 @@
 using Xamarin.CommunityToolkit.UI.Views.Options;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Pelvilix.CrossPlatform;
-using Pelvilix.Extensions.Logger.InMemory;
 using VelvaVan.UI.ViewModels;
-using VelvaVan.UI.Views.GlobalView;
 
 namespace VelvaVan.UI.Views
 {

@@ -1,7 +1,6 @@
 using VelvaVan.Standard.Models.App.Enums;
 using VelvaVan.UI.ViewModels;
 using Pelvilix.MVVM.Views.Pages;
-using Pelvilix.Xaml;
 
 namespace VelvaVan.UI.Views
 {

@@ -1,4 +1,3 @@
-using VelvaVan.Core.Entities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Threading.Tasks;

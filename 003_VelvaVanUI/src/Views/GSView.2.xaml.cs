@@ -1,14 +1,9 @@
 using VelvaVan.Core.Constants;
-using VelvaVan.UI.Configuration;
-using VelvaVan.UI.Extensions;
 using VelvaVan.UI.Services.Contracts;
 using VelvaVan.UI.ViewModels;
 using VelvaVan.Standard.Constants;
-using VelvaVan.Standard.Messengers;
 using VelvaVan.Standard.Models.App;
 using VelvaVan.Standard.Models.App.Enums;
-using VelvaVan.Standard.Models.App.EventArgs;
-using VelvaVan.Standard.Models.Guided;
 
 using Xamarin.Forms.Xaml;
 

@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using VelvaVan.Core.Constants;
-using VelvaVan.UI.Commons;
 using VelvaVan.UI.Services.Contracts;
 using VelvaVan.UI.ViewModels;
 using Xamarin.CommunityToolkit.Extensions;

@@ -4,17 +4,13 @@ using Xamarin.CommunityToolkit.Behaviors;
 
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
-using Pelvilix.MVVM.Views;
 using Pelvilix.MVVM.Behaviors;
 
 using VelvaVan.UI.ViewModels;
 using VelvaVan.Core;
-using VelvaVan.UI.Handlers;
 using VelvaVan.UI.DataTemplateSelectors;
-using VelvaVan.Core.Handlers;
 using VelvaVan.Core.Constants;
 using Xamarin.CommunityToolkit.Effects;
-using VelvaVan.UI.Constants;
 using Xamarin.CommunityToolkit.Helpers;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.CommunityToolkit.Core;

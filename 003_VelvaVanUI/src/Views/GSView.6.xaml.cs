@@ -1,6 +1,3 @@
-using VelvaVan.UI.ActionResults;
-using VelvaVan.UI.ViewModels.Strategies;
-using VelvaVan.UI.Views.Strategies;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,13 +1,8 @@
 using VelvaVan.Standard.Models.App.Enums;
-using VelvaVan.Standard.System.Database.Models.Measurement;
-using VelvaVan.UI.Contracts.Search;
-using VelvaVan.UI.Models;
 using VelvaVan.UI.ViewModels;
-using VelvaVan.UI.Views.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Pelvilix.Services;
-using Pelvilix.Services.DI;
 using System;
 using System.Threading.Tasks;
 

@@ -4,11 +4,8 @@ using Xamarin.Forms.Xaml;
 using VelvaVan.UI.ViewModels;
 
 using Pelvilix.MVVM.Views.Animations;
-using Pelvilix.MVVM.Services.Contracts;
-using Pelvilix.MVVM.Services.Implementations;
 using Pelvilix.MVVM.Views.Controls;
 
-using VelvaVan.Core.Helpers;
 using VelvaVan.Core.Constants;
 
 

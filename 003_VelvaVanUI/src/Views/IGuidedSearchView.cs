@@ -1,4 +1,3 @@
-using VelvaVan.UI.Views.Pages;
 
 using System.Threading.Tasks;
 

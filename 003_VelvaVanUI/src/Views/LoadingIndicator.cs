@@ -1,18 +1,12 @@
 using System;
 using System.Threading.Tasks;
-using VelvaVan.Core.Helpers;
-using VelvaVan.Standard.Helpers;
 using VelvaVan.Standard.Models;
 using VelvaVan.Standard.Models.Contracts;
-using VelvaVan.UI.Gestures;
 using Pelvilix;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.Extensions;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
-using Pelvilix.Services.Converters;
-using Pelvilix.Services.Handlers.Keyboard;
-using Pelvilix.Views.Renders;
 using Xamarin.Forms;
 
 namespace VelvaVan.UI.Views

@@ -1,12 +1,9 @@
-using VelvaVan.Core.ResourceModel;
 using VelvaVan.UI.ViewModels;
 using VelvaVan.UI.Views.Controls;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Shapes;
 using Xamarin.Forms.Xaml;
-using Pelvilix.Data.Services;
-using Pelvilix.MVVM.Messages;
 using FlexLayoutBase = Xamarin.Forms.FlexLayout;
 using SliderBase = Xamarin.Forms.Slider;
 

@@ -2,7 +2,6 @@ using VelvaVan.Core.Constants;
 using VelvaVan.UI.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Pelvilix.MVVM.Views;
 
 namespace VelvaVan.UI.Views
 {

@@ -1,5 +1,4 @@
 using VelvaVan.Core;
-using VelvaVan.Core.Business_Logic;
 using VelvaVan.Core.Constants;
 using VelvaVan.Core.Models;
 using VelvaVan.Standard.Models.App.Enums;
@@ -12,11 +11,8 @@ using Xamarin.CommunityToolkit.Effects;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Pelvilix;
-using Pelvilix.ChartElements;
 using Pelvilix.Enums;
-using Pelvilix.Interfaces;
 using Pelvilix.Models;
-using Pelvilix.Models.Resources;
 
 namespace VelvaVan.UI.Views
 {

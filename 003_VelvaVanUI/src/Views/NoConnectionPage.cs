@@ -1,7 +1,4 @@
-using VelvaVan.Core.Api;
 using VelvaVan.Core.Constants;
-using VelvaVan.Core.Extensions;
-using VelvaVan.Core.Interfaces;
 using VelvaVan.Standard.Models.App;
 using VelvaVan.Standard.Models.App.Enums;
 using VelvaVan.UI.ViewModels;
@@ -10,8 +7,6 @@ using Xamarin.Forms.Xaml;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.Extensions;
 using Pelvilix.MVVM.Views.Pages;
-using Pelvilix.MVVM.Views.Pages.Native;
-using Pelvilix.MVVM.Views.Texts.Label;
 
 namespace VelvaVan.UI.Views
 {

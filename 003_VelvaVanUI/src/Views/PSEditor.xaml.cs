@@ -4,8 +4,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Pelvilix;
 using Pelvilix.Enums;
-using Pelvilix.Exceptions;
-using Pelvilix.Resources;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
 namespace VelvaVan.UI.Views

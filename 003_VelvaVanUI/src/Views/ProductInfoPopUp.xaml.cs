@@ -4,11 +4,7 @@ using Xamarin.Forms.Xaml;
 using Pelvilix.MVVM.ViewModels;
 using Pelvilix.MVVM.Views.Controls;
 using Pelvilix.Services;
-using VelvaVan.UI.BaseClasses;
-using VelvaVan.UI.CustomControls;
-using VelvaVan.UI.Enums;
 using VelvaVan.UI.ViewModels;
-using Pelvilix.Interfaces.Services;
 using Xamarin.Essentials;
 
 namespace VelvaVan.UI.Views 

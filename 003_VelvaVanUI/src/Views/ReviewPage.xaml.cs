@@ -1,4 +1,3 @@
-using VelvaVan.Core.Business.Comments;
 using VelvaVan.UI.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,4 +1,3 @@
-using VelvaVan.UI.Resources;
 using VelvaVan.UI.ViewModels;
 
 using System.Threading.Tasks;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using VelvaVan.Core.ViewModels.Search;
-using VelvaVan.UI.Extensions;
 using VelvaVan.UI.ViewModels;
 using FFImageLoading.Svg.Forms;
 using Xamarin.Forms;

@@ -1,7 +1,5 @@
 using VelvaVan.Core.Constants;
-using VelvaVan.UI.Constants;
 using VelvaVan.UI.ViewModels;
-using VelvaVan.UI.Views.Search;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms.Xaml;
 using Pelvilix.MVVM.Extensions;

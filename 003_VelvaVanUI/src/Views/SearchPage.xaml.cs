@@ -9,8 +9,6 @@ using Xamarin.Forms.Xaml;
 
 using Pelvilix.MVVM.AttachedProperties;
 using Pelvilix.MVVM.Extensions;
-using Pelvilix.Services.Abstractions.Traits;
-using Pelvilix.Services.Contracts.PerApp;
 using MvvmControls = Pelvilix.MVVM.Views.Controls;
 
 namespace VelvaVan.UI.Views

@@ -1,8 +1,6 @@
-using VelvaVan.UI.Controls;
 using VelvaVan.UI.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Pelvilix.MVVM.Views;
 
 namespace VelvaVan.UI.Views
 {

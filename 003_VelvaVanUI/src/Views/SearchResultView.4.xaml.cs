@@ -1,7 +1,6 @@
 using VelvaVan.UI.ViewModels;
 using FFImageLoading.Forms;
 using Xamarin.Forms;
-using Pelvilix.MVVM.Views;
 using Xamarin.Forms.Xaml;
 
 namespace VelvaVan.UI.Views

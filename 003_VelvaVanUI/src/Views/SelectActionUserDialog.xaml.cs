@@ -1,4 +1,3 @@
-using VelvaVan.Core.Helpers.System;
 
 using VelvaVan.UI.ViewModels;
 
@@ -6,7 +5,6 @@ using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Pelvilix.MVVM.Views;
 
 namespace VelvaVan.UI.Views
 {

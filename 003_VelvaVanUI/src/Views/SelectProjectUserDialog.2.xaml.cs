@@ -5,7 +5,6 @@ using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using VelvaVan.UI.ViewModels;
-using VelvaVan.UI.Controls;
 using Pelvilix.MVVM.ViewModels;
 
 namespace VelvaVan.UI.Views

@@ -6,7 +6,6 @@ namespace VelvaVan.UI.Views
     using FFImageLoading.Transformations;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
-    using VelvaVan.UI.Contracts.Views;
 
     [XamlFilePath("Views/Projects/SelectProjectUserDialog.xaml")]
     public partial class SelectProjectUserDialog : BaseApplicationPage<SelectProjectUserDialogViewModel>, ISelectProjectUserDialogView

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
-using VelvaVan.UI.Helpers;
 using VelvaVan.UI.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Shapes;
 using Xamarin.Forms.Xaml;
-using VelvaVan.UI.Views.Base;
 using Xamarin.CommunityToolkit.Helpers;
 using FFImageLoading.Forms;
 using VelvaVan.Core.Constants;

@@ -1,10 +1,8 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
-using Pelvilix.MVVM.Contexts;
 using Pelvilix.MVVM.Extensions;
 
-using VelvaVan.UI.Services;
 using VelvaVan.UI.ViewModels;
 
 namespace VelvaVan.UI.Views

@@ -5,9 +5,7 @@ using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Pelvilix.MVVM.AttachedProperties;
-using Pelvilix.MVVM.Resources;
 using Pelvilix.MVVM.ViewModels;
-using Pelvilix.MVVM.Views;
 using Pelvilix.MVVM.Views.Controls;
 
 namespace VelvaVan.UI.Views

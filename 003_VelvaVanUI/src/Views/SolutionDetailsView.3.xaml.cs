@@ -1,10 +1,6 @@
-using VelvaVan.Core.Models.DTO.Solution;
 using VelvaVan.UI.ViewModels;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using Pelvilix.UI;
-using Pelvilix.UI.Extensions;
-using Pelvilix.Utils;
 
 namespace VelvaVan.UI.Views
 {

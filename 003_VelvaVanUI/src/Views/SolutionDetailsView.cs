@@ -1,6 +1,5 @@
 using Xamarin.Forms.Xaml;
 using Pelvilix.MVVM.Views.Pages;
-using Pelvilix.MVVM.Enums;
 using VelvaVan.UI.ViewModels;
 using VelvaVan.Standard.Models.App;
 using VelvaVan.Standard.Models.App.Enums;

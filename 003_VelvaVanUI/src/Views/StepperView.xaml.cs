@@ -10,7 +10,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.Commands;
-using Pelvilix.MVVM.ViewModels.Contracts;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
 using static Pelvilix.Data.Extensions.EnumerableExtensions;

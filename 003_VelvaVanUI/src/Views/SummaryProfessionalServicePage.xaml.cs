@@ -1,13 +1,9 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using VelvaVan.UI.ViewModels;
-using VelvaVan.UI.Core;
 using Pelvilix.MVVM.Views.Controls;
 using Pelvilix.MVVM.Extensions;
-using VelvaVan.UI.Core.Extensions;
 using VelvaVan.Core.Constants;
-using VelvaVan.UI.ViewModels.SetEJRequest.Summary;
-using Pelvilix.MVVM.Models;
 
 namespace VelvaVan.UI.Views
 {

@@ -8,7 +8,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Pelvilix.Data.Extensions;
 using Pelvilix.Enums;
-using Pelvilix.MVVM.Interfaces.App.MessageBus;
 using Pelvilix.MVVM.Views.Pages;
 using Pelvilix.Services;
 

@@ -179,6 +179,10 @@ namespace VelvaVan.Core.Constants
         public const string csNoProjectsAvailableLabel = "dashboard.projects-navigation.empty-project-list";
         public const string csTapOnAddButtonToCreateProject = "csTapOnAddButtonToCreateProject";
         public const string csUnassignedLabel = "fs_s.dashboard.unassigned";
+        public const string assignment_modal_add_project = "assignment_modal.add_project";
+        public const string assignment_modal_assign = "assignment_modal.assign";
+        public const string dashboard_projects_navigation_modals_cancel = "dashboard.projects-navigation.modals.cancel";
+        public const string fs_s_additional_filters_filter = "fs_s.additional-filters.filter";
 
         
 

@@ -3,10 +3,8 @@ using VelvaVan.Services.Contracts;
 using VelvaVan.Standard.Models.App.EJ;
 using VelvaVan.Standard.Models.App.Enums;
 using System.Collections.Generic;
-using VelvaVan.Standard.Models.App.Refs;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
-using VelvaVan.Standard.Models.App.Chexc;
 using VelvaVan.Core.Models.App.Enums;
 
 namespace VelvaVan.Services.Implementations

@@ -1,12 +1,10 @@
 using VelvaVan.Standard.Models.App.Enums;
-using VelvaVan.Services.Enums;
 using Pelvilix.Services.Contracts;
 using Pelvilix.Services;
 using VelvaVan.Services.Contracts;
 using System.Threading.Tasks;
 using Pelvilix.Enums;
 using VelvaVan.Core.Models.App.UserDialogs.Interfaces;
-using Pelvilix.Models.UserDialogs.Interfaces;
 using Pelvilix.Data.Models;
 
 namespace VelvaVan.Services.Implementations

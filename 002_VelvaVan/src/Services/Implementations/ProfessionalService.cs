@@ -1,5 +1,4 @@
 using VelvaVan.Core;
-using VelvaVan.Core.Helpers;
 using VelvaVan.Services.Contracts;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
 using VelvaVan.Standard.Models.App.Enums;
@@ -17,17 +16,12 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Pelvilix.Data.Models;
 using Pelvilix.Enums;
-using Pelvilix.Globalization.Extensions;
 using Pelvilix.Services;
-using Pelvilix.Services.Base;
 using Pelvilix.Services.Contracts;
 using VelvaVan.Standard.Models.App.Entities;
 using Result = System.Tuple<bool, VelvaVan.Standard.Models.Web.Responses.ProfesionalServiceGetResponse>;
 
 using VelvaVan.Standard.Models.Web.Responses;
-using static VelvaVan.Core.Constants.Icons;
-using VelvaVan.Standard.Models.App.Entities.Services;
-using VelvaVan.Core.Domain;
 
 namespace VelvaVan.Services.Implementations
 {

@@ -7,7 +7,6 @@ namespace VelvaVan.Services.Implementations
     using System.Net;
     using System.Threading;
     using System.Threading.Tasks;
-    using VelvaVan.Core.Extensions.Helpers;
     using VelvaVan.Services.Contracts;
     using VelvaVan.Standard.Models.App.Entities;
     using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;

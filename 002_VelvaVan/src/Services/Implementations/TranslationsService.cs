@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
 using System.Threading.Tasks;
-using VelvaVan.Core.Translations;
 using Pelvilix.Data.Models;
 using Pelvilix.Services;
 

@@ -7,7 +7,6 @@ using Pelvilix.MVVM.Views.Controls;
 using Xamarin.Forms;
 
 using VelvaVan.Core.Constants;
-using VelvaVan.UI.Helpers;
 
 namespace VelvaVan.UI.Views.Controls
 {

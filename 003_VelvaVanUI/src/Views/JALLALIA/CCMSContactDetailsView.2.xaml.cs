@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 using VelvaVan.UI.ViewModels;
 using Pelvilix.MVVM.Extensions;
 using Pelvilix.MVVM.Views.Controls;
-using Pelvilix.MVVM.Views;
 using Pelvilix.MVVM.ViewModels;
 using VelvaVan.Core.Constants;
 

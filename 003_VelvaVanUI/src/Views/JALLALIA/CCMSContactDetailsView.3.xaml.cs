@@ -1,5 +1,4 @@
 using VelvaVan.Services.Contracts;
-using VelvaVan.UI.Models;
 using VelvaVan.UI.Services.Contracts;
 using VelvaVan.UI.ViewModels;
 using VelvaVan.UI.Views.Controls;

@@ -1,7 +1,6 @@
 using VelvaVan.Core.Models.Contracts;
 using VelvaVan.Standard.Models;
 using VelvaVan.Standard.Models.Contracts;
-using VelvaVan.Standard.Models.Contracts.Entities;
 using Pelvilix.Models.Contracts;
 
 namespace VelvaVan.Core.Models.App.EntitiesEF

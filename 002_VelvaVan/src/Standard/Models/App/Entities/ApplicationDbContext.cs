@@ -1,5 +1,4 @@
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
-using VelvaVan.Standard.Models.App.Services;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Buffers;
@@ -8,7 +7,6 @@ using System.Linq.Expressions;
 using System.Threading.Tasks;
 using Pelvilix.Data.Models;
 using Pelvilix.Models.Contracts;
-using Pelvilix.Models.POCOs;
 using Pelvilix.Services;
 
 namespace VelvaVan.Standard.Models.App.Entities

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using VelvaVan.Standard.Models.App.Enums;
-using VelvaVan.Standard.Models.Data.Interfaces;
 using System.Diagnostics;
 
 namespace VelvaVan.Standard.Models.App.Entities

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using VelvaVan.Standard.Models.App.Entities.Bases;
 using VelvaVan.Standard.Models.App.Enums;
-using VelvaVan.Standard.Models.Kalu.Models;
 using Pelvilix.Data.Extensions;
 using System;
 using System.Collections.Generic;

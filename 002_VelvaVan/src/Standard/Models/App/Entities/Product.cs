@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using VelvaVan.Standard.Models.App.Entities.Bases;
 using VelvaVan.Standard.Models.App.Enums;
-using VelvaVan.Standard.Models.Kalu.Models;
 using Pelvilix.Data.Extensions;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using VelvaVan.Core.Constants;
 using VelvaVan.Standard.Models.App.Entities.Bases;
 using VelvaVan.Standard.Models.App.Enums;
-using VelvaVan.Standard.Models.Kalu.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;

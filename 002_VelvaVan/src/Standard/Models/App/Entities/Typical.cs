@@ -1,13 +1,11 @@
 using Newtonsoft.Json;
 using VelvaVan.Standard.Models.App.Entities.Bases;
 using VelvaVan.Standard.Models.App.Enums;
-using VelvaVan.Standard.Models.Kalu.Models;
 using Pelvilix.Data.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using VelvaVan.Standard.Models.App.Entities.Common;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace VelvaVan.Standard.Models.App.Entities

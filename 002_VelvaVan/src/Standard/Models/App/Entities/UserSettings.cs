@@ -1,6 +1,5 @@
 using VelvaVan.Standard.Models.App.Entities.Bases;
 using VelvaVan.Standard.Models.App.Enums;
-using VelvaVan.Standard.Models.Shared.Bases;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 namespace VelvaVan.Standard.Models.Web.Responses
 {
 #if PELVILIX
-    using Pelvilix.Data;
 #endif
     
     public record SilentLoginResponse

@@ -1,7 +1,6 @@
 using VelvaVan.Data.Models;
 using VelvaVan.Data.Models.App.EJ;
 using VelvaVan.Standard.Models.App.Entities.Bases;
-using VelvaVan.Standard.Models.App.Entities.SubModels;
 using VelvaVan.Standard.Models.App.Enums;
 using Newtonsoft.Json;
 using System;

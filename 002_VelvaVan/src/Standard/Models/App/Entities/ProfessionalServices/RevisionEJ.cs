@@ -1,6 +1,5 @@
 using VelvaVan.Standard.Models.App.EJ;
 using VelvaVan.Standard.Models.App.Entities.Bases;
-using VelvaVan.Standard.Models.App.Help;
 using Newtonsoft.Json;
 using System.ComponentModel.DataAnnotations.Schema;
 

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
 using VelvaVan.Standard.Models.Web.Requests.ProfessionalService.Interfaces;
-using VelvaVan.Standard.Models.Web.Responses.ProfessionalService;
 using VelvaVan.Data.Models.Web.Responses;
 
 namespace VelvaVan.Standard.Models.Web.Requests.ProfessionalService

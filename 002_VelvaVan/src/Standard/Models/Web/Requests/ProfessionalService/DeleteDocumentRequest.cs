@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
 using VelvaVan.Standard.Models.Web.Requests.ProfessionalService.Interfaces;
-using Pelvilix.VelvaVan.Models.Web.Requests.Bases;
 
 namespace VelvaVan.Standard.Models.Web.Requests.ProfessionalService
 {

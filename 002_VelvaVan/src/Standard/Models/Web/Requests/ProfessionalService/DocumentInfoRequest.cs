@@ -2,8 +2,6 @@ using System;
 using Newtonsoft.Json;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
 using VelvaVan.Standard.Models.Web.Requests.ProfessionalService.Interfaces;
-using Pelvilix.VelvaVan.Models.Web.Converters;
-using Pelvilix.VelvaVan.Models.Web.Requests.Bases;
 using Newtonsoft.Json.Linq;
 
 namespace VelvaVan.Standard.Models.Web.Requests.ProfessionalService

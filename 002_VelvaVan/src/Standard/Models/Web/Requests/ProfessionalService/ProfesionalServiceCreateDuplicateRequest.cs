@@ -1,4 +1,3 @@
-using VelvaVan.Standard.Constants.Schemas;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
 using VelvaVan.Standard.Models.Web.Requests.ProfessionalService.Interfaces;
 using Newtonsoft.Json;

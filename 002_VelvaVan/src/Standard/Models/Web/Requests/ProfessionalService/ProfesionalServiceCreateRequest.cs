@@ -1,4 +1,3 @@
-using VelvaVan.Standard.Constants.Types;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
 using Newtonsoft.Json;
 using System;

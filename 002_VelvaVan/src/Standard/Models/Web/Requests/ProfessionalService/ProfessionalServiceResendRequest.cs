@@ -1,5 +1,3 @@
-using static VelvaVan.Standard.Constants.CatalogItems.Yes;
-using static VelvaVan.Standard.Constants.CatalogItems.YesNo;
 
 namespace VelvaVan.Standard.Models.Web.Requests.ProfessionalService
 {

@@ -1,17 +1,11 @@
 using VelvaVan.Core.Models.Web.Bases;
 using VelvaVan.Services.Contracts;
-using VelvaVan.Standard.Constants.Types;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
 using VelvaVan.Standard.Models.Web.Requests.ProfessionalService.Interfaces;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Pelvilix.Enums;
 using Pelvilix.Services;
-using static VelvaVan.Standard.Constants.CatalogItems.Categories;
-using static VelvaVan.Standard.Constants.CatalogItems.TRatings;
-using static VelvaVan.Standard.Constants.CatalogItems.WRatings;
-using static VelvaVan.Standard.Constants.CatalogItems.Yes;
-using static VelvaVan.Standard.Constants.CatalogItems.YesNo;
 
 namespace VelvaVan.Standard.Models.Web.Requests.ProfessionalService
 {

@@ -1,5 +1,3 @@
-using VelvaVan.Standard.Constants.Schemas;
-using VelvaVan.Standard.Models.Interfaces;
 using VelvaVan.Standard.Models.Web.Requests.ProfessionalService.Interfaces;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
 using Newtonsoft.Json;

@@ -1,7 +1,6 @@
 using VelvaVan.Data.Models.Web.Converters;
 using VelvaVan.Data.Models.Web.Responses;
 using VelvaVan.Standard.Models.App.Entities;
-using VelvaVan.Standard.Models.App.Entities.Interfaces;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
 using VelvaVan.Standard.Models.Web.Requests.ProfessionalService.Interfaces;
 using Newtonsoft.Json;

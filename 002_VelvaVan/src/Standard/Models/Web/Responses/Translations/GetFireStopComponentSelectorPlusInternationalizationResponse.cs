@@ -1,11 +1,9 @@
 using System;
 using System.Net.Http;
 using Newtonsoft.Json;
-using Pelvilix.Data; 
 using VelvaVan.Standard; 
 using VelvaVan.Standard.Models;
 using VelvaVan.Standard.Models.Web.Responses.Translations;  
-using VelvaVan.Standard.Models.Web.Requests.Translations; 
 
 namespace VelvaVan.Standard.Models.Web.Responses.Translations
 {

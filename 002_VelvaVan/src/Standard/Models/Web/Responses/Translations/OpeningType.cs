@@ -1,10 +1,8 @@
 using System.Net.Http;
 using Newtonsoft.Json;
-using Pelvilix.Data; 
 using VelvaVan.Standard; 
 using VelvaVan.Standard.Models;
 using VelvaVan.Standard.Models.Web.Responses.Translations;  
-using VelvaVan.Standard.Models.Web.Requests.Translations; 
 
 namespace VelvaVan.Standard.Models.Web.Responses.Translations
 {
