@@ -1,0 +1,9 @@
+namespace VelvaVan.Standard.Models.Web.Requests.ProfessionalService.Interfaces
+{
+    /// <summary>
+    /// The body of a professional-service form step.
+    /// </summary>
+    public interface IProfessionalServiceRequest
+    {
+    }
+}
