@@ -44,7 +44,7 @@ namespace VelvaVan.UI.DataTemplateSelectors
             {
                 // Any layout other than List, grid or otherwise, takes the grid template whatever
                 // the JALLALIA and swipe flags say.
-                if (vmitem.ItemTemplateType != enItemTemplate.List)
+                if (vmitem.ItemTemplateType != enItemTemplate.ListView)
                     return GridViewItemTemplate;
                 else
                     if (!vmitem.IsJALLALIAVersion)

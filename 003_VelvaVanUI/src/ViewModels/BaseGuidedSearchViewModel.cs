@@ -174,7 +174,7 @@ namespace VelvaVan.UI.ViewModels
                 OkText = "csOK".Translate()
             };
 
-            _commandsBus.RaiseCommand(enCommand.ShowPopup, dialog);
+            _commandsBus.RaiseCommand(enCommand.ShowPopupCommand, dialog);
         }
 
         private void OnBackStepCommand(object obj)

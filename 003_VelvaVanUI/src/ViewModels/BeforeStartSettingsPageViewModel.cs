@@ -123,13 +123,13 @@ namespace VelvaVan.UI.ViewModels
                                 var localizationInfo = Constants.Languages().FirstOrDefault(x => x.TwoLetterIso == _currentLanguage.Substring(0, 2));
 
                                 if (localizationInfo == null)
-                                    selectedLanguageValue = enLanguage.en_US;
+                                    selectedLanguageValue = enLanguage.English;
                                 else
                                     selectedLanguageValue = localizationInfo.Language;
                             }
                             else
                             {
-                                selectedLanguageValue = enLanguage.en_US;
+                                selectedLanguageValue = enLanguage.English;
                             }
 
 

@@ -1636,7 +1636,7 @@ namespace VelvaVan.UI.ViewModels
             finally
             {
                 // Runs after both success and failure, so no popup stays open.
-                _commandsBus.RaiseCommand(enCommand.ClosePopup);
+                _commandsBus.RaiseCommand(enCommand.ClosePopupCommand);
             }
         }
 

@@ -141,7 +141,7 @@ namespace VelvaVan.UI.ViewModels
                 }
             };
             ITextContentPopupView popUp = DependencyService.Instance.Get<ITextContentPopupView>(enDependencyFetchTarget.NewInstance,mpi);
-            _commandsBus.RaiseCommand(enCommand.ShowPopup, popUp);
+            _commandsBus.RaiseCommand(enCommand.ShowPopupCommand, popUp);
         }
     }
 }

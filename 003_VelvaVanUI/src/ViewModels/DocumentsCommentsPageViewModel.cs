@@ -102,10 +102,10 @@ namespace VelvaVan.UI.ViewModels
             {
                 switch (command)
                 {
-                    case enMenuItemCommand.Option1:
+                    case enMenuItemCommand.DeleteDocument:
                         DocumentsViewVm.DeleteDocumentCommand.Execute(document);
                         break;
-                    case enMenuItemCommand.Option2:
+                    case enMenuItemCommand.OpenDocument:
                         // Downloads return their task so the caller can await them; deletes only
                         // open a confirmation popup.
                         return DocumentsViewVm.DownloadDocumentCommand.ExecuteAsync(document);

@@ -263,7 +263,7 @@ namespace VelvaVan.UI.ViewModels
                 }
             };
             ITextContentPopupView popUp = DependencyService.Instance.Get<ITextContentPopupView>(enDependencyFetchTarget.NewInstance, mpi);
-            _commandsBus.RaiseCommand(enCommand.ShowPopup, popUp);
+            _commandsBus.RaiseCommand(enCommand.ShowPopupCommand, popUp);
 
             // This runs as soon as the popup is shown, not after the user confirms.
             DeleteDocumentCommand?.RaiseCanExecuteChanged();

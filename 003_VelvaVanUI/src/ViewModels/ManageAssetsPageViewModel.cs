@@ -313,7 +313,7 @@ namespace VelvaVan.UI.ViewModels
                 }
                 else
                 {
-                    _commandsBus.RaiseCommand(enCommand.ShowSnackbarCommand, _translateExtensionService.Translate("fs_mobile.network_issue"));
+                    _commandsBus.RaiseCommand(enCommand.ShowSnackBarCommand, _translateExtensionService.Translate("fs_mobile.network_issue"));
                 }
 
                 await UpdateIsAnySelected();
@@ -340,12 +340,12 @@ namespace VelvaVan.UI.ViewModels
                     }
                     else
                     {
-                        _commandsBus.RaiseCommand(enCommand.ShowSnackbarCommand, _translateExtensionService.Translate("fs_mobile.network_issue"));
+                        _commandsBus.RaiseCommand(enCommand.ShowSnackBarCommand, _translateExtensionService.Translate("fs_mobile.network_issue"));
                     }
                 }
                 else
                 {
-                    _commandsBus.RaiseCommand(enCommand.ShowSnackbarCommand, _translateExtensionService.Translate("PleaseSelectSolutionLabel"));
+                    _commandsBus.RaiseCommand(enCommand.ShowSnackBarCommand, _translateExtensionService.Translate("PleaseSelectSolutionLabel"));
                 }
 
                 await UpdateIsAnySelected();
@@ -601,7 +601,7 @@ namespace VelvaVan.UI.ViewModels
                 // IsDownloading, so rows added meanwhile start locked.
                 SolutionItems.ForEach(x => x.IsEnabled = false);
 
-                _commandsBus.RaiseCommand(enCommand.ShowSnackbarCommand, downloadSnackbarElement);
+                _commandsBus.RaiseCommand(enCommand.ShowSnackBarCommand, downloadSnackbarElement);
 
                 var downloadResult = await _solutionServices.DownloadPDFDocumentsWithProgressIndicatorByTypicals(selectedSolutions, downloadSnackbarElement, cts);
                 if (!downloadResult.result)
@@ -626,7 +626,7 @@ namespace VelvaVan.UI.ViewModels
             {
                 // The snackbar is hidden before the space popup so the two do not overlap. The
                 // finally block hides it again.
-                _commandsBus.RaiseCommand(enCommand.HideSnackbarCommand, null);
+                _commandsBus.RaiseCommand(enCommand.CloseSnackBarCommand, null);
 
                 var popupInfo = new MessagePopupInfo
                 {
@@ -643,7 +643,7 @@ namespace VelvaVan.UI.ViewModels
             }
             finally
             {
-                _commandsBus.RaiseCommand(enCommand.HideSnackbarCommand, null);
+                _commandsBus.RaiseCommand(enCommand.CloseSnackBarCommand, null);
 
                 SolutionItems.ForEach(x => x.IsEnabled = true);
                 IsDownloading = false;

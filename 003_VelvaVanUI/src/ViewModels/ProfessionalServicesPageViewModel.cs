@@ -521,7 +521,7 @@ namespace VelvaVan.UI.ViewModels
 
                 switch (selectedCommandItem)
                 {
-                    case enMenuItemCommand.ProfessionalServiceDuplicate:
+                    case enMenuItemCommand.Duplicate:
                         // Duplicating first asks for a target project; OnSelectProject then opens
                         // the request form for it.
                         await _projectServices.ShowProjectSelectionDialog(OnSelectProject, "",
@@ -529,7 +529,7 @@ namespace VelvaVan.UI.ViewModels
                             enOpeningProjectDialogMode.ShowDialogWithSelected, SelectedProject);
                         break;
 
-                    case enMenuItemCommand.ProfessionalServiceRevise:
+                    case enMenuItemCommand.Revise:
 
                         var response = await _professionalService.ReviseProfService(item.Model.ID.ToString());
 
@@ -542,7 +542,7 @@ namespace VelvaVan.UI.ViewModels
 
                         break;
 
-                    case enMenuItemCommand.ProfessionalServiceResend:
+                    case enMenuItemCommand.Resend:
                         var result = await _professionalService.ResendProfService(item.Model.ID.ToString());
 
                         if (result.IsSuccess)

@@ -132,7 +132,7 @@ namespace VelvaVan.UI.ViewModels
 
             ShowProductInfoCommand = new AsyncCommand<ProductViewModel>(nameof(ShowProductInfoCommand), OnShowProductInfoCommand);
 
-            ItemTemplateType = _settingsService.SearchResultGridView ? enItemTemplate.Tile : enItemTemplate.List;
+            ItemTemplateType = _settingsService.SearchResultGridView ? enItemTemplate.GridView : enItemTemplate.ListView;
         }
 
         #region Properties
@@ -208,10 +208,10 @@ namespace VelvaVan.UI.ViewModels
             // A no-op when the template is already Tile, so the typicals are not rebuilt without
             // need. Otherwise the choice is stored in settings and the list is refreshed, because
             // each typical item is built with the template type.
-            if (ItemTemplateType == enItemTemplate.Tile)
+            if (ItemTemplateType == enItemTemplate.GridView)
                 return Task.CompletedTask;
 
-            ItemTemplateType = enItemTemplate.Tile;
+            ItemTemplateType = enItemTemplate.GridView;
             _settingsService.SearchResultGridView = true;
             return RefreshCommand.ExecuteAsync();
         }
@@ -220,10 +220,10 @@ namespace VelvaVan.UI.ViewModels
         {
             // Same as the grid switch: skip if already List, otherwise store the choice and
             // rebuild the items.
-            if (ItemTemplateType == enItemTemplate.List)
+            if (ItemTemplateType == enItemTemplate.ListView)
                 return Task.CompletedTask;
 
-            ItemTemplateType = enItemTemplate.List;
+            ItemTemplateType = enItemTemplate.ListView;
             _settingsService.SearchResultGridView = false;
             return RefreshCommand.ExecuteAsync();
         }

@@ -39,7 +39,7 @@ namespace VelvaVan.UI.ViewModels
                 IsNeedPadding = true
             };
             var tt = DependencyService.Instance.Get<ITextContentPopupView>(enDependencyFetchTarget.NewInstance, p);
-            _commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.ShowPopup, tt);
+            _commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.ShowPopupCommand, tt);
         }
 
         public string ToolTipTranslationKey { get; set; }

@@ -146,7 +146,7 @@ namespace VelvaVan.UI.ViewModels
                     },
                 };
 
-                var popup = DependencyService.Instance.Get<ITextContentPopupView>(Pelvilix.Enums.enDependencyFetchTarget.ForImplementation, popupInfo);
+                var popup = DependencyService.Instance.Get<ITextContentPopupView>(Pelvilix.Enums.enDependencyFetchTarget.NewInstance, popupInfo);
 
                 _commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.ShowCustomControl, popup);
             }
@@ -471,7 +471,7 @@ namespace VelvaVan.UI.ViewModels
                     // page that was pushed above.
                     if (isWorkflowRegionTypeChanged)
                     {
-                        _commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.Logout);
+                        _commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.LogOut);
 
                         return;
                     }

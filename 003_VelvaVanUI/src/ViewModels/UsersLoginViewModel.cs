@@ -279,7 +279,7 @@ namespace VelvaVan.UI.ViewModels
 
             if (finishAuthorizationInfo.isRestricted)
             {
-                _commandsBus.RaiseCommand(enCommand.ShowPopup,
+                _commandsBus.RaiseCommand(enCommand.ShowPopupCommand,
                                           Pelvilix.Services.DependencyService.Instance.Get<IRestrictedUserPopupView>(
                                               enDependencyFetchTarget.NewInstance,
                                               new RestrictedPopupInfo()
@@ -346,7 +346,7 @@ namespace VelvaVan.UI.ViewModels
 
             switch (command)
             {
-                case enCommand.InternetChanged:
+                case enCommand.InternertConnectionChanged:
                     // The param holds whether the connection is now up; the web view shows only
                     // when it is.
                     IsWebViewVisible = Convert.ToBoolean(param);

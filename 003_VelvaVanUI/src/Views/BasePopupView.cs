@@ -11,6 +11,7 @@ using Application = Xamarin.Forms.Application;
 using Constants = VelvaVan.Core.Constants.Constants;
 using Pelvilix.MVVM.ViewModels;
 using Pelvilix.Models;
+using DependencyService = Pelvilix.Services.DependencyService;
 
 namespace VelvaVan.UI.Views
 {

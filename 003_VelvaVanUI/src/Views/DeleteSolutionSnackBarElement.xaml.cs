@@ -70,7 +70,7 @@ namespace VelvaVan.UI.Views
         {
             // The new instance gets the same args object and so shares its cancellation source.
             // Undo on either instance stops the deletion for both.
-            return DependencyService.Instance.Get<IDeleteSolutionSnackBarElement>(Pelvilix.Enums.enDependencyFetchTarget.ForceCreateNew, _deleteSolutionSnackBarInfoArgs);
+            return DependencyService.Instance.Get<IDeleteSolutionSnackBarElement>(Pelvilix.Enums.enDependencyFetchTarget.NewInstance, _deleteSolutionSnackBarInfoArgs);
         }
 
         public ICommand UndoCommand { get; }

@@ -16,6 +16,7 @@ using Pelvilix.MVVM.Extensions;
 using Pelvilix.MVVM.Views.Controls;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
+using DependencyService = Pelvilix.Services.DependencyService;
 
 namespace VelvaVan.UI.Views
 {

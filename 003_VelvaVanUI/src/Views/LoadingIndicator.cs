@@ -14,6 +14,7 @@ using Pelvilix.Services.Converters;
 using Pelvilix.Services.Handlers.Keyboard;
 using Pelvilix.Views.Renders;
 using Xamarin.Forms;
+using DependencyService = Pelvilix.Services.DependencyService;
 
 namespace VelvaVan.UI.Views
 {

@@ -13,6 +13,7 @@ using Pelvilix.MVVM.Commands.Contracts;
 using Pelvilix.MVVM.Views.Animations;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
+using DependencyService = Pelvilix.Services.DependencyService;
 
 namespace VelvaVan.UI.Views
 {

@@ -8,6 +8,7 @@ using Pelvilix.Exceptions;
 using Pelvilix.Resources;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
+using DependencyService = Pelvilix.Services.DependencyService;
 namespace VelvaVan.UI.Views
 {
 	public partial class PSEditor : PSTextControlBase
@@ -20,7 +21,7 @@ namespace VelvaVan.UI.Views
             get => (double)GetValue(EditorHeightProperty);
             set => SetValue(EditorHeightProperty, value);
         }
-        protected readonly ICommandsBus<enCustomCommand> _commandBus = DependencyService.Instance.Get<ICommandsBus<enCustomCommand>>(enDependencyFetchTarget.ForcePooled);
+        protected readonly ICommandsBus<enCustomCommand> _commandBus = DependencyService.Instance.Get<ICommandsBus<enCustomCommand>>(enDependencyFetchTarget.GlobalInstance);
         public PSEditor()
         {
             InitializeComponent();

@@ -13,6 +13,7 @@ using Pelvilix.MVVM.Commands;
 using Pelvilix.MVVM.ViewModels.Contracts;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
+using DependencyService = Pelvilix.Services.DependencyService;
 using static Pelvilix.Data.Extensions.EnumerableExtensions;
 using static Pelvilix.Data.Extensions.SafeFireAndForgetExtensions;
 

@@ -94,12 +94,12 @@ namespace VelvaVan.UI.Views
 
             // The navigation is always forwarded on the command bus, whether or not the block is
             // hidden.
-            _commandsBus.RaiseCommand(enCommand.WebView_Navigated, e);
+            _commandsBus.RaiseCommand(enCommand.WebViewNavigated, e);
         }
 
         void WebView_OnNavigating(object sender, WebNavigatingEventArgs e)
         {
-            _commandsBus.RaiseCommand(enCommand.WebView_Navigating, e);
+            _commandsBus.RaiseCommand(enCommand.WebViewNavigating, e);
         }
     }
 }

@@ -7,6 +7,8 @@ namespace Pelvilix.Enums
     {
         None,
         ListView,
-        GridView
+        GridView,
+        WithCheckbox,
+        DetailInfo
     }
 }

@@ -6,6 +6,9 @@ namespace Pelvilix.Enums
     public enum enKeyboardInputType
     {
         Nothing,
-        AdjustPan
+        AdjustPan,
+        AlwaysAdjustResize,
+        Default,
+        phone
     }
 }

@@ -13,6 +13,9 @@ namespace Pelvilix.Enums
         Documents,
         Resend,
         Cancel,
-        Revise
+        Revise,
+        OpenDocument,
+        DeleteDocument,
+        Close
     }
 }

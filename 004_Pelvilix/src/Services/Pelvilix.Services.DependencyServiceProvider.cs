@@ -14,17 +14,17 @@ namespace Pelvilix.Services
         /// </summary>
         public T Get<T>(enDependencyFetchTarget fetchTarget = enDependencyFetchTarget.GlobalInstance) where T : class
         {
-            return DependencyService.Get<T>(fetchTarget == enDependencyFetchTarget.GlobalInstance ? DependencyFetchTarget.GlobalInstance : DependencyFetchTarget.NewInstance);
+            return Xamarin.Forms.DependencyService.Get<T>(fetchTarget == enDependencyFetchTarget.GlobalInstance ? DependencyFetchTarget.GlobalInstance : DependencyFetchTarget.NewInstance);
         }
 
         public void Register<T>() where T : class
         {
-            DependencyService.Register<T>();
+            Xamarin.Forms.DependencyService.Register<T>();
         }
 
         public void RegisterSingleton<T>(T instance) where T : class
         {
-            DependencyService.RegisterSingleton(instance);
+            Xamarin.Forms.DependencyService.RegisterSingleton(instance);
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace Pelvilix.Services
         /// </summary>
         void IDependencyServiceProvider.Register<T, TImpl>()
         {
-            DependencyService.Register<T, TImpl>();
+            Xamarin.Forms.DependencyService.Register<T, TImpl>();
         }
 
         #endregion

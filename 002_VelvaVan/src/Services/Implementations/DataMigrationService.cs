@@ -56,7 +56,7 @@ namespace VelvaVan.Services.Implementations
 			catch (FullStorageException fullEx)
 			{
 				LogService.Log(fullEx, "", nameof(Migrate));
-				_commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.StorageFull);
+				_commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.StorageIsFull);
 				return false;
 			}
 			catch (Exception ex)

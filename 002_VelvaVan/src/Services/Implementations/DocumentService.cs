@@ -379,7 +379,7 @@ namespace VelvaVan.Services.Implementations
                 }
                 else
                 {
-                    if (await _permissionsService.CheckPermissions(enPermissions.Photo) !=
+                    if (await _permissionsService.CheckPermissions(enPermissions.Photos) !=
                         enPermissionStatus.Granted)
                     {
                         return new Tuple<bool, FileData>(false, null);

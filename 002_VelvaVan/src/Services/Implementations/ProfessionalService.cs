@@ -649,7 +649,7 @@ namespace VelvaVan.Services.Implementations
                 OkText = _translateExtensionService.Translate("csOK"),
                 OkAction = (x) => { actionAfterClick?.Invoke(); return Task.CompletedTask; }
             };
-            _commandsBusService.RaiseCommand(enCommand.ShowPopup, messageInfo);
+            _commandsBusService.RaiseCommand(enCommand.ShowPopupCommand, messageInfo);
         }
 
         public Task<Response<ProfesionalServiceGetResponse>> ReviseProfService(string profServiceId)

@@ -118,19 +118,19 @@ namespace VelvaVan.Services.Implementations
                         }
                         else
                         {
-                            _commandsBusService.RaiseCommand(enCommand.ShowSnackBar, _translateExtensionService.Translate("fs_mobile.network_issue", false, false));
+                            _commandsBusService.RaiseCommand(enCommand.ShowSnackBarCommand, _translateExtensionService.Translate("fs_mobile.network_issue", false, false));
                         }
                     }
                 }
                 else
                 {
-                    _commandsBusService.RaiseCommand(enCommand.ShowSnackBar, _translateExtensionService.Translate("fs_mobile.network_issue", false, false));
+                    _commandsBusService.RaiseCommand(enCommand.ShowSnackBarCommand, _translateExtensionService.Translate("fs_mobile.network_issue", false, false));
                 }
             }
             catch (Exception ex)
             {
                 LogService.Log(ex, "", nameof(DownloadAndSavePDF));
-                _commandsBusService.RaiseCommand(enCommand.ShowSnackBar, _translateExtensionService.Translate("fs_mobile.network_issue", false, false));
+                _commandsBusService.RaiseCommand(enCommand.ShowSnackBarCommand, _translateExtensionService.Translate("fs_mobile.network_issue", false, false));
             }
 
             return new Tuple<bool, string>(isOK, localPath);
@@ -153,7 +153,7 @@ namespace VelvaVan.Services.Implementations
             var cancellationTokenSource = new CancellationTokenSource();
             // The snackbar receives the token source so the user can cancel the download from it.
             var downloadSnackbarElement = DependencyService.Instance.Get<IDownloadSnackbarElement>(enDependencyFetchTarget.NewInstance, cancellationTokenSource);
-            _commandsBusService.RaiseCommand(enCommand.ShowSnackBar, downloadSnackbarElement);
+            _commandsBusService.RaiseCommand(enCommand.ShowSnackBarCommand, downloadSnackbarElement);
 
             var (localPath, isOk) = await DownloadPDFDocumentWithProgressIndicator(typical, isTypicalSystemUL, cancellationTokenSource: cancellationTokenSource);
 
@@ -168,7 +168,7 @@ namespace VelvaVan.Services.Implementations
                 await Task.Delay(TimeSpan.FromSeconds(2));
             }
 
-            _commandsBusService.RaiseCommand(enCommand.HideSnackBar, null);
+            _commandsBusService.RaiseCommand(enCommand.CloseSnackBarCommand, null);
 
             return isOk;
         }
@@ -211,7 +211,7 @@ namespace VelvaVan.Services.Implementations
 
                 if (downloadSnackbarElement != null)
                 {
-                    _commandsBusService.RaiseCommand(enCommand.ShowSnackBar, downloadSnackbarElement);
+                    _commandsBusService.RaiseCommand(enCommand.ShowSnackBarCommand, downloadSnackbarElement);
                     // The short delay gives the snackbar time to appear before progress updates
                     // start.
                     await Task.Delay(TimeSpan.FromMilliseconds(500));
@@ -477,7 +477,7 @@ namespace VelvaVan.Services.Implementations
         public Task<bool> DeleteSolutionsViaUndo(Guid solutionID)
         {
             var con = DependencyService.Instance.Get<IDeleteSolutionSnackBarElement>(enDependencyFetchTarget.NewInstance, new DeleteSolutionSnackBarInfoArgs(solutionID, new CancellationTokenSource()));
-            _commandsBusService.RaiseCommand(enCommand.ShowSnackBar, con);
+            _commandsBusService.RaiseCommand(enCommand.ShowSnackBarCommand, con);
             // SolutionDeleted is raised at once so the list updates immediately. The snackbar
             // element is given the solution ID and its own token source.
             _commandsBusService.RaiseCommand(enCustomCommand.SolutionDeleted, solutionID);

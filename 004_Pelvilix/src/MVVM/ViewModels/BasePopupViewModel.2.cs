@@ -6,8 +6,6 @@ using Pelvilix.Data.Extensions;
 using Pelvilix.Data.Models;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.Commands;
-using Pelvilix.MVVM.Constants;
-using Pelvilix.MVVM.Localization;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
 

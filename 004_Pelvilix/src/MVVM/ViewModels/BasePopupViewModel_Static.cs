@@ -8,7 +8,7 @@ namespace Pelvilix.MVVM.ViewModels
         /// <summary>
         /// Names used for binding, kept in step with the members by nameof.
         /// </summary>
-        public static string TitlePropertyName { get; } = nameof(Info.Title);
+        public static string TitlePropertyName { get; } = nameof(Title);
         public static string CloseCommandPropertyName { get; } = nameof(CloseCommand);
         public static string CancelCommandPropertyName { get; } = nameof(CancelCommand);
         public static string OkCommandPropertyName { get; } = nameof(OkCommand);

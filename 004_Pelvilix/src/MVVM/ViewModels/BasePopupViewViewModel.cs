@@ -7,7 +7,7 @@ namespace Pelvilix.MVVM.ViewModels
 {
     /// <summary>
     /// Variant shown as an in-page frame rather than a modal page: it hides itself by raising
-    /// HidePopupCommand on the commands bus instead of popping navigation.
+    /// ClosePopupCommand on the commands bus instead of popping navigation.
     /// </summary>
     public class BasePopupViewViewModel<TModel, TCustomCommand> : BasePopupViewModel<TModel, TCustomCommand> where TModel : PopupInfo
     {
@@ -27,21 +27,21 @@ namespace Pelvilix.MVVM.ViewModels
         /// </summary>
         protected override Task OnCloseCommand()
         {
-            _commandsBus.RaiseCommand(enCommand.HidePopupCommand);
+            _commandsBus.RaiseCommand(enCommand.ClosePopupCommand);
             Model?.CancelAction?.Invoke(SelectedValue);
             return Task.CompletedTask;
         }
 
         protected override Task OnOkCommand()
         {
-            _commandsBus.RaiseCommand(enCommand.HidePopupCommand);
+            _commandsBus.RaiseCommand(enCommand.ClosePopupCommand);
             Model?.OkAction?.Invoke(SelectedValue);
             return Task.CompletedTask;
         }
 
         protected override Task OnCancelCommand()
         {
-            _commandsBus.RaiseCommand(enCommand.HidePopupCommand);
+            _commandsBus.RaiseCommand(enCommand.ClosePopupCommand);
             Model?.CancelAction?.Invoke(SelectedValue);
             return Task.CompletedTask;
         }

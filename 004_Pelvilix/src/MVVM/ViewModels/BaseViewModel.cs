@@ -3,8 +3,10 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using System.Windows.Input;
+#if __ANDROID__
 using Android.Database;
 using Android.Util;
+#endif
 using Xamarin.Forms;
 using Pelvilix.Data.Extensions;
 using Pelvilix.Data.Models;
@@ -12,12 +14,9 @@ using Pelvilix.Enums;
 using Pelvilix.Models.Contracts;
 using Pelvilix.MVVM.Commands;
 using Pelvilix.MVVM.Commands.Contracts;
-using Pelvilix.MVVM.Constants;
-using Pelvilix.MVVM.Enums;
 using Pelvilix.MVVM.Extensions;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
-using Pelvilix.Views;
 using Device = Xamarin.Forms.Device;
 using DependencyService = Pelvilix.Services.DependencyService;
 

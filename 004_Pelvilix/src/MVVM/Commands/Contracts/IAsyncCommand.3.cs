@@ -13,6 +13,6 @@ namespace Pelvilix.MVVM.Commands.Contracts
         /// Executes the command with the given parameter and returns a result.
         /// </summary>
         /// <param name="parameter">The data parameter.</param>
-        Task<TRes> ExecuteWithResultAsync(T parameter);
+        Task<TRes> ExecuteWithResultAsync(T parameter = default);
     }
 }

@@ -10,6 +10,7 @@ using Pelvilix.MVVM.Views.Animations;
 using Pelvilix.MVVM.Views.Effects;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
+using DependencyService = Pelvilix.Services.DependencyService;
 
 namespace Pelvilix.MVVM.Views.Controls
 {

@@ -44,8 +44,8 @@ namespace VelvaVan.Standard.Models.Web.Responses
             get
             {
                 // German is matched by comparing Language with the two-letter ISO code listed for
-                // enLanguage.de; First throws if that entry is missing.
-                if (this.Language != Constants.Languages().First(x => x.Language == enLanguage.de).TwoLetterIso)
+                // enLanguage.German; First throws if that entry is missing.
+                if (this.Language != Constants.Languages().First(x => x.Language == enLanguage.German).TwoLetterIso)
                 {
                     // Other languages get a translated label from the key "fs_s.profile." plus the
                     // code, so "fr" looks up "fs_s.profile.fr".

@@ -1,0 +1,24 @@
+using System;
+using Pelvilix.Services;
+using Pelvilix.Services.Contracts;
+
+namespace Pelvilix.Data.Extensions
+{
+    public static class StringExtensions
+    {
+        public static bool IsNotNullOrEmpty(this string value)
+        {
+            return !string.IsNullOrEmpty(value);
+        }
+
+        public static int ToInt32(this string value)
+        {
+            return Convert.ToInt32(value);
+        }
+
+        public static string Translate(this string key)
+        {
+            return DependencyService.Instance.Get<ITranslateExtensionService>().Translate(key);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Pelvilix.Models.Contracts
+{
+    public interface ISelectable
+    {
+        bool IsSelected { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Pelvilix.Models
+{
+    public class DeviceDisplay
+    {
+        public DeviceDisplay(MainDisplayInfo mainDisplayInfo)
+        {
+            MainDisplayInfo = mainDisplayInfo;
+        }
+
+        public MainDisplayInfo MainDisplayInfo { get; }
+    }
+}
