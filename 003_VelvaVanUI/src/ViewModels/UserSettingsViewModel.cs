@@ -145,7 +145,7 @@ namespace VelvaVan.UI.ViewModels
                     },
                 };
 
-                var popup = DependencyService.Instance.Get<ITextContentPopupView>(Pelvilix.Enums.enDependencyFetchTarget.ForImplementation, popupInfo);
+                var popup = DependencyService.Instance.Get<ITextContentPopupView>(Pelvilix.Enums.enDependencyFetchTarget.NewInstance, popupInfo);
 
                 _commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.ShowCustomControl, popup);
             }
@@ -470,7 +470,7 @@ namespace VelvaVan.UI.ViewModels
                     // page that was pushed above.
                     if (isWorkflowRegionTypeChanged)
                     {
-                        _commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.Logout);
+                        _commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.LogOut);
 
                         return;
                     }

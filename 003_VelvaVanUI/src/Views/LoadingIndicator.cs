@@ -8,6 +8,7 @@ using Pelvilix.MVVM.Extensions;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
 using Xamarin.Forms;
+using DependencyService = Pelvilix.Services.DependencyService;
 
 namespace VelvaVan.UI.Views
 {

@@ -6,6 +6,7 @@ using Pelvilix;
 using Pelvilix.Enums;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
+using DependencyService = Pelvilix.Services.DependencyService;
 namespace VelvaVan.UI.Views
 {
 	public partial class PSEditor : PSTextControlBase
@@ -18,7 +19,7 @@ namespace VelvaVan.UI.Views
             get => (double)GetValue(EditorHeightProperty);
             set => SetValue(EditorHeightProperty, value);
         }
-        protected readonly ICommandsBus<enCustomCommand> _commandBus = DependencyService.Instance.Get<ICommandsBus<enCustomCommand>>(enDependencyFetchTarget.ForcePooled);
+        protected readonly ICommandsBus<enCustomCommand> _commandBus = DependencyService.Instance.Get<ICommandsBus<enCustomCommand>>(enDependencyFetchTarget.GlobalInstance);
         public PSEditor()
         {
             InitializeComponent();

@@ -12,6 +12,7 @@ using Pelvilix.Enums;
 using Pelvilix.MVVM.Commands;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
+using DependencyService = Pelvilix.Services.DependencyService;
 using static Pelvilix.Data.Extensions.EnumerableExtensions;
 using static Pelvilix.Data.Extensions.SafeFireAndForgetExtensions;
 
