@@ -95,6 +95,8 @@ namespace Host
                     Device.PlatformServices = _current;
                     Device.SetIdiom(TargetIdiom.Phone);
                     Xamarin.Forms.DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();
+                    Xamarin.Forms.DependencyService.Register<Pelvilix.Services.Contracts.IKeyboardService, KeyboardService>();
+                    Xamarin.Forms.DependencyService.Register<Pelvilix.Services.Contracts.IDeviceInfoService, DeviceInfoService>();
                 }
 
                 return _current;
@@ -310,11 +312,11 @@ namespace Host
         }
 
         /// <summary>
-        /// Only image caching asks for it, and the host draws no images.
+        /// Only the image cache asks for it, when the first image source from an address is made.
         /// </summary>
         public IIsolatedStorageFile GetUserStoreForApplication()
         {
-            throw new NotSupportedException("The host keeps no isolated storage.");
+            return new IsolatedStorage(Xamarin.Essentials.FileSystem.CacheDirectory);
         }
 
         public void OpenUriAction(Uri uri)

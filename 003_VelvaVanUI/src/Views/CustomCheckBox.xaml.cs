@@ -36,7 +36,7 @@ namespace VelvaVan.UI.Views
                 Mode = BindingMode.TwoWay,
             });
 
-            checkBoxLabel.SetBinding(Label.TextProperty, new Binding
+            checkBoxLabel.SetBinding(Xamarin.Forms.Label.TextProperty, new Binding
             {
                 Source = this,
                 Path = CheckBoxTextProperty.PropertyName,

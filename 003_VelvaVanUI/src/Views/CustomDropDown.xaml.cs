@@ -7,7 +7,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.Commands;
-using Pelvilix.MVVM.Views.Controls;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
 using DependencyService = Pelvilix.Services.DependencyService;

@@ -82,8 +82,8 @@ namespace VelvaVan.UI.Views
                             {
                                 // With the swipe closed, the tap is passed on to the row's
                                 // ellipsis button and opens the menu.
-                                var button = swipeView.FindByName<Pelvilix.MVVM.Views.Controls.SvgImageButton>("eclipseButton");
-                                button.Command.Execute(button.CommandParameter);
+                                var eclipseButton = swipeView.FindByName<Pelvilix.MVVM.Views.Controls.SvgImageButton>("eclipseButton");
+                                eclipseButton.Command.Execute(eclipseButton.CommandParameter);
                             }
                         }
                     }

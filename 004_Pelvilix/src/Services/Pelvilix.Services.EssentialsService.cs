@@ -1,10 +1,12 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+#if __ANDROID__
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
+#endif
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Pelvilix.Data.Models.EventArgs;
@@ -19,6 +21,7 @@ using DeviceInfo = Pelvilix.Models.DeviceInfo;
 using FileResult = Pelvilix.Models.FileResult;
 using MainDisplayInfo = Pelvilix.Models.MainDisplayInfo;
 using OpenFileRequest = Pelvilix.Models.OpenFileRequest;
+using ReadOnlyFile = Xamarin.Essentials.ReadOnlyFile;
 using VersionTracking = Pelvilix.Models.VersionTracking;
 
 namespace Pelvilix.Services
@@ -182,9 +185,13 @@ namespace Pelvilix.Services
         public enNetworkAccess NetworkAccess => ConvertFromXamarinEssentialsNetworkAccess(Connectivity.NetworkAccess);
 
         /// <summary>
-        /// returns platform object and need casting.
+        /// returns platform object and need casting; null where the app runs on no Android activity.
         /// </summary>
+#if __ANDROID__
         public object AndroidCurrentActivity => Platform.CurrentActivity;
+#else
+        public object AndroidCurrentActivity => null;
+#endif
 
         #endregion
 
@@ -206,8 +213,10 @@ namespace Pelvilix.Services
 
         public void AndroidStartActivity(object intent)
         {
+#if __ANDROID__
             // Throws InvalidCastException when the argument is not an Android Intent.
             Platform.AppContext.StartActivity((Intent)intent);
+#endif
         }
 
         public async Task<FileResult> CapturePhotoAsync()
@@ -437,6 +446,7 @@ namespace Pelvilix.Services
             Xamarin.Essentials.PhoneDialer.Open(phone);
         }
 
+#if __ANDROID__
         /// <summary>
         /// Static lifecycle hooks meant to be called from the Android activity; arguments are typed
         /// object and cast, so wrong types throw InvalidCastException.
@@ -463,6 +473,7 @@ namespace Pelvilix.Services
         {
             Platform.OnRequestPermissionsResult(requestCode, permissions, grantResults);
         }
+#endif
         #endregion
         #region Helpers
         private Pelvilix.Enums.enNetworkAccess ConvertFromXamarinEssentialsNetworkAccess(Xamarin.Essentials.NetworkAccess networkAccess)

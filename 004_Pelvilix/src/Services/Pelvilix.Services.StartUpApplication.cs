@@ -28,6 +28,8 @@ namespace Pelvilix.Services
         {
             _dependencyService = new DependencyService(dependencyServiceProvider);
             _dependencyService.Register<IConnectivityService, ConnectivityService>();
+            _dependencyService.Register<IEssentialsService, EssentialsService>();
+            _dependencyService.Register<IImageService, ImageService>();
         }
 
         #endregion

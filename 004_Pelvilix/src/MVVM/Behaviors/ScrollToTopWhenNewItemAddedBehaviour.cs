@@ -7,7 +7,6 @@ using Pelvilix.Services.Contracts;
 using Pelvilix.Enums;
 using System;
 using Pelvilix.Data.Extensions;
-using Pelvilix.Data.Collections;
 using DependencyService = Pelvilix.Services.DependencyService;
 
 namespace Pelvilix.MVVM.Behaviors

@@ -16,5 +16,21 @@ namespace Pelvilix.MVVM.Extensions
 
             return null;
         }
+
+        /// <summary>
+        /// The farthest of the view's parents that is a T; null when none is.
+        /// </summary>
+        public static T GetLastParent<T>(this Element view) where T : Element
+        {
+            T lastParent = null;
+
+            for (var parent = view.Parent; parent != null; parent = parent.Parent)
+            {
+                if (parent is T found)
+                    lastParent = found;
+            }
+
+            return lastParent;
+        }
     }
 }

@@ -11,7 +11,7 @@ using Pelvilix.Services;
 namespace Pelvilix.MVVM.Views.Controls
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class ExpandableLabel : Grid
+    public partial class ExpandableLabel : Xamarin.Forms.Grid
     {
         /// <summary>
         /// One-shot flag: set on expand so that the next ApplyChanges call, from a Text change,
@@ -45,9 +45,9 @@ namespace Pelvilix.MVVM.Views.Controls
         /// Expression-bodied, so each read builds a new command. AddViewIfNotExists reads it once
         /// per added view.
         /// </summary>
-        private ICommand _expandCommand => new DelegateCommand(nameof(_expandCommand), OnExpandCommand);
+        private ICommand _expandCommand => new DelegateCommand<object>(nameof(_expandCommand), OnExpandCommand);
 
-        private ICommand _collapseCommand => new DelegateCommand(nameof(_expandCommand), OnCollapseCommand);
+        private ICommand _collapseCommand => new DelegateCommand<object>(nameof(_expandCommand), OnCollapseCommand);
 
         private void OnExpandCommand(object obj)
         {

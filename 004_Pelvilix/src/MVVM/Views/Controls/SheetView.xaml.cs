@@ -10,7 +10,7 @@ using Pelvilix.MVVM.Commands.Contracts;
 namespace Pelvilix.MVVM.Views.Controls
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class SheetView : Grid
+	public partial class SheetView : Xamarin.Forms.Grid
     {
         View _parent;
 
