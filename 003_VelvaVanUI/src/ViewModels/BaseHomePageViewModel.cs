@@ -163,7 +163,7 @@ namespace VelvaVan.UI.ViewModels
             string buttonTitle = _translateExtensionService.Translate("assignment_modal.assign");
             // Unlike the header picker, this dialog is limited to projects and passes
             // createWithoutOwner false.
-            return _projectServices.ShowProjectSelectionDialog(OnSelectProject, "", buttonTitle, enOpeningProjectDialogMode.OnlyProject, SelectedProject, useUnassignedButton: !IsShowNoProjects || IsUnassignedMode, createWithoutOwner: false);
+            return _projectServices.ShowProjectSelectionDialog(OnSelectProject, "", buttonTitle, enOpeningProjectDialogMode.CreateProfessionalService, SelectedProject, useUnassignedButton: !IsShowNoProjects || IsUnassignedMode, createWithoutOwner: false);
         }
 
         /// <summary>

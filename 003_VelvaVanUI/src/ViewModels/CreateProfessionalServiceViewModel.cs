@@ -1172,7 +1172,7 @@ namespace VelvaVan.UI.ViewModels
                 {
                     if (Model.ActionState != enAction.Edit)
                     {
-                        return _projectServices.ShowProjectSelectionDialog(OnSelectProject, "", _translateExtensionService.Translate("assignment_modal.assign"), enOpeningProjectDialogMode.WithAssignmentCta, _selectedProject, null, obj => _navigationService.PopAsync(), false);
+                        return _projectServices.ShowProjectSelectionDialog(OnSelectProject, "", _translateExtensionService.Translate("assignment_modal.assign"), enOpeningProjectDialogMode.CreateProfessionalService, _selectedProject, null, obj => _navigationService.PopAsync(), false);
                     }
                     else
                     {
@@ -1553,7 +1553,7 @@ namespace VelvaVan.UI.ViewModels
         {
             if (Model.ActionState != enAction.Edit)
             {
-                return _projectServices.ShowProjectSelectionDialog(OnSelectProject, "", _translateExtensionService.Translate("assignment_modal.assign"), enOpeningProjectDialogMode.WithAssignmentCta, _selectedProject, null, obj => _navigationService.PopAsync(), false);
+                return _projectServices.ShowProjectSelectionDialog(OnSelectProject, "", _translateExtensionService.Translate("assignment_modal.assign"), enOpeningProjectDialogMode.CreateProfessionalService, _selectedProject, null, obj => _navigationService.PopAsync(), false);
             }
 
             return _navigationService.PopAsync();

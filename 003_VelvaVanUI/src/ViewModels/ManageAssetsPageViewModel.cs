@@ -250,7 +250,7 @@ namespace VelvaVan.UI.ViewModels
         {
             // The dialog stays usable while projects exist or while the page is in unassigned
             // mode.
-            return _projectServices.ShowProjectSelectionDialog(OnSelectProject, openingMode: enOpeningProjectDialogMode.Create, isEnabled: !IsShowNoProjects || IsUnassignedMode);
+            return _projectServices.ShowProjectSelectionDialog(OnSelectProject, openingMode: enOpeningProjectDialogMode.AssignUnAssignedSolutions, isEnabled: !IsShowNoProjects || IsUnassignedMode);
         }
 
         /// <summary>
@@ -611,10 +611,10 @@ namespace VelvaVan.UI.ViewModels
                     // items, e.g. 4 of 4. The 3 s delay keeps the finished message visible before
                     // the finally block hides the snackbar.
                     _commandsBus.RaiseCommand(enCommand.UpdateChildPercentageCommand,
-                        new ProgressInfoArgs(percentageValue: 100,
-                                  currentItemCount: downloadResult.downloadedCount,
-                                  total: downloadResult.downloadedCount,
-                                  currentLedgerText: _translateExtensionService.Translate("fs_mobile.downloaded")));
+                        new ProgressInfoArgs(Progress: 100,
+                                  CurrentIndex: downloadResult.downloadedCount,
+                                  TotalCount: downloadResult.downloadedCount,
+                                  Title: _translateExtensionService.Translate("fs_mobile.downloaded")));
 
                     await Task.Delay(TimeSpan.FromSeconds(3));
                 }
@@ -1074,7 +1074,7 @@ namespace VelvaVan.UI.ViewModels
         {
             if (!IsProfessionalServicesTab)
             {
-                return _projectServices.ShowProjectSelectionDialog(ApplySelectedProject, "", "", enOpeningProjectDialogMode.None, SelectedProject, SelectedProjectLevel, isEnabled: !IsShowNoProjects || IsUnassignedMode);
+                return _projectServices.ShowProjectSelectionDialog(ApplySelectedProject, "", "", enOpeningProjectDialogMode.FilterByProject, SelectedProject, SelectedProjectLevel, isEnabled: !IsShowNoProjects || IsUnassignedMode);
             }
 
             return base.OnSelectProjectsCommandProtected();

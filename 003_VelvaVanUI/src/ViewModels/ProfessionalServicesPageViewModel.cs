@@ -508,7 +508,7 @@ namespace VelvaVan.UI.ViewModels
                         // the request form for it.
                         await _projectServices.ShowProjectSelectionDialog(OnSelectProject, "",
                             _translateExtensionService.Translate(TranslationsConstants.assignment_modal_assign),
-                            enOpeningProjectDialogMode.ShowDialogWithSelected, SelectedProject);
+                            enOpeningProjectDialogMode.CreateProfessionalService, SelectedProject);
                         break;
 
                     case enMenuItemCommand.Revise:

@@ -247,7 +247,7 @@ namespace VelvaVan.UI.ViewModels
             return _projectServices.ShowProjectSelectionDialog(OnSelectProject,
                                                                _translateExtensionService.Translate("fs_s.dashboard.save_solutions"),
                                                                _translateExtensionService.Translate("fs_s.solution_details.modal_buttons.save"),
-                                                               enOpeningProjectDialogMode.ProjectsListWithSelectedSolutions);
+                                                               enOpeningProjectDialogMode.AssignSolutions);
         }
 
         private async Task OnSelectProject(object result)

@@ -20,29 +20,29 @@ namespace VelvaVan.UI.ViewModels
         {
             ItemTappedCommand = new DelegateCommand<SecondaryFilterRadioItemViewModel>(nameof(ItemTappedCommand), HandleTapCommand);
 
-            // An unknown or empty ControlType leaves the enum's default, so every later branch
-            // that compares against Picker, Entry, Image or Radio may skip it.
+            // An unknown or empty ControlType leaves the enum's default, None, which is handled
+            // like a picker ("expanded").
             Enum.TryParse(filterBlock.ControlType, out enControlType _controlType);
             ControlType = _controlType;
             if (!string.IsNullOrWhiteSpace(filterBlock?.Title))
             {
                 // Image groups pass true as the second argument to Translate, the others pass
                 // nothing, so title translation differs by control type.
-                Title = _translateExtensionService.Translate("fs_s.additional-filters." + filterBlock.Title, ControlType == enControlType.Image);
+                Title = _translateExtensionService.Translate("fs_s.additional-filters." + filterBlock.Title, ControlType == enControlType.multiple);
                 AutomationId = "ID_" + filterBlock.Title;
             }
             if (filterBlock?.Filters?.Any() ?? false)
             {
                 foreach (var filter in filterBlock.Filters)
                 {
-                    // Picker and Entry both fill PickerOptions only; Filters stays empty for these
+                    // expanded and None both fill PickerOptions only; Filters stays empty for these
                     // groups.
-                    if (ControlType == enControlType.Picker || ControlType == enControlType.Entry)
+                    if (ControlType == enControlType.expanded || ControlType == enControlType.None)
                     {
                         PickerOptions.Add(new SecondaryFilterModel(filter.Value, _translateExtensionService.Translate("fs_s.additional-filters." + filter.TranslationKey), filter));
                         continue;
                     }
-                    if (ControlType == enControlType.Image)
+                    if (ControlType == enControlType.multiple)
                     {
                         Filters.Add(new SecondaryFilterItemViewModel
                         {
@@ -53,7 +53,7 @@ namespace VelvaVan.UI.ViewModels
                         });
                         continue;
                     }
-                    if (ControlType == enControlType.Radio)
+                    if (ControlType == enControlType.single)
                     {
                         Filters.Add(new SecondaryFilterRadioItemViewModel
                         {
@@ -72,7 +72,7 @@ namespace VelvaVan.UI.ViewModels
 
                 // A radio group always starts with its first item selected, which is also the
                 // state that counts as default.
-                if (ControlType == enControlType.Radio && Filters.Any())
+                if (ControlType == enControlType.single && Filters.Any())
                 {
                     Filters[0].IsSelected = true;
 

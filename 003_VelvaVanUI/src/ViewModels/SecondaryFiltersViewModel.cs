@@ -52,14 +52,14 @@ namespace VelvaVan.UI.ViewModels
                 {
                     switch (x.ControlType)
                     {
-                        case enControlType.Picker:
-                        case enControlType.Entry:
+                        case enControlType.expanded:
+                        case enControlType.None:
                             res |= !(x.SelectedPickerOption == (x.PickerOptions[0] as SecondaryFilterModel));
                             break;
-                        case enControlType.Radio:
+                        case enControlType.single:
                             res |= !x.Filters[0].IsSelected;
                             break;
-                        case enControlType.Image:
+                        case enControlType.multiple:
                             res |= x.Filters.Any(f => f.IsSelected);
                             break;
                     }
@@ -106,18 +106,18 @@ namespace VelvaVan.UI.ViewModels
                     {
                         switch (x.ControlType)
                         {
-                            case enControlType.Radio:
+                            case enControlType.single:
                                 // Radio items are set to match the saved list exactly, which
                                 // clears the first item's default selection when another saved
                                 // item is in the group.
                                 x.Filters.ForEach(f => f.IsSelected = (p.SelectedFilters.Contains(f.Filter)));
                                 x.Filters.ForEach(f => f.RaisePropertyChanged("RadioButtonImage"));
                                 break;
-                            case enControlType.Image:
+                            case enControlType.multiple:
                                 x.Filters.Where(f => p.SelectedFilters.Contains(f.Filter)).ForEach(f => f.IsSelected = true);
                                 break;
-                            case enControlType.Picker:
-                            case enControlType.Entry:
+                            case enControlType.expanded:
+                            case enControlType.None:
                                 {
                                     x.PickerOptions.Where(f => p.SelectedFilters.Contains((f as SecondaryFilterModel).Filter)).ForEach(f => f.IsSelected = true);
                                     // The first saved option wins; with none saved, the group
@@ -151,13 +151,13 @@ namespace VelvaVan.UI.ViewModels
                     {
                         switch (item.ControlType)
                         {
-                            case enControlType.Picker:
-                            case enControlType.Entry:
+                            case enControlType.expanded:
+                            case enControlType.None:
                                 {
                                     selectedValues.Add(item.SelectedPickerOption.Filter);
                                     break;
                                 }
-                            case enControlType.Image:
+                            case enControlType.multiple:
                                 {
                                     item.Filters.Where(f => f.IsSelected).ForEach(f=> selectedValues.Add(f.Filter));
                                     break;
@@ -166,9 +166,9 @@ namespace VelvaVan.UI.ViewModels
                     }
                     // Radio picks are added after the other groups, so they appear last in the
                     // returned list.
-                    if (FiltersBlocks.Any() || FiltersBlocks.Any(x => x.ControlType == enControlType.Radio && !x.Filters[0].IsSelected))
+                    if (FiltersBlocks.Any() || FiltersBlocks.Any(x => x.ControlType == enControlType.single && !x.Filters[0].IsSelected))
                     {
-                        FiltersBlocks.Where(x => x.ControlType == enControlType.Radio).ForEach(x => x.Filters.Where(f => f.IsSelected).ForEach(f => selectedValues.Add(f.Filter)));
+                        FiltersBlocks.Where(x => x.ControlType == enControlType.single).ForEach(x => x.Filters.Where(f => f.IsSelected).ForEach(f => selectedValues.Add(f.Filter)));
                     }
                 }
 
@@ -193,16 +193,16 @@ namespace VelvaVan.UI.ViewModels
 
                     switch (x.ControlType)
                     {
-                        case enControlType.Picker:
-                        case enControlType.Entry:
+                        case enControlType.expanded:
+                        case enControlType.None:
                             // Each group goes back to the same default the constructor chose.
                             x.SelectedPickerOption = x.PickerOptions[0] as SecondaryFilterModel;
                             break;
-                        case enControlType.Radio:
+                        case enControlType.single:
                             x.Filters.ForEach(f => f.IsSelected = false);
                             x.Filters[0].IsSelected = true;
                             break;
-                        case enControlType.Image:
+                        case enControlType.multiple:
                             x.Filters.ForEach(f => f.IsSelected = false);
                             break;
                     }

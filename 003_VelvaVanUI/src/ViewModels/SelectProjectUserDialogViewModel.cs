@@ -43,8 +43,8 @@ namespace VelvaVan.UI.ViewModels
         /// </summary>
         private bool _isSelectedProjectWasDeletedDuringRefresh;
         /// <summary>
-        /// Passed to every ProjectViewModel so rows include levels in Report, FilterProject and
-        /// Barrier_AddExisting modes.
+        /// Passed to every ProjectViewModel so rows include levels in AssignSolutions,
+        /// FilterByProject and AssignUnAssignedSolutions modes.
         /// </summary>
         private bool _isProjectWithLevels;
 
@@ -516,11 +516,11 @@ namespace VelvaVan.UI.ViewModels
 
                 // This IsSaveUnassign value is overwritten below by Model.IsSelectSaveUnassigned.
                 // The mode only decides whether the unassigned option is shown.
-                IsShowSaveUnassign = IsSaveUnassign = (Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.Report);
-                IsShowOnlyEditable = (Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.Report || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.Task_AddExisting || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.Barrier_AddExisting);
-                IsShowOkButton = (Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.Task_AddExisting || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.Report || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.Barrier_AddExisting);
-                _isProjectWithLevels = (Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.Report || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.FilterProject || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.Barrier_AddExisting);
-                IsShowUntitled = Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.FilterProject;
+                IsShowSaveUnassign = IsSaveUnassign = (Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.AssignSolutions);
+                IsShowOnlyEditable = (Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.AssignSolutions || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.CreateProfessionalService || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.AssignUnAssignedSolutions);
+                IsShowOkButton = (Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.CreateProfessionalService || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.AssignSolutions || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.AssignUnAssignedSolutions);
+                _isProjectWithLevels = (Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.AssignSolutions || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.FilterByProject || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.AssignUnAssignedSolutions);
+                IsShowUntitled = Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.FilterByProject;
 
                 IsSaveUnassign = Model.IsSelectSaveUnassigned;
                 // Guid.Empty stands for "no preselected project"; the fill treats it so for the
@@ -700,7 +700,7 @@ namespace VelvaVan.UI.ViewModels
 
                     ////Проверяем, что сценарий не таков
                     ///сценарии, при котором первый проект не выделяется
-                    if (Model != null && Model.OpeningProjectDialogMode != enOpeningProjectDialogMode.Task_AddExisting && Projects.Any() && SelectedItem == null && !IsSaveUnassign)
+                    if (Model != null && Model.OpeningProjectDialogMode != enOpeningProjectDialogMode.CreateProfessionalService && Projects.Any() && SelectedItem == null && !IsSaveUnassign)
                     {
                         //Первый проект - выделенный (Т.к. скорее всего у нас открыто попапом уже из проекта)
                         SelectedItem = Projects[0];
@@ -769,8 +769,8 @@ namespace VelvaVan.UI.ViewModels
 
             // Recomputed on every update so it matches the mode again after the Untitled case
             // changed state.
-            IsShowUntitled = (Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.FilterProject);
-            bool isFilterVisible = (Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.FilterProject || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.Task_AddExisting || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.Barrier_AddExisting);
+            IsShowUntitled = (Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.FilterByProject);
+            bool isFilterVisible = (Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.FilterByProject || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.CreateProfessionalService || Model.OpeningProjectDialogMode == enOpeningProjectDialogMode.AssignUnAssignedSolutions);
 
             IsSearchPresent = isFilterVisible && !IsNoProjects;
         }

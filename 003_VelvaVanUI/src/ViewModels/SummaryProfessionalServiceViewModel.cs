@@ -50,12 +50,12 @@ namespace VelvaVan.UI.ViewModels
         /// </summary>
         private Task OnRepeatCommand()
         {
-            return _projectServices.ShowProjectSelectionDialog(OnDuplicate, string.Empty, _translateExtensionService.Translate("assignment_modal.assign"), enOpeningProjectDialogMode.OpenCreateMode, Model.Project);
+            return _projectServices.ShowProjectSelectionDialog(OnDuplicate, string.Empty, _translateExtensionService.Translate("assignment_modal.assign"), enOpeningProjectDialogMode.CreateProfessionalService, Model.Project);
         }
 
         private Task OnNewEJRequestCommand()
         {
-            return _projectServices.ShowProjectSelectionDialog(OnCreate, string.Empty, _translateExtensionService.Translate("assignment_modal.assign"), enOpeningProjectDialogMode.OpenCreateMode, Model.Project);
+            return _projectServices.ShowProjectSelectionDialog(OnCreate, string.Empty, _translateExtensionService.Translate("assignment_modal.assign"), enOpeningProjectDialogMode.CreateProfessionalService, Model.Project);
         }
 
         /// <summary>

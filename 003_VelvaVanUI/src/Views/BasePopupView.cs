@@ -8,7 +8,6 @@ using Pelvilix.MVVM.Views.Controls;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
 using Application = Xamarin.Forms.Application;
-using Constants = VelvaVan.Core.Constants.Constants;
 using Pelvilix.MVVM.ViewModels;
 using Pelvilix.Models;
 using DependencyService = Pelvilix.Services.DependencyService;

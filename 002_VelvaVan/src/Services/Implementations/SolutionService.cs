@@ -563,7 +563,7 @@ namespace VelvaVan.Services.Implementations
                     await Task.Delay(TimeSpan.FromSeconds(0.5));
                 }
 
-                await _navigationService.Navigate("csManageAssets", new ManageAssetsNavigationArgs(isFromAddAssetsWorkFlow: true));
+                await _navigationService.Navigate("csManageAssets", new ManageAssetsNavigationArgs(isUnassignedSolutionsSelected: true));
                 return true;
             }
 
@@ -612,7 +612,7 @@ namespace VelvaVan.Services.Implementations
 
                 // The project, or the project/level pair when no project is passed, is handed on
                 // so that content can be refreshed.
-                await _navigationService.Navigate("csManageAssets", new ManageAssetsNavigationArgs(isFromAddAssetsWorkFlow: false, contentToRefresh: project ?? (object)projectLevel));
+                await _navigationService.Navigate("csManageAssets", new ManageAssetsNavigationArgs(isUnassignedSolutionsSelected: false, projectOrProjectLevel: project ?? (object)projectLevel));
             }
             catch (Exception ex)
             {

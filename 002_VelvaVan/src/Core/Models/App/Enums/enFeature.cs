@@ -5,6 +5,7 @@ namespace VelvaVan.Core.Models.App.Enums
     /// </summary>
     public enum enFeature
     {
-        DeleteAccount
+        DeleteAccount,
+        notesAndAttachments
     }
 }

@@ -8,6 +8,7 @@ namespace VelvaVan.Core.Models.App.Enums
         None,
         EULA,
         Privacy,
-        SubProcessor
+        SubProcessor,
+        EULAAndPrivacyPolicy
     }
 }

@@ -58,7 +58,7 @@ namespace VelvaVan.Standard.Models.App.Entities
         /// Without settings, this falls back to the default culture's two-letter code in lower
         /// case.
         /// </summary>
-        public string Language => UserSettingsInstance?.Language ?? Constants.CultureInformation.DefaultCulture.TwoLetterISOLanguageName.ToLower(CultureInfo.InvariantCulture);
+        public string Language => UserSettingsInstance?.Language ?? Pelvilix.Data.Constants.Constants.CultureInformation.DefaultCulture.TwoLetterISOLanguageName.ToLower(CultureInfo.InvariantCulture);
 
         /// <summary>
         /// Only the first two characters are matched, e.g. "de-AT" matches "de". An unknown code
@@ -66,7 +66,7 @@ namespace VelvaVan.Standard.Models.App.Entities
         /// </summary>
         public enLanguage LanguageEnum => string.IsNullOrEmpty(Language)
                                                         ? enLanguage.English
-                                                        : Constants.Languages()
+                                                        : Pelvilix.Data.Constants.Constants.Languages()
                                                                    .FirstOrDefault(x => x.TwoLetterIso == Language.Substring(0, 2))?.Language ?? enLanguage.English;
 
         public string MarketOriginalCountry { get; set; }

@@ -1,5 +1,6 @@
 using VelvaVan.Standard.Models.App.Entities;
 using VelvaVan.Standard.Models.App.Enums;
+using VelvaVan.Standard.Models.App.Search;
 using System;
 using System.Collections.Generic;
 using System.Linq;

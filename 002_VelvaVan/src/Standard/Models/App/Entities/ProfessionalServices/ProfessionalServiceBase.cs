@@ -1,4 +1,3 @@
-using VelvaVan.Data.Services;
 using VelvaVan.Standard.Models.App.Entities.Bases;
 using Newtonsoft.Json;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -173,7 +173,7 @@ namespace VelvaVan.Standard.Models.Web.Requests.ProfessionalService
 		public string AdditionalComments { get; set; }
 
 		[JsonProperty("documents")]
-		public List<Document> Documents { get; set; }
+		public List<Models.App.Entities.ProfessionalServices.Document> Documents { get; set; }
 
 
 		#region Individual Fields

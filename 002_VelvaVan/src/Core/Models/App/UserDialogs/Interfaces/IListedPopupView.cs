@@ -1,0 +1,9 @@
+namespace VelvaVan.Core.Models.App.UserDialogs.Interfaces
+{
+    /// <summary>
+    /// Popup that shows a titled list of lines (ListedPopupInfo).
+    /// </summary>
+    public interface IListedPopupView
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace VelvaVan.Core.Models.App.UserDialogs.Interfaces
+{
+    /// <summary>
+    /// Popup that shows a title and a message (MessagePopupInfo).
+    /// </summary>
+    public interface ITextContentPopupView
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace VelvaVan.Core.Models.Web.Responses
+{
+    /// <summary>
+    /// Names the translations endpoint whose document has the shape of FSSelectorCDi18nTranslationModel; the
+    /// translations service reads the response's raw content.
+    /// </summary>
+    public record FSSelectorCDi18nTranslationModelResponse;
+}

@@ -1,0 +1,8 @@
+namespace VelvaVan.Core.Models.Web.Responses
+{
+    /// <summary>
+    /// Names the translations endpoint whose document has the shape of FSSelectorTranslationModel; the
+    /// translations service reads the response's raw content.
+    /// </summary>
+    public record FSSelectorTranslationModelResponse;
+}
