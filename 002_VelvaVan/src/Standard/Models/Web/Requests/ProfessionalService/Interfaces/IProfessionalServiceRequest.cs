@@ -1,3 +1,5 @@
+using System;
+
 namespace VelvaVan.Standard.Models.Web.Requests.ProfessionalService.Interfaces
 {
     /// <summary>
@@ -5,5 +7,9 @@ namespace VelvaVan.Standard.Models.Web.Requests.ProfessionalService.Interfaces
     /// </summary>
     public interface IProfessionalServiceRequest
     {
+        /// <summary>
+        /// The professional service the form is posted to.
+        /// </summary>
+        Guid RequestId { get; }
     }
 }
