@@ -22,6 +22,7 @@ using VelvaVan.Standard.Models.App.Entities;
 using Result = System.Tuple<bool, VelvaVan.Standard.Models.Web.Responses.ProfesionalServiceGetResponse>;
 
 using VelvaVan.Standard.Models.Web.Responses;
+using static VelvaVan.Core.Constants.Icons;
 
 namespace VelvaVan.Services.Implementations
 {

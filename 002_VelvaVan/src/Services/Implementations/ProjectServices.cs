@@ -294,7 +294,7 @@ namespace VelvaVan.Services.Implementations
 
                 // Navigation happens after the busy scope has been disposed, so the busy indicator
                 // is gone before the dialog appears.
-                await _navigationService.Navigate(nameof(Standard.UI.Contracts.Pages.csSelectProjectUserDialog), result);
+                await _navigationService.Navigate(Core.Constants.NavigationRoutes.csSelectProjectUserDialog, result);
             }
             else
             {

@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using Pelvilix.Extensions;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
-using Environment = VelvaVan.Core.Settings.Environment;
 
 namespace VelvaVan.Services.Implementations
 {
