@@ -11,7 +11,9 @@ namespace Pelvilix.Services
     /// <summary>
     /// The app's dependency container. Registrations and shared instances live in the provider;
     /// this class builds the instances, filling their constructors with the given arguments first
-    /// and then with registered services, and keeps the objects registered by route.
+    /// and then with registered services, and keeps the objects registered by route. The provider
+    /// (Xamarin.Forms) builds only with a parameterless constructor, so a registered type without
+    /// one is built here and its shared instance kept here.
     /// </summary>
     public class DependencyService : IDependencyService
     {
@@ -24,14 +26,14 @@ namespace Pelvilix.Services
         private readonly IDependencyServiceProvider _dependencyServiceProvider;
         private readonly ConcurrentDictionary<Type, Type> _implementations = new ConcurrentDictionary<Type, Type>();
         private readonly ConcurrentDictionary<string, object> _routes = new ConcurrentDictionary<string, object>();
+        private readonly ConcurrentDictionary<Type, object> _globalInstances = new ConcurrentDictionary<Type, object>();
 
         #endregion
 
         #region Constructors
 
         /// <summary>
-        /// The newest container becomes Instance; the Xamarin.Forms resolver is pointed at it, so
-        /// the instances the provider creates get their constructors filled here too.
+        /// The newest container becomes Instance; the Xamarin.Forms resolver is pointed at it.
         /// </summary>
         public DependencyService(IDependencyServiceProvider dependencyServiceProvider)
         {
@@ -52,16 +54,16 @@ namespace Pelvilix.Services
 
         public T Get<T>(enDependencyFetchTarget fetchTarget = enDependencyFetchTarget.GlobalInstance, params object[] data) where T : class
         {
-            if (data != null && data.Length > 0)
-                return CreateInstance(GetImplementationType(typeof(T)), data) as T;
-
-            return _dependencyServiceProvider.Get<T>(fetchTarget);
+            return Get(typeof(T), fetchTarget, data) as T;
         }
 
         public object Get(Type type, enDependencyFetchTarget fetchTarget = enDependencyFetchTarget.GlobalInstance, params object[] data)
         {
             if (data != null && data.Length > 0)
                 return CreateInstance(GetImplementationType(type), data);
+
+            if (_implementations.TryGetValue(type, out var implementation) && implementation.GetConstructor(Type.EmptyTypes) == null)
+                return fetchTarget == enDependencyFetchTarget.GlobalInstance ? GetGlobalInstance(type, implementation) : CreateInstance(implementation, null);
 
             return _providerGetMethod.MakeGenericMethod(type).Invoke(_dependencyServiceProvider, new object[] { fetchTarget });
         }
@@ -73,22 +75,25 @@ namespace Pelvilix.Services
 
         public void Register<T>() where T : class
         {
-            _dependencyServiceProvider.Register<T>();
+            Register(typeof(T));
         }
 
         public void Register<T>(T instance) where T : class
         {
+            _implementations.TryRemove(typeof(T), out _);
+            _globalInstances.TryRemove(typeof(T), out _);
             _dependencyServiceProvider.RegisterSingleton(instance);
         }
 
         public void Register<T, TImpl>() where T : class where TImpl : class, T
         {
-            _implementations[typeof(T)] = typeof(TImpl);
+            SetImplementationType(typeof(T), typeof(TImpl));
             _dependencyServiceProvider.Register<T, TImpl>();
         }
 
         public void Register(Type type)
         {
+            SetImplementationType(type, type);
             _providerRegisterMethod.MakeGenericMethod(type).Invoke(_dependencyServiceProvider, null);
         }
 
@@ -100,6 +105,26 @@ namespace Pelvilix.Services
         private Type GetImplementationType(Type type)
         {
             return _implementations.TryGetValue(type, out var implementation) ? implementation : type;
+        }
+
+        private void SetImplementationType(Type type, Type implementation)
+        {
+            _implementations[type] = implementation;
+            _globalInstances.TryRemove(type, out _);
+        }
+
+        /// <summary>
+        /// Built once; an instance that cannot be built yet (null) is tried again on the next call.
+        /// </summary>
+        private object GetGlobalInstance(Type type, Type implementation)
+        {
+            lock (_globalInstances)
+            {
+                if (!_globalInstances.TryGetValue(type, out var instance) && (instance = CreateInstance(implementation, null)) != null)
+                    _globalInstances[type] = instance;
+
+                return instance;
+            }
         }
 
         /// <summary>

@@ -28,6 +28,14 @@ namespace Pelvilix.Services
         {
             _dependencyService = new DependencyService(dependencyServiceProvider);
             _dependencyService.Register<IConnectivityService, ConnectivityService>();
+            _dependencyService.Register<IHttpRequestsConfigurationService, HttpRequestsConfigurationService>();
+            _dependencyService.Register<IWebService, WebService>();
+            _dependencyService.Register<ICacheService, CacheService>();
+            _dependencyService.Register<IDomainEntitiesService, DomainEntitiesService>();
+            _dependencyService.Register<IFileSystemService, FileSystemService>();
+            _dependencyService.Register<IFileBrowserService, FileBrowserService>();
+            _dependencyService.Register<ICookieService, CookieService>();
+            _dependencyService.Register<IImageService, ImageService>();
         }
 
         #endregion

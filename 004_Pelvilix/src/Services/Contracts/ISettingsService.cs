@@ -22,6 +22,11 @@ namespace Pelvilix.Services.Contracts
 
         DateTime ExpiredIn { get; set; }
 
+        /// <summary>
+        /// The signed-in user's access token, sent as the bearer token of web requests.
+        /// </summary>
+        string AccessToken { get; set; }
+
         bool IsRefreshTokenNotValid();
     }
 }

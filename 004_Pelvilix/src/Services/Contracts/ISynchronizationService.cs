@@ -1,3 +1,6 @@
+using System.Threading.Tasks;
+using Pelvilix.Models.Contracts;
+
 namespace Pelvilix.Services.Contracts
 {
     /// <summary>
@@ -6,5 +9,16 @@ namespace Pelvilix.Services.Contracts
     public interface ISynchronizationService
     {
         bool IsSynchronizationExecuting { get; }
+
+        Task StartSynchronization(bool isWorkflowRegionUpdated = false);
+
+        /// <summary>
+        /// The item is being synchronized by its caller until it is unregistered.
+        /// </summary>
+        void RegisterForSynchronization(ISynchronizable item);
+
+        void UnRegisterFromSynchronization(ISynchronizable item);
+
+        bool IsItemBeingInSynchronization(ISynchronizable item);
     }
 }
