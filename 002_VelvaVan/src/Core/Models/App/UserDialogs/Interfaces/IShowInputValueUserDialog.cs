@@ -1,9 +1,11 @@
+using Pelvilix.Models;
+
 namespace VelvaVan.Core.Models.App.UserDialogs.Interfaces
 {
     /// <summary>
     /// Popup that asks the user for one value (InputDialogPopupInfo).
     /// </summary>
-    public interface IShowInputValueUserDialog
+    public interface IShowInputValueUserDialog : IPopupView
     {
     }
 }
