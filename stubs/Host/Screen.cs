@@ -2,7 +2,8 @@
 // text (title; each visible label, entry, editor, switch, check box, picker and image name; each
 // button or element with a command or tap gesture as a numbered tappable; collection items made from
 // their item templates; a web view's page text) and acts on it as a person would through typed lines:
-// tap, type, pick, back, link, offline, online, file, quit. A WebView is followed for real over HTTP.
+// tap, type, pick, back, link, offline, online, file, quit. A WebView is followed for real over HTTP,
+// and the page that comes on top is told that it appears, as a renderer tells it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -39,6 +40,7 @@ namespace Host
         private readonly ConditionalWeakTable<WebView, WebPage> _webPages = new ConditionalWeakTable<WebView, WebPage>();
         private List<Target> _targets = new List<Target>();
         private bool _isOnline = true;
+        private Page _shownPage;
 
         #endregion
 
@@ -254,7 +256,8 @@ namespace Host
         }
 
         /// <summary>
-        /// Waits until the main thread is idle and no web view has a page still to load.
+        /// Waits until the main thread is idle, the page on top has been told it appears and no
+        /// web view has a page still to load.
         /// </summary>
         public void Settle()
         {
@@ -262,7 +265,7 @@ namespace Host
             {
                 Platform.WaitForIdle();
             }
-            while (Platform.Invoke(LoadWebViews));
+            while (Platform.Invoke(ShowPageOnTop) || Platform.Invoke(LoadWebViews));
         }
 
         /// <summary>
@@ -365,6 +368,25 @@ namespace Host
                         return page;
                 }
             }
+        }
+
+        /// <summary>
+        /// As a renderer does when it shows a page: the page that comes on top hears Appearing and
+        /// the one it covers Disappearing (a shell tells its own pages, and a page hears each only
+        /// once in a row); true if the page on top changed.
+        /// </summary>
+        private bool ShowPageOnTop()
+        {
+            var page = PageOnTop();
+            if (page == _shownPage)
+            {
+                return false;
+            }
+
+            _shownPage?.SendDisappearing();
+            _shownPage = page;
+            page?.SendAppearing();
+            return true;
         }
 
         private Target Find(string target)

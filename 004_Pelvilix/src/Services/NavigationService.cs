@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
-using Pelvilix.Extensions;
 using Pelvilix.Models.Contracts;
 using Pelvilix.MVVM.Views.Pages;
 using Pelvilix.Services.Contracts;

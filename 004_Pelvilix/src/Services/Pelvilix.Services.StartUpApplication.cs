@@ -37,6 +37,7 @@ namespace Pelvilix.Services
             _dependencyService.Register<IFileBrowserService, FileBrowserService>();
             _dependencyService.Register<ICookieService, CookieService>();
             _dependencyService.Register<IImageService, ImageService>();
+            _dependencyService.Register<INavigationService, NavigationService>();
         }
 
         #endregion

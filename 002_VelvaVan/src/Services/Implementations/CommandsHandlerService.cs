@@ -75,6 +75,12 @@ namespace VelvaVan.Services.Implementations
 					_settingsServiceApplication.UserSettingsDuringEULA = null;
 					break;
 				case enCommand.OnCheckInternetConnection:
+				// The callers' words for a message popup given as its MessagePopupInfo: the view is
+				// made here and shown by the page.
+				case enCommand.ShowPopupCommand when param is MessagePopupInfo:
+				case enCommand.DisplayMessage when param is MessagePopupInfo:
+				case enCommand.OpenMessagePopup:
+				case enCommand.ShowAlert:
 					MessagePopupInfo actionArg = param as MessagePopupInfo;
 					_essentialsService.ExecuteInMainThread(() =>
 					{

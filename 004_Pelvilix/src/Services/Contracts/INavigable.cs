@@ -2,11 +2,11 @@ namespace Pelvilix.Services.Contracts
 {
     using System.Threading.Tasks;
 
-    internal interface INavigable
+    public interface INavigable
     {
         /// <summary>
         /// Both arguments are typed object, so implementers must cast them to what they expect.
         /// </summary>
-        Task OnNavigatedTo(object p, object view);
+        Task OnNavigatedTo(object p, object view = null);
     }
 }

@@ -7,11 +7,8 @@ using Pelvilix.Data.Models;
 using Pelvilix.Data.Models.EventArgs;
 using Pelvilix.Enums;
 using Pelvilix.Models.Exceptions;
-using Pelvilix.MVVM.Views.Pages.SpecialPages.Error;
-using Pelvilix.MVVM.Views.Pages.SpecialPages.Loads;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
-using Pelvilix.Services.Mocks;
 using DependencyService = Pelvilix.Services.DependencyService;
 
 namespace Pelvilix.MVVM.Views.Pages
@@ -299,13 +296,13 @@ namespace Pelvilix.MVVM.Views.Pages
         protected abstract void ConfigureDependencies(IStartUpServicesCollection startUpServicesCollection,
             IDependencyService instance);
 
-        protected abstract IEnumerable<(string, Type, bool)> RegisterRoutes();
+        protected abstract IEnumerable<(string name, Type type, bool hideNavigationBar)> RegisterRoutes();
 
         protected abstract Page GetLoadingPage();
 
         protected abstract Page GetAppShell();
 
-        protected abstract Task<(bool, bool)> FinishAuthentication(Guid userID);
+        protected abstract Task<(bool isOk, bool isLogout)> FinishAuthentication(Guid userID);
 
         /// <summary>
         /// Order matters: connectivity is checked before authentication, because
@@ -478,6 +475,7 @@ namespace Pelvilix.MVVM.Views.Pages
                     Initialize().SafeFireAndForget();
                     break;
                 case enCommand.Exit:
+                case enCommand.ExitByBack:
                     _essentialsService.TerminateApplication();
                     break;
                 case enCommand.StorageIsFull:

@@ -444,7 +444,7 @@ namespace Pelvilix.MVVM.Views.Pages
 
             _stackLayoutSnackBarDefault.Children.Add(textView);
 
-            _stackLayoutSnackBarDefault.SetBinding(MarginProperty, new Binding
+            _stackLayoutSnackBarDefault.SetBinding(View.MarginProperty, new Binding
                 (nameof(SnackBarMargin),
                 source: this));
 
@@ -640,13 +640,45 @@ namespace Pelvilix.MVVM.Views.Pages
 
             switch (command)
             {
+                // The callers' other words for a message shown at the bottom of the page: toasts,
+                // error and alert messages (a string) and the error page's CommandInfo.
                 case enCommand.ShowSnackBarCommand:
+                case enCommand.ShowToast:
+                case enCommand.Toast:
+                case enCommand.DisplayToast:
+                case enCommand.DisplayMessage:
+                case enCommand.CreateEJFormMessage:
+                case enCommand.NavigateToErrorPage:
+                case enCommand.ShowErrorPopup:
+                case enCommand.ShowErrorPopupWithReload:
+                case enCommand.ShowErrorMessage:
+                case enCommand.ShowErrorMessageStringCommand:
+                case enCommand.ShowErrorCommand:
+                case enCommand.ShowServerError:
+                case enCommand.ShowExceptionAlert:
+                case enCommand.ShowMessageAlertByMessage:
+                case enCommand.DisplayErrorAlert:
+                case enCommand.DisplayExceptionAlert:
+                case enCommand.RaiseError:
+                case enCommand.CatchError:
+                case enCommand.OnError:
                     ShowSnackBarCommandHandler(parameters).SafeFireAndForget();
                     break;
                 case enCommand.CloseSnackBarCommand:
                     CloseSnackBar().SafeFireAndForget();
                     break;
+                // The callers' other words for showing a popup view.
                 case enCommand.ShowPopupCommand:
+                case enCommand.ShowDialogWithCommands:
+                case enCommand.ShowUserDialog:
+                case enCommand.ShowDialogContentPopup:
+                case enCommand.ShowMessageContentPopUpCommand:
+                case enCommand.ShowMessageContentDialog:
+                case enCommand.ShowCustomControl:
+                case enCommand.OpenPopupView:
+                case enCommand.OpenCancelConfirmPopup:
+                case enCommand.OnDisplayPopup:
+                case enCommand.RequestModalPopupOpen:
                     // Only one popup at a time. The request is ignored while one is showing or
                     // when the parameter is not an IPopupView.
                     if (parameters is not IPopupView popup || IsPopupVisible())

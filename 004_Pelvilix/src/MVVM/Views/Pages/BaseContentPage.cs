@@ -288,16 +288,16 @@ namespace Pelvilix.MVVM.Views.Pages
             try
             {
                 var routes = _dependencyService.Get<INavigationService>().GetRegisteredRoutes();
-                // Routes are matched by comparing viewModelType to the page type, not to T.
-                var route = routes.FirstOrDefault(x => x.viewModelType == this.GetType());
+                // Routes are matched by the page type, not by T.
+                var route = routes.FirstOrDefault(x => x.Page == this.GetType());
 
                 // A missing route is thrown and caught below, so it is only logged and Route stays
                 // unset.
                 if (route == default)
                     throw new ArgumentException($"Route for page type:{GetType()} is not registered in NavigationService.");
 
-                (this as INavigableView).Route = route.route;
-                _dependencyService.Register(route.route, BindingContext);
+                (this as INavigableView).Route = route.Route;
+                _dependencyService.Register(route.Route, BindingContext);
             }
             catch (Exception ex)
             {

@@ -27,6 +27,13 @@ namespace Pelvilix.MVVM.Views.Pages
         {
             // The derived hook sees every command before the built-in handling below.
             CommandsBusCommandExecutedProtected(command, customCommand, param);
+            // The callers' other words for the busy screen come to the same two.
+            command = command switch
+            {
+                enCommand.ShowWaitingDialog or enCommand.ShowSpinnerView or enCommand.ShowCustomLoader => enCommand.ShowBusyScreen,
+                enCommand.HideWaitingDialog or enCommand.HideSpinnerView or enCommand.HideCustomLoader or enCommand.HideLoadingIndicator => enCommand.HideBusyScreen,
+                _ => command
+            };
             switch (command)
             {
                 // The busy flag goes to the first view model found, in this order: top modal page,

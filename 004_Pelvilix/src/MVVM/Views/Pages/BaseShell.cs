@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using Pelvilix.Data.Collections;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.ViewModels;
 using Pelvilix.Services;
@@ -52,14 +51,16 @@ namespace Pelvilix.MVVM.Views.Pages
 
                 this.Navigating += AppShell_Navigating;
 
-                // Only routes flagged IsDefault are registered here. Any exception is logged and
-                // swallowed, and the steps after the failing one are skipped.
+                // Only routes whose third item is set are registered here (the App sets it as
+                // hideNavigationBar, and leaves it off for a tab that the shell's own items
+                // route). Any exception is logged and swallowed, and the steps after the failing
+                // one are skipped.
                 var routes = DependencyService.Instance.Get<INavigationService>().GetRegisteredRoutes()
-                                              .Where(x => x.IsDefault == true);
+                                              .Where(x => x.IsModal == true);
 
 
                 foreach (var navigationTableRecord in routes)
-                    Routing.RegisterRoute(navigationTableRecord.Route, navigationTableRecord.PageType);
+                    Routing.RegisterRoute(navigationTableRecord.Route, navigationTableRecord.Page);
 
 
                 DependencyService.Instance.Register<IShellService>(this);
@@ -153,7 +154,7 @@ namespace Pelvilix.MVVM.Views.Pages
                 }
 
                 // The page handler is not awaited and runs alongside the base back handling.
-                if (CurrentItem?.CurrentItem?.PresentedPage is IBasePage basePage)
+                if ((CurrentItem?.CurrentItem as IShellSectionController)?.PresentedPage is IBasePage basePage)
                     basePage.OnBackButtonPressed().SafeFireAndForget();
              }
             catch (Exception ex)

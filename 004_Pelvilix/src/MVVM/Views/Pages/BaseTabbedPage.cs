@@ -3,6 +3,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using Pelvilix.Data.Extensions;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.ViewModels;
 using Pelvilix.Services;
@@ -15,7 +16,7 @@ namespace Pelvilix.MVVM.Views.Pages
     /// Preserve keeps all members from being removed by the linker.
     /// </summary>
     [Preserve(AllMembers = true)]
-    public abstract class BaseTabbedPage : TabbedPage
+    public abstract class BaseTabbedPage : Xamarin.Forms.TabbedPage
     {
         protected IDependencyService _dependencyService;
 
@@ -31,7 +32,7 @@ namespace Pelvilix.MVVM.Views.Pages
         {
             On<iOS>().SetUseSafeArea(true);
 
-            NavigationPage.SetHasNavigationBar(this, hasNavigationBar);
+            Xamarin.Forms.NavigationPage.SetHasNavigationBar(this, hasNavigationBar);
 
             _dependencyService = DependencyService.Instance;
         }
