@@ -66,7 +66,7 @@ namespace VelvaVan.UI.ViewModels
         {
             // The unassigned button is offered unless the no-projects state is shown and
             // unassigned mode is off.
-            return _projectServices.ShowProjectSelectionDialog(ApplySelectedProject, "", "", default(enOpeningProjectDialogMode), SelectedProject, useUnassignedButton: !IsShowNoProjects || IsUnassignedMode, createWithoutOwner: true);
+            return _projectServices.ShowProjectSelectionDialog(ApplySelectedProject, "", "", default(enOpeningProjectDialogMode), SelectedProject, isSelectSaveUnassigned: !IsShowNoProjects || IsUnassignedMode);
         }
 
         /// <summary>
@@ -161,9 +161,8 @@ namespace VelvaVan.UI.ViewModels
         Task NavigateToSelectProjects()
         {
             string buttonTitle = _translateExtensionService.Translate("assignment_modal.assign");
-            // Unlike the header picker, this dialog is limited to projects and passes
-            // createWithoutOwner false.
-            return _projectServices.ShowProjectSelectionDialog(OnSelectProject, "", buttonTitle, enOpeningProjectDialogMode.CreateProfessionalService, SelectedProject, useUnassignedButton: !IsShowNoProjects || IsUnassignedMode, createWithoutOwner: false);
+            // Unlike the header picker, this dialog is limited to projects.
+            return _projectServices.ShowProjectSelectionDialog(OnSelectProject, "", buttonTitle, enOpeningProjectDialogMode.CreateProfessionalService, SelectedProject, isSelectSaveUnassigned: !IsShowNoProjects || IsUnassignedMode);
         }
 
         /// <summary>

@@ -250,7 +250,7 @@ namespace VelvaVan.UI.ViewModels
         {
             // The dialog stays usable while projects exist or while the page is in unassigned
             // mode.
-            return _projectServices.ShowProjectSelectionDialog(OnSelectProject, openingMode: enOpeningProjectDialogMode.AssignUnAssignedSolutions, isEnabled: !IsShowNoProjects || IsUnassignedMode);
+            return _projectServices.ShowProjectSelectionDialog(OnSelectProject, mode: enOpeningProjectDialogMode.AssignUnAssignedSolutions, isSelectSaveUnassigned: !IsShowNoProjects || IsUnassignedMode);
         }
 
         /// <summary>
@@ -1074,7 +1074,7 @@ namespace VelvaVan.UI.ViewModels
         {
             if (!IsProfessionalServicesTab)
             {
-                return _projectServices.ShowProjectSelectionDialog(ApplySelectedProject, "", "", enOpeningProjectDialogMode.FilterByProject, SelectedProject, SelectedProjectLevel, isEnabled: !IsShowNoProjects || IsUnassignedMode);
+                return _projectServices.ShowProjectSelectionDialog(ApplySelectedProject, "", "", enOpeningProjectDialogMode.FilterByProject, SelectedProject, SelectedProjectLevel, isSelectSaveUnassigned: !IsShowNoProjects || IsUnassignedMode);
             }
 
             return base.OnSelectProjectsCommandProtected();

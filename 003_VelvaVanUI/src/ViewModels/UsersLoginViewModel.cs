@@ -260,7 +260,7 @@ namespace VelvaVan.UI.ViewModels
             // through to a full authorization.
             if (Model.IsRefreshToken)
             {
-                string refreshTokenCode = await _userService.RefreshTokenAndUpdateInSettings(e.Url);
+                var refreshTokenCode = await _userService.RefreshTokenAndUpdateInSettings(e.Url);
 
                 if (refreshTokenCode.IsValid())
                 {

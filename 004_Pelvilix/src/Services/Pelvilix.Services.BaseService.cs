@@ -34,6 +34,8 @@ namespace Pelvilix.Services
         private readonly Lazy<IImageService> __imageService = Resolve<IImageService>();
         protected ISettingsService _settingsService { get => __settingsService.Value; }
         private readonly Lazy<ISettingsService> __settingsService = Resolve<ISettingsService>();
+        protected ITranslationsService _translationsService { get => __translationsService.Value; }
+        private readonly Lazy<ITranslationsService> __translationsService = Resolve<ITranslationsService>();
 
         #endregion
 

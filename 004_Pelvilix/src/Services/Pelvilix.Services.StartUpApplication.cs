@@ -1,4 +1,5 @@
 using System;
+using Pelvilix.MVVM.Extensions;
 using Pelvilix.Services.Contracts;
 
 namespace Pelvilix.Services
@@ -14,6 +15,7 @@ namespace Pelvilix.Services
         private readonly IDependencyService _dependencyService;
         private Type _commandsHandlerServiceType;
         private Type _settingsServiceType;
+        private Type _translationsServiceType;
         private bool? _isShowMessageBoxWhenExceptionLogged;
 
         #endregion
@@ -81,9 +83,15 @@ namespace Pelvilix.Services
             return this;
         }
 
+        /// <summary>
+        /// TranslateExtension, which reads the translations service, stands behind
+        /// ITranslateExtensionService.
+        /// </summary>
         public IStartUpServicesCollection RegisterTranslationsService<TService, TImplementation>() where TService : class where TImplementation : class, TService
         {
             _dependencyService.Register<TService, TImplementation>();
+            _dependencyService.Register<ITranslateExtensionService, TranslateExtension>();
+            _translationsServiceType = typeof(TService);
             return this;
         }
 
@@ -129,13 +137,17 @@ namespace Pelvilix.Services
 
         /// <summary>
         /// The settings service becomes the one shared instance behind both its own contract and
-        /// ISettingsService; the commands handler service is created now, so it listens on the
-        /// bus from the start.
+        /// ISettingsService, the translations service likewise behind ITranslationProvider, which
+        /// TranslateExtension reads; the commands handler service is created now, so it listens on
+        /// the bus from the start.
         /// </summary>
         public void Start()
         {
             if (_settingsServiceType != null)
                 _dependencyService.Register((ISettingsService)_dependencyService.Get(_settingsServiceType));
+
+            if (_translationsServiceType != null)
+                _dependencyService.Register((ITranslationProvider)_dependencyService.Get(_translationsServiceType));
 
             if (_isShowMessageBoxWhenExceptionLogged.HasValue)
                 LogService.SetUIProvider(new LogServiceUIProvider(_isShowMessageBoxWhenExceptionLogged.Value, _dependencyService.Get<IEssentialsService>()));

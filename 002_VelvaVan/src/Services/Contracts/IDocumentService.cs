@@ -35,7 +35,7 @@ namespace VelvaVan.Services.Contracts
         /// <summary>
         /// currentIndex and totalCount let one call report progress within a batch of downloads.
         /// </summary>
-        Task<(bool isSucessfull, string documentName)> DownloadWithProgressAndSaveFile(string url, string fileName, int currentIndex, int totalCount, System.Threading.CancellationToken cancellationToken = default);
+        Task<(bool isSuccess, string localFilePath)> DownloadWithProgressAndSaveFile(string download_url, string local_file_path, int currentIndex, int totalCount, System.Threading.CancellationToken cancellationToken = default);
         Task OpenFile(string localPath, bool isPdf = false, string originalUrl = null, string fileName = null);
         Task<bool> DownloadAndOpenDocument(string url, string fileName, bool isPdf = false, bool ignoreAuthorization = false);        
         Task<Tuple<bool, FileData>> TakeOrSelectPhoto(bool isTakePhoto); 

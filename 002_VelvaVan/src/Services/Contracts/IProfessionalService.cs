@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using VelvaVan.Standard.Models.Web.Requests.ProfessionalService;
 using Pelvilix.Data.Models;
+using Document = VelvaVan.Standard.Models.App.Entities.ProfessionalServices.Document;
 
 namespace VelvaVan.Services.Contracts
 {

@@ -18,19 +18,19 @@ namespace VelvaVan.Services.Contracts
         /// Defaults of 1 and 1 treat a call as a single download; the snackbar and cancellation
         /// source may be null.
         /// </summary>
-        Task<(string documentName,bool status)> DownloadPDFDocumentWithProgressIndicator(Typical typical, bool isTypicalSystemUL, int currentIndex = 1, int totalCount = 1, IDownloadSnackbarElement downloadSnackbarElement = null, System.Threading.CancellationTokenSource cancellationTokenSource = null);
+        Task<(string localFilePath, bool isOk)> DownloadPDFDocumentWithProgressIndicator(Typical typical, bool isTypicalSystemUL, int currentIndex = 1, int totalCount = 1, IDownloadSnackbarElement downloadSnackbarElement = null, System.Threading.CancellationTokenSource cancellationTokenSource = null);
         Task<bool> DownloadPDFDocumentWithProgressIndicatorAndOpen(Typical typical, bool isTypicalSystemUL);
         /// <summary>
         /// Returns how many documents were fetched and the names of typicals that failed, so
         /// partial success can be reported.
         /// </summary>
-        Task<(bool result, int documentCount, IEnumerable<string> typicalNamesNotDownloaded)> DownloadPDFDocumentsWithProgressIndicatorByTypicals(IEnumerable<Typical> selectedSolutions, IDownloadSnackbarElement downloadSnackbarElement,  System.Threading.CancellationTokenSource cancellationTokenSource);
+        Task<(bool result, int downloadedCount, IEnumerable<string> failedDownloadList)> DownloadPDFDocumentsWithProgressIndicatorByTypicals(IEnumerable<Typical> selectedSolutions, IDownloadSnackbarElement downloadSnackbarElement,  System.Threading.CancellationTokenSource cancellationTokenSource);
         Task<Tuple<bool, string>> DownloadAndSavePDF(Typical typical, bool isTypicalSystemUL);
         /// <summary>
-        /// projectLevel pairs a project with one of its levels; optionIds and projectLevel may be
+        /// selectedItem pairs a project with one of its levels; optionIds and selectedItem may be
         /// null.
         /// </summary>
-        Task<bool> AssignSolutionToProjectUI(List<Typical> typicals, Project project, bool isJALLALIARegion, List<int> optionIds = null, Tuple<Project, ProjectLevel> projectLevel = null);
+        Task<bool> AssignSolutionToProjectUI(List<Typical> typicals, Project project, bool isJALLALIARegion, List<int> optionIds = null, Tuple<Project, ProjectLevel> selectedItem = null);
         /// <summary>
         /// typicals comes last as params, so the optional optionIds must be passed by position or
         /// name first.

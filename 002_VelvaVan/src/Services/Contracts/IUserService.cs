@@ -10,6 +10,7 @@ using Pelvilix.Data.Models;
 using Pelvilix.Enums;
 using VelvaVan.Standard.Models.Web.Requests;
 using VelvaVan.Core.Models.App.Enums;
+using SubscriptionInfoResponse = VelvaVan.Standard.Models.Web.Responses.User.SubscriptionInfoResponse;
 
 namespace VelvaVan.Services.Contracts
 {
@@ -21,11 +22,11 @@ namespace VelvaVan.Services.Contracts
         User CurrentUser { get; }
         bool IsCurrentUserInternal { get; }        
         /// <summary>
-        /// Both sign-in completions return a tuple telling success and whether the email changed,
-        /// so callers can react to a new address.
+        /// Both sign-in completions return a tuple telling success and whether the user's access is
+        /// restricted (no customer account), so callers can offer the registration links.
         /// </summary>
-        Task<(bool isSucessfull, bool isEmailChanged)> FinishAuthorization(string redirectedurl);
-        Task<(bool isSucessfull, bool isEmailChanged)> FinishAuthentication(Guid idUser, bool? isExistedUser = null);
+        Task<(bool isSucessfull, bool isRestricted)> FinishAuthorization(string redirectedurl);
+        Task<(bool isSucessfull, bool isRestricted)> FinishAuthentication(Guid idUser, bool? isExistedUser = null);
         Task<Guid> CreateUser(UserSubscribtion userSubscribtion);
         Task<Response<TokenInfoResponse>> RefreshTokenAndUpdateInSettings(string redirectedurl);
         string GetAuthorizationURL();
@@ -47,7 +48,7 @@ namespace VelvaVan.Services.Contracts
         /// </summary>
         Task<bool> UpdateSubscription(bool? isWorkflowRegionSelected = null);
         Task<bool> DeleteUserSettings(UserSettings userSettings);
-        Task OpenPrivacyPolicyWebOrDataRightsPage(bool isPrivacyPolicy);
+        Task OpenPrivacyPolicyWebOrDataRightsPage(bool isPrivacy);
         Task<bool> OpenEULADocument();
         Task OpenTermsAndConditionsPage();
         Task OpenEndoShieldLinkPage();

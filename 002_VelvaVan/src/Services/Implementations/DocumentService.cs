@@ -190,7 +190,7 @@ namespace VelvaVan.Services.Implementations
         /// <summary>
         /// Download and save file by existed BASE64 or URL location.  
         /// </summary>
-        public async Task<(bool isSuccess, string fullFileName, ServerException serverException)>
+        public async Task<(bool isSucessfull, string localPath, ServerException serverException)>
             DownloadAndSaveFile(string url, string fileName, bool ignoreAuthorization = false)
         {
             try

@@ -13,6 +13,7 @@ using VelvaVan.Standard.Models.Web.Requests;
 using VelvaVan.Standard.Models.Web.Requests.Actions;
 using VelvaVan.Standard.Models.Web.Requests.Solutions;
 using VelvaVan.Standard.Models.Web.Responses;
+using FSSelectorMicroappClientTranslationModel = VelvaVan.Standard.Models.Web.Responses.Translations.FSSelectorMicroappClientTranslationModel;
 
 using VelvaVan.Data.Models.App.Search;
 using VelvaVan.Data.Models.Web.Responses;

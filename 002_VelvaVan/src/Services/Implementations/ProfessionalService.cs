@@ -533,7 +533,7 @@ namespace VelvaVan.Services.Implementations
         {
             // Always opens the first entry of Versions, which must hold at least one version.
             return _documentService.DownloadAndOpenDocument(
-                string.Format(CultureInfo.InvariantCulture, Settings.GlobalSettings.GetDocument, document.IdJson, document.Versions[0].VersionId),
+                string.Format(CultureInfo.InvariantCulture, Core.Settings.GlobalSettings.GetDocument, document.IdJson, document.Versions[0].VersionId),
                 document.Name, false, false);
         }
 

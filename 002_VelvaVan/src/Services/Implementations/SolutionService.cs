@@ -292,7 +292,7 @@ namespace VelvaVan.Services.Implementations
             return isOK;
         }
 
-        public async Task<(bool isOK, int downloadesCount, IEnumerable<string> failedDownloadedFiles)> DownloadPDFDocumentsWithProgressIndicatorByTypicals(IEnumerable<Typical> selectedSolutions, IDownloadSnackbarElement downloadSnackbarElement, CancellationTokenSource cancellationTokenSource)
+        public async Task<(bool result, int downloadedCount, IEnumerable<string> failedDownloadList)> DownloadPDFDocumentsWithProgressIndicatorByTypicals(IEnumerable<Typical> selectedSolutions, IDownloadSnackbarElement downloadSnackbarElement, CancellationTokenSource cancellationTokenSource)
         {
             var index = 0;
             IEnumerable<string> failedDownloadedFiles = new string[] { };

@@ -1,4 +1,5 @@
 using VelvaVan.Core.Models.Web.Responses;
+using VelvaVan.Standard.Models.Web.Responses.Translations;
 using VelvaVan.Standard.Models.App.Enums;
 using Pelvilix.Data.Constants;
 using System.Collections.Generic;

@@ -18,5 +18,13 @@ namespace Pelvilix.Data.Extensions
         {
             return !source.Any();
         }
+
+        /// <summary>
+        /// True when the sequence holds exactly one item.
+        /// </summary>
+        public static bool IsSingle<T>(this IEnumerable<T> source)
+        {
+            return source.Take(2).Count() == 1;
+        }
     }
 }

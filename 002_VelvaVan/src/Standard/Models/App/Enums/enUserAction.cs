@@ -5,5 +5,7 @@ namespace VelvaVan.Standard.Models.App.Enums
     /// </summary>
     public enum enUserAction
     {
+        Login,
+        Logout
     }
 }
