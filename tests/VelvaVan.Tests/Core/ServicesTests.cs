@@ -3,12 +3,15 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
 using System.Web;
 using Microsoft.Data.Sqlite;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Pelvilix.Enums;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
@@ -25,7 +28,7 @@ namespace VelvaVan.Tests.Core
 {
     /// <summary>
     /// The app's services, wired as App wires them, on a temporary store against a local listener
-    /// that stands at the settings' address and answers the routes the services call.
+    /// that the settings point at and that answers the routes the services call.
     /// </summary>
     public class ServicesTests : IDisposable
     {
@@ -70,10 +73,21 @@ namespace VelvaVan.Tests.Core
             DependencyService.Instance.Register<IProjectService, ProjectServices>();
             DependencyService.Instance.Register<ITrackService, TrackService>();
             DependencyService.Instance.Register<INavigationService>(new NoNavigation());
-            GlobalSettings.ReloadEndpoints();
             startUp.Start();
 
-            _listener.Prefixes.Add(GlobalSettings.CloudSSO + "/");
+            // The settings' hosts are swapped for the listener's free port before the routes are
+            // built from them.
+            var portFinder = new TcpListener(IPAddress.Loopback, 0);
+            portFinder.Start();
+            var site = $"http://127.0.0.1:{((IPEndPoint)portFinder.LocalEndpoint).Port}";
+            portFinder.Stop();
+            GlobalSettings.ReloadEndpoints();
+            var secrets = (JObject)typeof(GlobalSettings).GetField("_secrets", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            foreach (var setting in secrets.Properties())
+                setting.Value = setting.Value.ToString().Replace(new Uri(GlobalSettings.CloudSSO).GetLeftPart(UriPartial.Authority), site);
+            typeof(GlobalSettings).GetMethod("InitEndPoints", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+
+            _listener.Prefixes.Add(site + "/");
             _listener.Start();
             _ = Task.Run(Answer);
         }
