@@ -63,6 +63,10 @@ namespace Backend
                 SignIn.Map(app);
                 Users.Map(app);
                 Assets.Map(app);
+                Search.Map(app);
+                Formulas.Map(app);
+                Projects.Map(app);
+                Contacts.Map(app);
                 app.Start();
 
                 _app = app;

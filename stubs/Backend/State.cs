@@ -1,6 +1,7 @@
 // Stand-in for the app's web backend and its sign-in service: the data it works on, in memory, loaded
 // from the seed files in data/ (config, the one stand-in user, countries, languages, translations,
-// EULA texts) together with the sign-in service's sessions, codes and tokens.
+// EULA texts, the selector's search data and the user's projects) together with the sign-in service's
+// sessions, codes and tokens.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -45,6 +46,16 @@ namespace Backend
         public Dictionary<string, Dictionary<string, string>> Eula { get; set; }
 
         /// <summary>
+        /// The fire-stop selector's search trees, products, typicals, filters and formulas.
+        /// </summary>
+        public Selector Selector { get; set; }
+
+        /// <summary>
+        /// The user's projects, their hierarchy and solutions, and the people the lookups find.
+        /// </summary>
+        public Workspace Workspace { get; set; }
+
+        /// <summary>
         /// Session cookies of the browsers where the user is signed in.
         /// </summary>
         public HashSet<string> Sessions { get; } = new HashSet<string>();
@@ -66,7 +77,7 @@ namespace Backend
         {
             T Seed<T>(string name) => JsonConvert.DeserializeObject<T>(File.ReadAllText(Path.Combine(folder, name)));
 
-            return new State
+            var state = new State
             {
                 Config = Seed<Config>("config.json"),
                 User = Seed<StandInUser>("user.json"),
@@ -76,6 +87,10 @@ namespace Backend
                 Translations = Directory.GetFiles(Path.Combine(folder, "i18n"), "*.json")
                                         .ToDictionary(Path.GetFileNameWithoutExtension, x => JObject.Parse(File.ReadAllText(x))),
             };
+            state.Selector = Selector.Load(folder, state.Config.Address);
+            state.Workspace = Workspace.Load(folder, state.Selector, state.User);
+
+            return state;
         }
 
         public static string NewSecret()
