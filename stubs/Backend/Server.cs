@@ -63,6 +63,10 @@ namespace Backend
                 SignIn.Map(app);
                 Users.Map(app);
                 Assets.Map(app);
+                Hierarchy.Map(app);
+                ProfServices.Map(app);
+                Documents.Map(app);
+                Comments.Map(app);
                 app.Start();
 
                 _app = app;

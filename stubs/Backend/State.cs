@@ -1,6 +1,8 @@
 // Stand-in for the app's web backend and its sign-in service: the data it works on, in memory, loaded
 // from the seed files in data/ (config, the one stand-in user, countries, languages, translations,
-// EULA texts) together with the sign-in service's sessions, codes and tokens.
+// EULA texts, the hierarchy under the user's projects, professional-service tickets and their forms,
+// documents, comments) together with the sign-in service's sessions, codes and tokens and the uploads
+// under way.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -58,6 +60,27 @@ namespace Backend
 
         public HashSet<string> RefreshTokens { get; } = new HashSet<string>();
 
+        /// <summary>
+        /// The user's entities under their projects.
+        /// </summary>
+        public List<HierarchyNode> Hierarchy { get; set; }
+
+        /// <summary>
+        /// The forms of the ticket types and the colours of the ticket states.
+        /// </summary>
+        public TicketWorkflow Workflow { get; set; }
+
+        public List<Ticket> Tickets { get; set; }
+
+        public List<StoredDocument> Documents { get; set; }
+
+        /// <summary>
+        /// Document uploads by session id, until their last bytes are in.
+        /// </summary>
+        public Dictionary<string, Upload> Uploads { get; } = new Dictionary<string, Upload>();
+
+        public List<StoredComment> Comments { get; set; }
+
         #endregion
 
         #region Methods
@@ -73,6 +96,11 @@ namespace Backend
                 Countries = Seed<List<SeedCountry>>("countries.json"),
                 Languages = Seed<List<LanguageResponse>>("languages.json"),
                 Eula = Seed<Dictionary<string, Dictionary<string, string>>>("eula.json"),
+                Hierarchy = Seed<List<HierarchyNode>>("hierarchy.json"),
+                Workflow = Seed<TicketWorkflow>("forms.json"),
+                Tickets = Seed<List<Ticket>>("profservices.json"),
+                Documents = Seed<List<StoredDocument>>("documents.json"),
+                Comments = Seed<List<StoredComment>>("comments.json"),
                 Translations = Directory.GetFiles(Path.Combine(folder, "i18n"), "*.json")
                                         .ToDictionary(Path.GetFileNameWithoutExtension, x => JObject.Parse(File.ReadAllText(x))),
             };

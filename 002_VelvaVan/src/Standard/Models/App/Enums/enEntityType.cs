@@ -7,6 +7,7 @@ namespace VelvaVan.Standard.Models.App.Enums
     {
         Level,
         Solution,
-        ProfService
+        ProfService,
+        Document
     }
 }
