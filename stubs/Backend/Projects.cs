@@ -142,10 +142,12 @@ namespace Backend
             if (type != null && !Enum.TryParse(type, true, out entityType))
                 return Results.BadRequest("Unknown type.");
 
-            workspace.Number(treeId.Value);
+            // Under the root a flat selection is every entry of the user, in a project or not.
+            var flat = id == Guid.Empty ? workspace.Hierarchy : workspace.Descendants(id).ToList();
+            flat.Select(x => x.TreeId).Append(treeId.Value).Distinct().ToList().ForEach(workspace.Number);
 
             if (type != null || request.Query["flatSelection"] == "true")
-                return Server.Json(workspace.Descendants(id).Where(x => type == null || x.EntityType == entityType).ToList());
+                return Server.Json(flat.Where(x => type == null || x.EntityType == entityType).ToList());
 
             ProjectHierarchyResponse Entry(HierarchyNode node) => new ProjectHierarchyResponse
             {

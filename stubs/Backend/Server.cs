@@ -67,6 +67,9 @@ namespace Backend
                 Formulas.Map(app);
                 Projects.Map(app);
                 Contacts.Map(app);
+                ProfServices.Map(app);
+                Documents.Map(app);
+                Comments.Map(app);
                 app.Start();
 
                 _app = app;
