@@ -1,5 +1,4 @@
-// The host's lines that stand on the real App and on the Xamarin.Essentials stand-in (the device):
-// out of the build (Host.csproj, Not built yet) until both build and the host references them.
+// The host's lines that stand on the real App and on the Xamarin.Essentials stand-in (the device).
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

@@ -7,6 +7,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -259,9 +260,13 @@ namespace Host
             return new MainThreadTicker(this);
         }
 
+        /// <summary>
+        /// The loaded assemblies and, as Forms.Init hands them on, Xamarin.Forms.Xaml's, whose
+        /// resources loader reads the XAML that a Source= names.
+        /// </summary>
         public Assembly[] GetAssemblies()
         {
-            return AppDomain.CurrentDomain.GetAssemblies();
+            return AppDomain.CurrentDomain.GetAssemblies().Append(typeof(Xamarin.Forms.Xaml.Extensions).Assembly).Distinct().ToArray();
         }
 
         public string GetHash(string input)

@@ -157,7 +157,7 @@ namespace VelvaVan.UI.ViewModels
 
         private void OnInfoViewCommand(OptionItemViewModel data)
         {
-            var translatedInfo = _translateExtensionService.Translate(data.Model.InfoKey, around: false);
+            var translatedInfo = _translateExtensionService.Translate(data.Model.InfoKey, false);
 
             // Translate returns the key itself when no translation exists; in that case there is
             // no info text to show, so no popup opens.

@@ -113,7 +113,7 @@ namespace VelvaVan.UI.ViewModels
 
             // When p is not a UserSuggestionViewModel, no field changes and the hook receives
             // null.
-            return OnSetContactDetailsCommandProtected(userSuggestionViewModel);
+            return OnSetContactDetailsCommandProtected(p as UserSuggestionViewModel);
         }
         private async Task OnSearchCCMSContactDetailsViewModelCommand()
         {

@@ -25,6 +25,7 @@ using VelvaVan.Data.Models.App.EJ;
 using VelvaVan.Standard.Models.App.Entities;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
 using VelvaVan.Core.Models.App.EntitiesEF;
+using Document = VelvaVan.Standard.Models.App.Entities.ProfessionalServices.Document;
 using VelvaVan.Standard.Models.App.EJ;
 using VelvaVan.Standard.Models.Contracts;
 

@@ -1,7 +1,6 @@
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
 using VelvaVan.Standard.Models.App.Enums;
 using VelvaVan.Standard.Models.Contracts;
-using VelvaVan.UI.Services.Contracts;
 using System;
 using System.Collections.Generic;
 using System.Linq;

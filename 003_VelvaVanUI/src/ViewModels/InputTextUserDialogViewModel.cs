@@ -9,7 +9,7 @@ namespace VelvaVan.UI.ViewModels
     /// Popup that takes text, or a number when IsNumberMode is on. OK is enabled only for valid
     /// input.
     /// </summary>
-    public class InputTextUserDialogViewModel : BaseApplicationPopupViewModel<InputDialogPopupInfo>
+    public class InputTextUserDialogViewModel : Base.BaseApplicationPopupViewModel<InputDialogPopupInfo>
     {
         private string _InputValue;
         private string _Placeholder;

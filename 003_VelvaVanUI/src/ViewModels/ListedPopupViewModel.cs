@@ -10,7 +10,7 @@ namespace VelvaVan.UI.ViewModels
     /// <summary>
     /// Popup that lists the files that failed to download.
     /// </summary>
-    public class ListedPopupViewModel : BaseApplicationPopupViewModel<ListedPopupInfo>
+    public class ListedPopupViewModel : Base.BaseApplicationPopupViewModel<ListedPopupInfo>
     {
         public ObservableCollection<string> Items { get; private set; }
 

@@ -1053,7 +1053,7 @@ namespace VelvaVan.UI.ViewModels
 
         private TypicalViewModelItem CreateTypicalViewModelItem(Solution solution)
         {
-            var item = new TypicalViewModelItem(solution)
+            var item = new TypicalViewModelItem(solution.TypicalsItems?.FirstOrDefault())
             {
                 IsEnabled = !IsDownloading,
             };

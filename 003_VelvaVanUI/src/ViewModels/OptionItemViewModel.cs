@@ -54,7 +54,7 @@ namespace VelvaVan.UI.ViewModels
 		private bool _IsInfoAvailable;
 		private string _TooltipAutomationId;
 
-		public OptionItemViewModel(CommonSearchOption model, CommonSearchOption parentModel) : base(model)
+		public OptionItemViewModel(CommonSearchOption model, CommonSearchOption parentModel = null) : base(model)
 		{
 			ParentModel = parentModel;
 

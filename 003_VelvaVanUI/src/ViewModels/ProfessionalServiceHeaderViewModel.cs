@@ -78,11 +78,10 @@ namespace VelvaVan.UI.ViewModels
         private async Task LoadDocuments()
         {
             // With no documents, the command goes straight to adding one instead of opening an
-            // empty list. The cast requires AddDocumentCommand to be an AsyncCommand<string,
-            // string>, or it throws.
+            // empty list.
             if (!DocumentLoaderViewModel.Documents.Any())
             {
-                await ((AsyncCommand<string, string>)DocumentLoaderViewModel.AddDocumentCommand).ExecuteAsync();
+                await DocumentLoaderViewModel.AddDocumentCommand.ExecuteAsync();
             }
             else
             {

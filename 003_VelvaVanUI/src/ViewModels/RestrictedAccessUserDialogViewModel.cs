@@ -15,7 +15,7 @@ namespace VelvaVan.UI.ViewModels
     /// <summary>
     /// Dialog for users without access: offers logout and regional vendor websites.
     /// </summary>
-    public class RestrictedAccessUserDialogViewModel : BaseApplicationPopupViewModel<RestrictedPopupInfo>
+    public class RestrictedAccessUserDialogViewModel : Base.BaseApplicationPopupViewModel<RestrictedPopupInfo>
     {
         #region Constructors
 

@@ -13,6 +13,7 @@ using Pelvilix.Data.Extensions;
 using Pelvilix.Data.Models;
 using Pelvilix.MVVM.Commands;
 using Pelvilix.Services;
+using Document = VelvaVan.Standard.Models.App.Entities.ProfessionalServices.Document;
 
 namespace VelvaVan.UI.ViewModels
 {

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using Pelvilix.MVVM.Commands;
+using Pelvilix.Services;
 
 namespace VelvaVan.UI.ViewModels
 {

@@ -10,6 +10,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Pelvilix.Data.Extensions;
 using Pelvilix.MVVM.Commands;
+using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
 
 namespace VelvaVan.UI.ViewModels

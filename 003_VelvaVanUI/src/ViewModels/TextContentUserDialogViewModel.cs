@@ -10,7 +10,7 @@ namespace VelvaVan.UI.ViewModels
     /// <summary>
     /// Popup that shows a single text message from MessagePopupInfo.
     /// </summary>
-    public class TextContentUserDialogViewModel : BaseApplicationPopupViewModel<MessagePopupInfo>
+    public class TextContentUserDialogViewModel : Base.BaseApplicationPopupViewModel<MessagePopupInfo>
     {
         string _Message;
         public string Message

@@ -1,13 +1,13 @@
 #region Using Directives
 
-using VelvaVan.Core;
+using Constants = VelvaVan.Core.Constants;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Pelvilix.Data.Models;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.ViewModels;
-using Pelvilix.MVVM.Views.Controls;
+using SvgImageButton = Pelvilix.MVVM.Views.Controls.SvgImageButton;
 
 #endregion
 

@@ -4,7 +4,7 @@ using VelvaVan.Core.Constants;
 using Xamarin.Forms;
 using Pelvilix;
 using Pelvilix.Enums;
-using Pelvilix.MVVM.Views.Controls;
+using SvgImageButton = Pelvilix.MVVM.Views.Controls.SvgImageButton;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
 using Application = Xamarin.Forms.Application;

@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 namespace VelvaVan.UI.Views
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class CommentsPage : BaseApplicationPage<CommentsPageViewModel>, ICommentsPage
+    public partial class CommentsPage : BaseApplicationPage<CommentsPageViewModel>, ICommentsView
     {
         public CommentsPage()
         {

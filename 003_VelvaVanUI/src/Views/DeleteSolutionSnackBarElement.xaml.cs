@@ -12,7 +12,6 @@ using Pelvilix.Services.Contracts;
 
 namespace VelvaVan.UI.Views
 {
-    [XamlFilePath("Views/Search/DeleteSolutionSnackBarElement.xaml")]
     public partial class DeleteSolutionSnackBarElement : IDeleteSolutionSnackBarElement
     {
         private readonly DeleteSolutionSnackBarInfoArgs

@@ -11,7 +11,7 @@ using Pelvilix.MVVM.Commands;
 namespace VelvaVan.UI.Views
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class DocumentsCommentsPage : IDocumentsCommentsPage, ICommentsView
+    public partial class DocumentsCommentsPage : ICommentsView
     {
         public DocumentsCommentsPage()
         {

@@ -13,7 +13,6 @@ using Pelvilix.Data.Models;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.Commands;
 using Pelvilix.MVVM.Extensions;
-using Pelvilix.MVVM.Views.Controls;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
 using DependencyService = Pelvilix.Services.DependencyService;

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 
 namespace VelvaVan.UI.Views
 {
-    [XamlFilePath("Views/Search/GSView.xaml")]
     public partial class GSView : BaseApplicationPage<GuidedSearchViewModel>, IGuidedSearchView
     {
         public GSView()

@@ -13,7 +13,6 @@ namespace VelvaVan.UI.Views
 	/// <summary>
 	/// No connection page
 	/// </summary>
-	[XamlFilePath("Views/NoConnection/NoConnectionPage.xaml")]
 	public partial class NoConnectionPage : BaseApplicationPage<NoConnectionViewModel>
 	{
 		#region Lifecycle

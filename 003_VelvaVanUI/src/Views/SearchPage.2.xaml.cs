@@ -1,5 +1,6 @@
 using VelvaVan.UI.ViewModels;
 
+using System.Linq;
 using System.Threading.Tasks;
 
 using Xamarin.Forms;
@@ -14,6 +15,17 @@ namespace VelvaVan.UI.Views
             // signals content is locked during search.
             await ctrScroll.FadeTo(.3, 100);
             ctrScroll.IsEnabled = false;
+        }
+
+        /// <summary>
+        /// Brings the row that holds the selected option into view, or goes back to the top when
+        /// none is selected.
+        /// </summary>
+        public Task ScrollToSelectedElecement(bool animate = false)
+        {
+            var selectedRow = ctrStackPanel.Children.FirstOrDefault(x => (x.BindingContext as OptionItemsViewModel)?.Items.Any(y => y.IsSelected) == true);
+
+            return selectedRow == null ? ctrScroll.ScrollToAsync(0, 0, animate) : ctrScroll.ScrollToAsync(selectedRow, ScrollToPosition.MakeVisible, animate);
         }
 
         public async Task SearchEnded()

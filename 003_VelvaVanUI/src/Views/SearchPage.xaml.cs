@@ -267,6 +267,53 @@ namespace VelvaVan.UI.Views
             ContentViewInner = mainGrid;
         }
 
+        /// <summary>
+        /// A row of root options: its options side by side.
+        /// </summary>
+        private object LoadGridItemDataTemplate()
+        {
+            var row = new StackLayout { Orientation = StackOrientation.Horizontal, Spacing = 0d, HorizontalOptions = LayoutOptions.FillAndExpand };
+            row.SetBinding(BindableLayout.ItemsSourceProperty, nameof(OptionItemsViewModel.Items));
+            BindableLayout.SetItemTemplate(row, new DataTemplate(LoadOptionDataTemplate));
+            return row;
+        }
+
+        /// <summary>
+        /// An option: a tile with its title that runs the page's ItemTappedCommand with the
+        /// option.
+        /// </summary>
+        private object LoadOptionDataTemplate()
+        {
+            var tile = new MvvmControls.Button { HorizontalOptions = LayoutOptions.FillAndExpand };
+            tile.SetBinding(Button.TextProperty, nameof(OptionItemViewModel.Title));
+            tile.SetBinding(AutomationIdProperty, nameof(OptionItemViewModel.AutomationId));
+            tile.SetBinding(Button.CommandProperty, new Binding($"{nameof(BindingContext)}.{nameof(SearchViewModel.ItemTappedCommand)}", source: this));
+            tile.SetBinding(Button.CommandParameterProperty, ".");
+            return tile;
+        }
+
+        /// <summary>
+        /// An option that takes a value: its title and the value typed in.
+        /// </summary>
+        private object LoadOptionInputDataTemplate()
+        {
+            var title = new Label();
+            title.SetBinding(Label.TextProperty, nameof(OptionItemInputViewModel.Title));
+            var entry = new Entry { Keyboard = Keyboard.Numeric };
+            entry.SetBinding(Entry.TextProperty, new Binding(nameof(OptionItemInputViewModel.InputValue), BindingMode.TwoWay));
+            return new StackLayout { Children = { title, entry } };
+        }
+
+        /// <summary>
+        /// The button that goes on once the values are typed in.
+        /// </summary>
+        private object LoadProceedDataTemplate()
+        {
+            var proceed = (View)LoadOptionDataTemplate();
+            proceed.Style = GetStaticResource<Style>("RedButton");
+            return proceed;
+        }
+
         private T GetStaticResource<T>(string key)
         {
             // Looks in the page's own dictionary first, then the application's, so a page-level

@@ -12,10 +12,10 @@ namespace VelvaVan.UI.Views
     public partial class SelectWorkflowRegionPageTablet : BaseApplicationPage<SelectWorkflowRegionPageViewModel>
     {
         /// <summary>
-        /// Base flags keep the navigation bar, leave the menu off and make the back button
+        /// The base's defaults keep the navigation bar, and the XAML makes the back button
         /// unresponsive, holding the user in the sign-in flow.
         /// </summary>
-        public SelectWorkflowRegionPageTablet() : base(hideNavigationBar: false, isAcceptedMenu: false, isBackButtonDoesntRespond: true)
+        public SelectWorkflowRegionPageTablet()
         {
             InitializeComponent();
         }

@@ -5,7 +5,6 @@ using VelvaVan.Core.Constants;
 
 namespace VelvaVan.UI.Views
 {
-    [XamlFilePath("Views/JALLALIA/EJ/SteelProtectionApplicationDetails.xaml")]
     public partial class SteelProtectionApplicationDetails : ScrollView
     {
         public SteelProtectionApplicationDetails()

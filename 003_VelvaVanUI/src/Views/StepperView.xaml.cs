@@ -47,11 +47,11 @@ namespace VelvaVan.UI.Views
         public StepperView()
         {
             InitializeComponent();
-            ctrArrowShowDropDown.Command = new DelegateCommand(nameof(ShowArrowStepperViewCommand), () =>
+            ctrArrowShowDropDown.Command = new DelegateCommand("ShowArrowStepperViewCommand", () =>
             {
                 ChangeControlState(true);
             });
-            ctrDropDownHide.Command = new DelegateCommand(nameof(HideArrowStepperViewCommand), () =>
+            ctrDropDownHide.Command = new DelegateCommand("HideArrowStepperViewCommand", () =>
             {
                 ChangeControlState(false);
             });

@@ -55,7 +55,7 @@ namespace Pelvilix.Services
             return Task.CompletedTask;
         }
 
-        public async Task Navigate(string route, object parameter = null, bool animation = true)
+        public async Task Navigate(string route, object parameter = null, bool animated = true)
         {
             try
             {
@@ -74,7 +74,7 @@ namespace Pelvilix.Services
                 var hasNavigatedToTab = await TryNavigateToTab(route, parameter);
                 if (!hasNavigatedToTab)
                 {
-                    await BaseShell.Current.GoToAsync(route, animation);
+                    await BaseShell.Current.GoToAsync(route, animated);
                     await PostNavigation(parameter);
                 }
             }

@@ -421,7 +421,7 @@ namespace Pelvilix.Services
         /// Only one recipient is supported. Null paths in the attachment list are skipped; a null
         /// or empty list means no attachments.
         /// </summary>
-        public Task SendEmail(string to, string subject, string body, System.Collections.Generic.IList<string> attachmentsFilePaths = null)
+        public Task SendEmail(string to, string subject = null, string body = null, System.Collections.Generic.IList<string> attachmentsFilePaths = null)
         {
             EmailMessage emailMessage = new EmailMessage
             {

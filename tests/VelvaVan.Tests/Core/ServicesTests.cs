@@ -38,7 +38,7 @@ namespace VelvaVan.Tests.Core
         private class NoNavigation : INavigationService
         {
             public Task Navigate<T>() where T : class, new() => throw new NotSupportedException();
-            public Task Navigate(string route, object parameter = null, bool animation = true) => throw new NotSupportedException();
+            public Task Navigate(string route, object parameter = null, bool animated = true) => throw new NotSupportedException();
             public Task NavigateModal(string route, object parameter = null) => throw new NotSupportedException();
             public Task PopAsync(int countOfPages = 1, bool animated = true) => throw new NotSupportedException();
             public Task PopToRootAsync() => throw new NotSupportedException();

@@ -1,8 +1,6 @@
 using VelvaVan.Services.Contracts;
-using VelvaVan.UI.Services.Contracts;
 using VelvaVan.UI.ViewModels;
 using VelvaVan.UI.Views.Controls;
-using Plugin.CommunityToolkit.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;

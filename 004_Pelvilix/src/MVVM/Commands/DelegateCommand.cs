@@ -13,7 +13,7 @@ namespace Pelvilix.MVVM.Commands
         #region Fields
 
         private readonly string _name;
-        private readonly Action _execute;
+        private readonly Action<object> _execute;
         private readonly Func<bool> _canExecute;
 
         #endregion
@@ -21,6 +21,14 @@ namespace Pelvilix.MVVM.Commands
         #region Constructors
 
         public DelegateCommand(string name, Action execute, Func<bool> canExecute = null)
+            : this(name, _ => execute(), canExecute)
+        {
+        }
+
+        /// <summary>
+        /// The action is handed the command's parameter.
+        /// </summary>
+        public DelegateCommand(string name, Action<object> execute, Func<bool> canExecute = null)
         {
             _name = name;
             _execute = execute;
@@ -49,7 +57,7 @@ namespace Pelvilix.MVVM.Commands
 
             try
             {
-                _execute();
+                _execute(parameter);
             }
             catch (Exception ex)
             {

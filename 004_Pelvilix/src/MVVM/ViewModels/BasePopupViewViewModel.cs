@@ -19,7 +19,9 @@ namespace Pelvilix.MVVM.ViewModels
             FramePadding = 24;
         }
 
-        
+        public BasePopupViewViewModel() : this(default)
+        {
+        }
 
         /// <summary>
         /// Runs synchronously and returns a completed task; the hide request is raised before the

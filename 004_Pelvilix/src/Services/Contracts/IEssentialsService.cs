@@ -80,7 +80,7 @@ namespace Pelvilix.Services.Contracts
 
         void PreferencesSet(string key, DateTime value);
 
-        Task SendEmail(string to, string subject, string body, IList<string> attachmentsFilePaths = null);
+        Task SendEmail(string to, string subject = null, string body = null, IList<string> attachmentsFilePaths = null);
 
         void OpenPhoneDialer(string phone);
     }

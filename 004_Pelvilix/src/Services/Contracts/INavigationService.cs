@@ -8,7 +8,7 @@ namespace Pelvilix.Services.Contracts
     {
         Task Navigate<T>() where T : class, new();
 
-        Task Navigate(string route, object parameter = null, bool animation = true);
+        Task Navigate(string route, object parameter = null, bool animated = true);
 
         Task NavigateModal(string route, object parameter = null);
 

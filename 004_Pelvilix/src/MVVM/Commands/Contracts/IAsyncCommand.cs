@@ -12,5 +12,10 @@ namespace Pelvilix.MVVM.Commands.Contracts
         /// Executes the command.
         /// </summary>
         Task ExecuteAsync();
+
+        /// <summary>
+        /// Runs the command as a button does, with no parameter.
+        /// </summary>
+        void Execute() => Execute(null);
     }
 }
