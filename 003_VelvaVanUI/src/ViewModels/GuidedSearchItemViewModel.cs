@@ -42,9 +42,9 @@ namespace VelvaVan.UI.ViewModels
             model.Options.OrderBy(x => x.Seq).Select(x =>
             {
                
-                // Proceed options become input items, except the one named "Input: [Pipe
-                // Diameter]". All others are plain options.
-                if (x.Action == enGuidedSearchOptionAction.Proceed 
+                // Input options become input items, except the one named "Input: [Pipe
+                // Diameter]" (a tile that asks for its value). All others are plain options.
+                if (x.Action == enGuidedSearchOptionAction.Input 
                     && x.UIName != "Input: [Pipe Diameter]")
                 {
                     return new OptionItemInputViewModel(x, model);
@@ -52,9 +52,9 @@ namespace VelvaVan.UI.ViewModels
                 return new OptionItemViewModel(x, model);
             }).ForEach(x => Options.Add(x));
 
-            // Only a step made entirely of Proceed options tracks input changes and preselects its
+            // Only a step made entirely of Input options tracks input changes and preselects its
             // first option in Seq order.
-            if (Options.All(x => x.Model.Action == enGuidedSearchOptionAction.Proceed)) 
+            if (Options.All(x => x.Model.Action == enGuidedSearchOptionAction.Input)) 
             {
                 Options.ForEach(x => x.PropertyChanged += OptionInputPropertyChanged);
                 Options.First().IsSelected = true;

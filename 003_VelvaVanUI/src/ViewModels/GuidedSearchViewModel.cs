@@ -1,3 +1,4 @@
+using System.Windows.Input;
 using VelvaVan.Standard.Models;
 using VelvaVan.Standard.Models.App.Arguments;
 using VelvaVan.Standard.Models.App.Entities;
@@ -19,7 +20,7 @@ namespace VelvaVan.UI.ViewModels
 {
     /// <summary>
     /// Concrete guided search model. All behaviour comes from BaseGuidedSearchViewModel; this class
-    /// adds nothing.
+    /// only gives its commands the names the guided search page binds.
     /// </summary>
     public class GuidedSearchViewModel : BaseGuidedSearchViewModel
     {
@@ -28,5 +29,20 @@ namespace VelvaVan.UI.ViewModels
         {
 
         }
+
+        /// <summary>
+        /// Takes the option (or the values typed into it) as the step's answer.
+        /// </summary>
+        public ICommand YesOptionCommand => ItemTappedCommand;
+
+        /// <summary>
+        /// Declines the option: back to the step before.
+        /// </summary>
+        public ICommand NoOptionCommand => BackStepCommand;
+
+        /// <summary>
+        /// Goes on with the values typed into the step's inputs.
+        /// </summary>
+        public ICommand ProceedOptionCommand => ItemTappedCommand;
     }
 }

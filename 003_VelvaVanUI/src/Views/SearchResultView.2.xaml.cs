@@ -1,10 +1,10 @@
 using VelvaVan.UI.ViewModels;
+using Pelvilix.MVVM.Converters;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace VelvaVan.UI.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SearchResultView : BaseApplicationPage<SearchResultViewModel>
     {
         private readonly Button BackButton = new Button();
@@ -41,6 +41,7 @@ namespace VelvaVan.UI.Views
             productListStack.Children.Add(ProductsListView);
             productListStack.Children.Add(NoResultsViewStack);
             productListStack.Children.Add(NextButton);
+            ProductsListView.ItemTemplate = LoadDataTemplate();
 
             // Bindings name view-model properties by string through nameof, so renaming a property
             // there updates these paths instead of silently breaking them.
@@ -74,8 +75,7 @@ namespace VelvaVan.UI.Views
             this.SearchFilterEntry.SetBinding(
                 IsVisibleProperty,
                 nameof(SearchResultViewModel.IsNoResult));
-            // This stack and Typicalslist share IsNoResult, so the notice and the standard items
-            // are always shown or hidden together.
+            // The notice shows while there is no result, and Typicalslist while there is one.
             this.NoResultsViewStack.SetBinding(
                 IsVisibleProperty,
                 nameof(SearchResultViewModel.IsNoResult));
@@ -95,7 +95,7 @@ namespace VelvaVan.UI.Views
                 nameof(SearchResultViewModel.RemainingItemsThresholdReachedCommand));
             this.Typicalslist.SetBinding(
                 IsVisibleProperty,
-                nameof(SearchResultViewModel.IsNoResult));
+                nameof(SearchResultViewModel.IsNoResult), converter: new InverseBooleanConverter());
             this.NextButton.SetBinding(
                 Button.CommandProperty,
                 nameof(SearchResultViewModel.NextCommand));

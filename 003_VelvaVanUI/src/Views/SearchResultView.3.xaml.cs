@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using VelvaVan.Core.Constants;
 using VelvaVan.UI.ViewModels;
 using Xamarin.CommunityToolkit.Effects;
@@ -6,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace VelvaVan.UI.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SearchResultView : BaseApplicationPage<SearchResultViewModel>
     {
         #region Methods
@@ -22,7 +22,7 @@ namespace VelvaVan.UI.Views
             {
                 Grid grid = new Grid
                 {
-                    WidthRequest = (double)Resources["key168_212"],
+                    WidthRequest = (double)FindResource("key168_212"),
                     BackgroundColor = Color.White,
                     ColumnSpacing = 0,
                     RowSpacing = 0
@@ -34,15 +34,15 @@ namespace VelvaVan.UI.Views
                 // out.
                 grid.SetBinding(VisualElement.IsVisibleProperty, nameof(ProductViewModel.IsVisible));
 
-                grid.RowDefinitions.Add(new RowDefinition { Height = (GridLength)Resources["key63_70"] });
-                grid.RowDefinitions.Add(new RowDefinition { Height = (GridLength)Resources["key38_58"] });
+                grid.RowDefinitions.Add(new RowDefinition { Height = new GridLength((double)FindResource("key63_70")) });
+                grid.RowDefinitions.Add(new RowDefinition { Height = new GridLength((double)FindResource("key38_58")) });
                 // The third row is a fixed band of 6 units. It holds both bottom separators, and
                 // its height matches the 6 unit selection bar, so the bar fills the band and
                 // covers the 1 unit line.
                 grid.RowDefinitions.Add(new RowDefinition { Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("6") });
 
-                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = (GridLength)Resources["key75_95"] });
-                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = (GridLength)Resources["key92_116"] });
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength((double)FindResource("key75_95")) });
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength((double)FindResource("key92_116")) });
                 // The third column is 1 unit wide and holds only the vertical separator at the
                 // right edge of the row.
                 grid.ColumnDefinitions.Add(new ColumnDefinition { Width = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("1") });
@@ -52,10 +52,10 @@ namespace VelvaVan.UI.Views
                 {
                     Margin = new Thickness(8, 0),
                     Aspect = Aspect.AspectFit,
-                    HeightRequest = (double)Resources["keyListItemHeigth"],
+                    HeightRequest = (double)FindResource("keyListItemHeigth"),
                     HorizontalOptions = LayoutOptions.Center,
                     VerticalOptions = LayoutOptions.Center,
-                    WidthRequest = (double)Resources["keyListItemHeigth"],
+                    WidthRequest = (double)FindResource("keyListItemHeigth"),
                 };
                 Grid.SetRow(image, Konstants.cnGRID_ROW_0);
                 Grid.SetColumn(image, Konstants.cnGRID_COLUMN_0);
@@ -86,10 +86,10 @@ namespace VelvaVan.UI.Views
                     HorizontalOptions = LayoutOptions.End,
                     Image = Icons.csINFO_ICON,
                     ImageAspect = Aspect.AspectFit,
-                    ImageHeight = (double)Resources["key20_30"],
+                    ImageHeight = (double)FindResource("key20_30"),
                     ImageHorizontalOptions = LayoutOptions.End,
                     ImageVerticalOptions = LayoutOptions.Start,
-                    ImageWidth = (double)Resources["key20_30"],
+                    ImageWidth = (double)FindResource("key20_30"),
                     VerticalOptions = LayoutOptions.Start,
                     WidthRequest = 40
                 };
@@ -126,12 +126,12 @@ namespace VelvaVan.UI.Views
                 // lines, so long titles wrap within the cell width.
                 var label = new Label
                 {
-                    FontFamily = (string)Resources["keyEltezaRoman"],
+                    FontFamily = (OnPlatform<string>)FindResource("keyEltezaRoman"),
                     HorizontalOptions = LayoutOptions.Center,
                     HorizontalTextAlignment = TextAlignment.Center,
                     LineBreakMode = LineBreakMode.WordWrap,
                     MaxLines = 2,
-                    Style = (Style)Resources["key13_18Label"],
+                    Style = (Style)FindResource("key13_18Label"),
                     TextColor = Color.Black,
                     VerticalOptions = LayoutOptions.Center
                 };
@@ -146,13 +146,13 @@ namespace VelvaVan.UI.Views
                 #region SubTitle TextLabel
                 var labelSubTitle = new Label
                 {
-                    FontFamily = (string)Resources["keyEltezaRoman"],
+                    FontFamily = (OnPlatform<string>)FindResource("keyEltezaRoman"),
                     HorizontalOptions = LayoutOptions.StartAndExpand,
                     LineBreakMode = LineBreakMode.TailTruncation,
                     MaxLines = 2,
                     Margin = new Thickness(10, 0, 0, 0),
-                    Style = (Style)Resources["key14_18Label"],
-                    TextColor = (Color)Resources["keyFilterColor"],
+                    Style = (Style)FindResource("key14_18Label"),
+                    TextColor = (Color)FindResource("keyFilterColor"),
                     VerticalOptions = LayoutOptions.Center,  
                 };
                 Grid.SetRow(labelSubTitle, Konstants.cnGRID_ROW_1);
@@ -172,12 +172,12 @@ namespace VelvaVan.UI.Views
                 datatriggerSubtitle.Setters.Add(new Setter
                 {
                     Property = Label.TextColorProperty,
-                    Value = Resources["keyRedErrorColor"]
+                    Value = FindResource("keyRedErrorColor")
                 });
                 datatriggerSubtitle.Setters.Add(new Setter
                 {
                     Property = Label.FontFamilyProperty,
-                    Value = Resources["keyBoldEltezaRoman"],
+                    Value = (string)(OnPlatform<string>)FindResource("keyBoldEltezaRoman"),
                 });
                 labelSubTitle.Triggers.Add(datatriggerSubtitle);
 
@@ -190,12 +190,12 @@ namespace VelvaVan.UI.Views
                 datatrigger.Setters.Add(new Setter
                 {
                     Property = Label.TextColorProperty,
-                    Value = Resources["keyFilterColor"]
+                    Value = FindResource("keyFilterColor")
                 });
                 datatrigger.Setters.Add(new Setter
                 {
                     Property = Label.FontFamilyProperty,
-                    Value = Resources["keyEltezaRoman"],
+                    Value = (string)(OnPlatform<string>)FindResource("keyEltezaRoman"),
                 });
                 labelSubTitle.Triggers.Add(datatrigger);
 
@@ -205,7 +205,7 @@ namespace VelvaVan.UI.Views
                 #region Separators
                 var separatorRow = new BoxView()
                 {
-                    BackgroundColor = (Color)Resources["keySeparatorColor"],
+                    BackgroundColor = (Color)FindResource("keySeparatorColor"),
                     HeightRequest = 1,
                     VerticalOptions = LayoutOptions.End
                 };
@@ -219,7 +219,7 @@ namespace VelvaVan.UI.Views
                 // selected row.
                 var separatorRowSelect = new BoxView()
                 {
-                    BackgroundColor = (Color)Resources["keyRedErrorColor"],
+                    BackgroundColor = (Color)FindResource("keyRedErrorColor"),
                     HeightRequest = 6,
                     VerticalOptions = LayoutOptions.End
                 };
@@ -231,7 +231,7 @@ namespace VelvaVan.UI.Views
 
                 var separator = new BoxView()
                 {
-                    Style = (Style)Resources["VerticalSeparator"]
+                    Style = (Style)FindResource("VerticalSeparator")
                 };
                 Grid.SetRow(separator, Konstants.cnGRID_ROW_0);
                 // cnGRID_ROW_3 is used here as a row count, so the vertical separator runs through
@@ -245,6 +245,15 @@ namespace VelvaVan.UI.Views
 
                 return grid;
             });
+        }
+
+        /// <summary>
+        /// A value of the page's resources or, failing that, of the app's, as a StaticResource
+        /// finds it.
+        /// </summary>
+        private object FindResource(string key)
+        {
+            return Resources.TryGetValue(key, out var value) || Application.Current.Resources.TryGetValue(key, out value) ? value : throw new KeyNotFoundException(key);
         }
         #endregion
     }

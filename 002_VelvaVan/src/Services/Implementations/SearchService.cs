@@ -53,7 +53,7 @@ namespace VelvaVan.Services.Implementations
         {
             return await _webService.SendPostRequest<TypicalsResultRequest, List<Typical>>(item, 
                                                                                            await GetTreeID(),
-                                                                                           sortType == enSortType.NameAsc ? "desc" : sortType == enSortType.NameDesc ? "asc" : string.Empty);
+                                                                                           sortType == enSortType.NameAsc ? "asc" : sortType == enSortType.NameDesc ? "desc" : string.Empty);
         }
 
         public async Task<Response<List<Typical>>> GetTypicalResults(IEnumerable<Typical> items)
