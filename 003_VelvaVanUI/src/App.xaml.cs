@@ -377,6 +377,15 @@ public partial class App : BaseApplication<enCustomCommand>
         return !result.IsUpdateRequired;
     }
 
+    /// <summary>
+    /// The app checks at its start that the backend still supports its version.
+    /// </summary>
+    protected override void OnStart()
+    {
+        base.OnStart();
+        _commandsBus?.RaiseCommand(enCustomCommand.CheckAppVersion);
+    }
+
     protected override void App_CommandExecuted(enCommand command, enCustomCommand customCommand, object param = null)
     {
         base.App_CommandExecuted(command, customCommand, param);

@@ -63,6 +63,7 @@ namespace Backend
                 SignIn.Map(app);
                 Users.Map(app);
                 Assets.Map(app);
+                ProfServices.Map(app);
                 app.Start();
 
                 _app = app;

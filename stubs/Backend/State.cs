@@ -45,6 +45,17 @@ namespace Backend
         public Dictionary<string, Dictionary<string, string>> Eula { get; set; }
 
         /// <summary>
+        /// The professional-service requests, each as the gateway writes it (dataContext holding the
+        /// form's values).
+        /// </summary>
+        public List<JObject> ProfServices { get; set; }
+
+        /// <summary>
+        /// The user's projects, each as the gateway writes it.
+        /// </summary>
+        public List<JObject> Projects { get; set; }
+
+        /// <summary>
         /// Session cookies of the browsers where the user is signed in.
         /// </summary>
         public HashSet<string> Sessions { get; } = new HashSet<string>();
@@ -73,6 +84,8 @@ namespace Backend
                 Countries = Seed<List<SeedCountry>>("countries.json"),
                 Languages = Seed<List<LanguageResponse>>("languages.json"),
                 Eula = Seed<Dictionary<string, Dictionary<string, string>>>("eula.json"),
+                ProfServices = Seed<List<JObject>>("profservices.json"),
+                Projects = Seed<List<JObject>>("projects.json"),
                 Translations = Directory.GetFiles(Path.Combine(folder, "i18n"), "*.json")
                                         .ToDictionary(Path.GetFileNameWithoutExtension, x => JObject.Parse(File.ReadAllText(x))),
             };

@@ -107,7 +107,9 @@ namespace Backend
         }
 
         /// <summary>
-        /// Each posted key replaces the stored value or joins the list; answers all the settings.
+        /// Each posted key replaces the stored value or joins the list; the answer has no body, as
+        /// the app reads the answer of a posted request into the request's own type, which only
+        /// the stored settings build.
         /// </summary>
         private static async Task<IResult> PostSettings(HttpRequest request)
         {
@@ -129,7 +131,7 @@ namespace Backend
                     stored.Value = setting.Value;
             }
 
-            return Server.Json(new UserSettingsRequest(user.Settings));
+            return Results.Ok();
         }
 
         private static async Task<IResult> PostDecision(HttpRequest request)

@@ -1,7 +1,9 @@
 // Stand-in for the phone's keyboard and screen edges behind Pelvilix's IKeyboardService and
 // IDeviceInfoService (the framework's platform part, which a phone build holds): hiding the keyboard
 // takes the focus from the input that has it; the keyboard of this screen takes no room, so its height
-// never changes, and the screen has no cut-outs, so there is no safe area to keep clear.
+// never changes, and the screen has no cut-outs, so there is no safe area to keep clear. ScreenInfo is
+// the screen's size as Forms.Init tells Xamarin.Forms (adaptive triggers read it): the display of
+// the Xamarin.Essentials stand-in, upright.
 using System;
 using System.Linq;
 using Pelvilix.Enums;
@@ -59,6 +61,17 @@ namespace Host
         }
 
         #endregion
+    }
+
+    public class ScreenInfo : Xamarin.Forms.Internals.DeviceInfo
+    {
+        private static Xamarin.Essentials.DisplayInfo Display => Xamarin.Essentials.DeviceDisplay.MainDisplayInfo;
+
+        public override Size PixelScreenSize => new Size(Display.Width, Display.Height);
+
+        public override Size ScaledScreenSize => new Size(Display.Width / Display.Density, Display.Height / Display.Density);
+
+        public override double ScalingFactor => Display.Density;
     }
 
     public class DeviceInfoService : IDeviceInfoService

@@ -95,6 +95,7 @@ namespace Host
                     _current = new PlatformServices();
                     Device.PlatformServices = _current;
                     Device.SetIdiom(TargetIdiom.Phone);
+                    Device.Info = new ScreenInfo();
                     Xamarin.Forms.DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();
                     Xamarin.Forms.DependencyService.Register<Pelvilix.Services.Contracts.IKeyboardService, KeyboardService>();
                     Xamarin.Forms.DependencyService.Register<Pelvilix.Services.Contracts.IDeviceInfoService, DeviceInfoService>();

@@ -3,7 +3,8 @@
 // button or element with a command or tap gesture as a numbered tappable; collection items made from
 // their item templates; a web view's page text) and acts on it as a person would through typed lines:
 // tap, type, pick, back, link, offline, online, file, quit. A WebView is followed for real over HTTP,
-// and the page that comes on top is told that it appears, as a renderer tells it.
+// and the page that comes on top is told that it appears, as a renderer tells it; when the app shows
+// another main page, the modal pages of the one before go with it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -50,6 +51,7 @@ namespace Host
         {
             Platform = platform;
             App = app;
+            app.PropertyChanged += App_PropertyChanged;
         }
 
         #endregion
@@ -317,6 +319,23 @@ namespace Host
                 }
 
                 Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>
+        /// As a phone's renderer does when the app shows another main page: the modal pages of the
+        /// one before go with it.
+        /// </summary>
+        private void App_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName != nameof(Application.MainPage) || App.MainPage == null)
+            {
+                return;
+            }
+
+            while (App.MainPage.Navigation.ModalStack.Count > 0)
+            {
+                App.MainPage.Navigation.PopModalAsync(false);
             }
         }
 

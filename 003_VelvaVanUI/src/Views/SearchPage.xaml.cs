@@ -268,14 +268,11 @@ namespace VelvaVan.UI.Views
         }
 
         /// <summary>
-        /// A row of root options: its options side by side.
+        /// A row of root options: its options side by side, each by the options' selector.
         /// </summary>
         private object LoadGridItemDataTemplate()
         {
-            var row = new StackLayout { Orientation = StackOrientation.Horizontal, Spacing = 0d, HorizontalOptions = LayoutOptions.FillAndExpand };
-            row.SetBinding(BindableLayout.ItemsSourceProperty, nameof(OptionItemsViewModel.Items));
-            BindableLayout.SetItemTemplate(row, new DataTemplate(LoadOptionDataTemplate));
-            return row;
+            return CreateDirectSearchItemSelectionTemplate().CreateContent();
         }
 
         /// <summary>
@@ -293,15 +290,11 @@ namespace VelvaVan.UI.Views
         }
 
         /// <summary>
-        /// An option that takes a value: its title and the value typed in.
+        /// An option that takes a value: its numeric entry.
         /// </summary>
         private object LoadOptionInputDataTemplate()
         {
-            var title = new Label();
-            title.SetBinding(Label.TextProperty, nameof(OptionItemInputViewModel.Title));
-            var entry = new Entry { Keyboard = Keyboard.Numeric };
-            entry.SetBinding(Entry.TextProperty, new Binding(nameof(OptionItemInputViewModel.InputValue), BindingMode.TwoWay));
-            return new StackLayout { Children = { title, entry } };
+            return CreateInputValueTemplate().CreateContent();
         }
 
         /// <summary>
@@ -318,12 +311,13 @@ namespace VelvaVan.UI.Views
         {
             // Looks in the page's own dictionary first, then the application's, so a page-level
             // key overrides an app-wide one with the same name. An absent key throws rather than
-            // returning a default; a value of the wrong type throws on the cast.
+            // returning a default; a value of the wrong type throws on the cast, and a per-platform
+            // value (the fonts) gives this platform's, as compiled XAML takes it.
             if (Resources != null && Resources.TryGetValue(key, out var value))
-                return (T)value;
+                return value is OnPlatform<T> onPlatform ? onPlatform : (T)value;
 
             if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-                return (T)value;
+                return value is OnPlatform<T> appOnPlatform ? appOnPlatform : (T)value;
 
             throw new KeyNotFoundException($"StaticResource not found for key {key}");
         }

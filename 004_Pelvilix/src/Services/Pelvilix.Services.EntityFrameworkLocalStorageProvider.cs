@@ -90,8 +90,11 @@ namespace Pelvilix.Services
         }
 
         /// <summary>
-        /// Setting the state of the one entry leaves the items it refers to untracked, and with
-        /// change detection off the save does not go looking for them.
+        /// An update or delete touches the one entry: the items it refers to stay untracked, and
+        /// with change detection off the save does not go looking for them. An added item comes
+        /// with the items it refers to that the store does not hold yet (a request's ticket, its
+        /// documents), which its VerifyBeforeAdd has made ready; those already stored are left as
+        /// they are.
         /// </summary>
         private Task<bool> Save<T>(T item, EntityState state) where T : class
         {
@@ -100,7 +103,10 @@ namespace Pelvilix.Services
                 x.ChangeTracker.AutoDetectChangesEnabled = false;
                 try
                 {
-                    x.Entry(item).State = state;
+                    if (state == EntityState.Added)
+                        x.ChangeTracker.TrackGraph(item, node => node.Entry.State = node.Entry.Entity == (object)item || node.Entry.GetDatabaseValues() == null ? EntityState.Added : EntityState.Unchanged);
+                    else
+                        x.Entry(item).State = state;
                     return await x.SaveChangesAsync() > 0;
                 }
                 finally

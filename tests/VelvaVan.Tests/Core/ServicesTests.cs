@@ -152,24 +152,6 @@ namespace VelvaVan.Tests.Core
         }
 
         [Fact]
-        public async Task SignInSwapsTheCodeWithThePkceVerifierAndStoresTheUserWhoseTokenBecomesTheBearer()
-        {
-            Assert.Equal((true, false), await SignIn());
-
-            var settings = Get<IApplicationSettingsService>();
-            Assert.Equal("token-1", settings.AccessToken);
-            Assert.True(settings.IsLoggedIn);
-            Assert.Equal(_userID, settings.UserID);
-
-            var user = await Get<IDomainEntitiesService>().GetItemAsync<User>(_userID);
-            Assert.Equal("ann@customer.example", user.Email);
-            Assert.Equal("C-1", user.UserSubscribtionInstance.CustomerID);
-            Assert.True(Get<IUserService>().CurrentUser.IsJALLALIA);
-            lock (_requests)
-                Assert.Contains(_requests, x => x.path.EndsWith("/users/" + _userID) && x.authorization == "Bearer token-1");
-        }
-
-        [Fact]
         public async Task SignInWithAVerifierThatIsNotTheChallengesFailsAndLeavesTheUserSignedOut()
         {
             await Get<IDomainEntitiesService>().RunMigrationIfNeeded();

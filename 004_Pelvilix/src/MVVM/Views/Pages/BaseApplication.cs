@@ -424,6 +424,11 @@ namespace Pelvilix.MVVM.Views.Pages
 
             switch (command)
             {
+                // The callers' words for "signed in, show the app": after the sign-in, the region
+                // and the onboarding.
+                case enCommand.BlockAndShowLoginData:
+                case enCommand.Reload:
+                case enCommand.InitializeHome:
                 case enCommand.LogOut:
                     SetMainPage();
                     LogService.Log($"Logged in with UserID:{DependencyService.Instance.Get<ISettingsService>().UserID}  UserEmailID:{DependencyService.Instance.Get<ISettingsService>().UserEmail}", nameof(App_CommandExecuted));

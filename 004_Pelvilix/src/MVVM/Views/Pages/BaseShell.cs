@@ -15,13 +15,14 @@ using DependencyService = Pelvilix.Services.DependencyService;
 namespace Pelvilix.MVVM.Views.Pages
 {
     /// <summary>
-    /// Only the most recently constructed shell is held in Current; constructing another one
-    /// unsubscribes the previous shell's events and replaces it.
+    /// Only the most recently constructed shell is held, and Current is that shell while it is the
+    /// app's main page (once the app shows another page, navigation goes through that page);
+    /// constructing another one unsubscribes the previous shell's events and replaces it.
     /// </summary>
     public abstract class BaseShell : Shell, IShellService
     {
         private static BaseShell _current;
-        public static BaseShell Current => _current;
+        public static BaseShell Current => Application.Current?.MainPage == _current ? _current : null;
 
         private readonly IList<string> _registeredTypesForHotReload = new List<string>();
 

@@ -1,0 +1,222 @@
+using System;
+using System.IO;
+using System.Linq;
+using Pelvilix.Services;
+using Pelvilix.Services.Contracts;
+using VelvaVan.Services.Contracts;
+using VelvaVan.Standard.Models.App.Entities;
+using VelvaVan.UI;
+using VelvaVan.UI.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Xunit;
+using DependencyService = Pelvilix.Services.DependencyService;
+
+namespace VelvaVan.Tests.UI
+{
+    /// <summary>
+    /// The app's start, sign-in and first run (jobs J1-J10), each from the start of the real App
+    /// against the backend stand-in.
+    /// </summary>
+    public class StartUpTests
+    {
+        #region Test types
+
+        /// <summary>
+        /// The phone's storage with 40 MB free, the most the app takes as full.
+        /// </summary>
+        public class FullStorage : FileBrowserService, IFileBrowserService
+        {
+            public new long GetFreeInternalStorageInMB() => 40;
+        }
+
+        /// <summary>
+        /// The App on a full storage. Its XAML names the style dictionaries by their path in the
+        /// App's assembly, which from here must be said.
+        /// </summary>
+        public class AppOnFullStorage : App
+        {
+            protected override void InitializeComponentProtected()
+            {
+                using var xaml = new StreamReader(typeof(App).Assembly.GetManifestResourceStream("VelvaVan.UI.App.xaml"));
+                this.LoadFromXaml(xaml.ReadToEnd().Replace(".xaml\"", ".xaml;assembly=VelvaVan.UI\""));
+            }
+
+            protected override void ConfigureDependencies(IStartUpServicesCollection startUpServicesCollection, IDependencyService dependencyService)
+            {
+                base.ConfigureDependencies(startUpServicesCollection, dependencyService);
+                dependencyService.Register<IFileBrowserService, FullStorage>();
+            }
+        }
+
+        #endregion
+
+        private static T Get<T>() where T : class => DependencyService.Instance.Get<T>();
+
+        private const string csProfService = "5b0c6f1e-2d3a-4e8b-9c71-0a1b2c3d4e5f";
+
+        /// <summary>
+        /// From the region page of the first sign-in to the shell, through the onboarding.
+        /// </summary>
+        private static void OpenTheShell(AppRun app)
+        {
+            app.Screen.WaitFor("== SelectWorkflowRegionPage");
+            app.Screen.Tap("United States");
+            app.Screen.Tap("fab_next");
+            app.Screen.WaitFor("LoginCarousalView");
+            app.Screen.Tap("fab_next");
+            app.Screen.WaitFor("== HomePage");
+        }
+
+        /// <summary>
+        /// The sign-in service refuses the app here, so the sign-in step stays on the screen.
+        /// </summary>
+        [Fact]
+        public void J1_LaunchShowsTheLoadingPageMigratesTheStoreAndOpensTheSignIn()
+        {
+            using var app = AppRun.Start(state => state.Config.ClientId = "another-app");
+
+            app.Screen.WaitFor("== UsersLoginView");
+            Assert.Equal("LoadingPage", app.Invoke(() => ((NavigationPage)app.Screen.App.MainPage).RootPage.GetType().Name));
+            Assert.Equal(new[] { "CA", "DE", "US" }, app.Invoke(() => Get<IDomainEntitiesService>().GetItemsAsync<Country>().Result.Select(x => x.Code).OrderBy(x => x).ToArray()));
+        }
+
+        [Fact]
+        public void J2_SignInGoesSilentThenInteractiveExchangesTheCodeAndStoresTheUser()
+        {
+            using var app = AppRun.Start();
+
+            app.Screen.WaitFor("== SelectWorkflowRegionPage");
+            var settings = Get<IApplicationSettingsService>();
+            Assert.True(settings.IsLoggedIn);
+            Assert.True(Backend.Server.State.IsValidAccessToken("Bearer " + settings.AccessToken));
+            Assert.Single(Backend.Server.State.Sessions);
+            Assert.Equal("alex.morgan@customer.example", app.Invoke(() => Get<IDomainEntitiesService>().GetItemAsync<User>(settings.UserID).Result.Email));
+        }
+
+        [Fact]
+        public void J3_ARestrictedUserSeesTheRestrictedAccessNotice()
+        {
+            using var app = AppRun.Start(state => state.User.Restricted = true);
+
+            var screen = app.Screen.WaitFor("us-site.example");
+            Assert.StartsWith("== UsersLoginView", screen);
+            Assert.Contains("csRestrictAccessModalTitle", screen);
+        }
+
+        [Fact]
+        public void J4_AFirstRunUserChoosesCountryAndLanguageBeforeTheLicence()
+        {
+            using var app = AppRun.Start(state => state.User.Settings = null);
+
+            app.Screen.WaitFor("== BeforeStartSettingsPage");
+            app.Screen.Tap("fs_s.company.label.country");
+            app.Screen.Tap("United States");
+            app.Screen.Tap("personal-settings.languages");
+            app.Screen.Tap("German - Deutsch");
+
+            app.Screen.Tap("WIZARD.APPLY");
+            app.Screen.WaitFor("== AcceptEULAPage");
+            Assert.Equal("US", Get<IApplicationSettingsService>().UserSettingsDuringEULA.CountryCode);
+            Assert.Equal("de", Get<IApplicationSettingsService>().UserSettingsDuringEULA.Language);
+        }
+
+        [Fact]
+        public void J5_AcceptingTheLicencePostsTheDecisionAndSavesTheSettings()
+        {
+            using var app = AppRun.Start(state => state.User.Settings = null);
+            app.Screen.WaitFor("== BeforeStartSettingsPage");
+            app.Screen.Tap("fs_s.company.label.country");
+            app.Screen.Tap("Canada");
+            app.Screen.Tap("wizard.apply");
+
+            app.Screen.WaitFor("== AcceptEULAPage");
+            app.Screen.Tap("check box");
+            app.Screen.Tap("WIZARD.ACCEPT");
+
+            app.Screen.WaitFor("== SelectWorkflowRegionPage");
+            Assert.Single(Backend.Server.State.User.Decisions);
+            Assert.Contains(Backend.Server.State.User.Settings.Settings, x => x.Key.ToString() == "countryCode" && x.Value.ToString() == "CA");
+            Assert.Contains(Backend.Server.State.User.Settings.Settings, x => x.Key.ToString() == "isTracked" && x.Value.ToString() == "False");
+        }
+
+        [Fact]
+        public void J6_TheRegionPickedOpensTheShellForThatRegion()
+        {
+            using var app = AppRun.Start();
+            app.Screen.WaitFor("== SelectWorkflowRegionPage");
+            app.Screen.Tap("Germany");
+            app.Screen.Tap("fab_next");
+            app.Screen.WaitFor("LoginCarousalView");
+            app.Screen.Tap("Skip");
+
+            var screen = app.Screen.WaitFor("== SearchPage");
+            Assert.DoesNotContain("HomePage", screen);
+            Assert.Contains(Backend.Server.State.User.Settings.Settings, x => x.Key.ToString() == "workflowRegion" && x.Value.ToString() == "DE");
+            Assert.True(Get<IUserService>().CurrentUser.UserSubscribtionInstance.IsWorkflowRegionSelected);
+        }
+
+        [Fact]
+        public void J7_TheOnboardingGoesOnWithNextAndIsNotShownAgain()
+        {
+            using var app = AppRun.Start();
+
+            OpenTheShell(app);
+            Assert.True(Get<IApplicationSettingsService>().IsTutorialScreenShown);
+            Assert.Contains("tab csManageAssets", app.Screen.Read());
+        }
+
+        [Fact]
+        public void J8_OfflineStartShowsTheNoConnectionPageUntilTheNetworkReturns()
+        {
+            using var app = AppRun.Start(isOnline: false);
+
+            app.Screen.WaitFor("== NoConnectionPage");
+            app.Screen.SetOnline(true);
+
+            app.Screen.WaitFor("== SelectWorkflowRegionPage");
+        }
+
+        [Fact]
+        public void J9_AnAppLinkToARequestOpensIt()
+        {
+            using var app = AppRun.Start();
+            OpenTheShell(app);
+
+            app.Screen.Link("https://constructionplatform.vendor.example/microapp/profservice/details/" + csProfService);
+
+            var screen = app.Screen.WaitFor("== ReviewPage");
+            Assert.Contains("Sealing the shaft wall at level 3", screen);
+            Assert.Contains("Riverside Tower", screen);
+        }
+
+        [Fact]
+        public void J10_AFullStorageStopsTheStartWithItsNotice()
+        {
+            using var app = AppRun.Start(createApp: () => new AppOnFullStorage());
+
+            var screen = app.Screen.WaitFor("csClearSomeSpaceInStorageLocal");
+            Assert.StartsWith("== ApplicationInitializationErrorPage", screen);
+            Assert.Contains("csNotEnoughStorageLocal", screen);
+            Assert.Empty(Backend.Server.State.Sessions);
+        }
+
+        /// <summary>
+        /// The sign-in service refuses the app here, so only the version check answers.
+        /// </summary>
+        [Fact]
+        public void J10_AVersionTheBackendNoLongerSupportsStopsTheAppWithTheUpdateDialog()
+        {
+            using var app = AppRun.Start(state =>
+            {
+                state.Config.ClientId = "another-app";
+                state.Config.SupportedVersions.ForEach(x => x.MinimumVersion = "99.0");
+            });
+
+            var screen = app.Screen.WaitFor("fs_mobile.update_body");
+            Assert.StartsWith("== ApplicationInitializationErrorPage", screen);
+            Assert.Contains("fs_mobile.update_ok", screen);
+            Assert.Contains("fs_mobile.update_cancel", screen);
+        }
+    }
+}
