@@ -31,7 +31,9 @@ namespace Host
                 return 1;
             }
 
-            Print(screen, true);
+            // The first page, then the page on top once the start has settled.
+            Console.WriteLine();
+            Console.WriteLine(_printed = screen.FirstScreen);
             Step(screen, null);
 
             // The app may finish a step later (a delay, a slow answer): the screen is printed

@@ -63,6 +63,11 @@ namespace Host
         public Application App { get; }
 
         /// <summary>
+        /// The page on top as text as soon as the app has started, before its start goes on.
+        /// </summary>
+        public string FirstScreen { get; private set; }
+
+        /// <summary>
         /// The page on top: the last modal page, or the main page, down through its navigation
         /// stack, Shell section, flyout detail or current tab.
         /// </summary>
@@ -80,18 +85,20 @@ namespace Host
         /// <summary>
         /// Sets the platform going, creates the app on the main thread (the real VelvaVan.UI.App
         /// unless another is given) and starts it as a renderer would. It hands back at once, with
-        /// the app's first page shown and its start still running: Settle or WaitFor wait for it.
+        /// the app's first page shown (FirstScreen) and its start still running: Settle or WaitFor
+        /// wait for it.
         /// </summary>
         public static Screen Start(Func<Application> createApp = null)
         {
             var platform = PlatformServices.Start();
-            var app = platform.Invoke(() =>
+            return platform.Invoke(() =>
             {
                 var created = createApp != null ? createApp() : CreateApp();
                 created.SendStart();
-                return created;
+                var screen = new Screen(platform, created);
+                screen.FirstScreen = screen.Read();
+                return screen;
             });
-            return new Screen(platform, app);
         }
 
         /// <summary>
