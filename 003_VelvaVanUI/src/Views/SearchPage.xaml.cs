@@ -268,9 +268,12 @@ namespace VelvaVan.UI.Views
         }
 
         /// <summary>
-        /// A row of root options, each shown by the template its kind selects.
+        /// A row of root options: its options side by side, each by the options' selector.
         /// </summary>
-        private object LoadGridItemDataTemplate() => CreateDirectSearchItemSelectionTemplate().CreateContent();
+        private object LoadGridItemDataTemplate()
+        {
+            return CreateDirectSearchItemSelectionTemplate().CreateContent();
+        }
 
         /// <summary>
         /// An option: a tile with its title that runs the page's ItemTappedCommand with the
@@ -287,9 +290,12 @@ namespace VelvaVan.UI.Views
         }
 
         /// <summary>
-        /// An option that takes a value: the value typed in, checked against its range.
+        /// An option that takes a value: its numeric entry.
         /// </summary>
-        private object LoadOptionInputDataTemplate() => CreateInputValueTemplate().CreateContent();
+        private object LoadOptionInputDataTemplate()
+        {
+            return CreateInputValueTemplate().CreateContent();
+        }
 
         /// <summary>
         /// The button that goes on once the values are typed in.
@@ -305,13 +311,13 @@ namespace VelvaVan.UI.Views
         {
             // Looks in the page's own dictionary first, then the application's, so a page-level
             // key overrides an app-wide one with the same name. An absent key throws rather than
-            // returning a default; a value of the wrong type throws on the cast. A value kept per
-            // platform gives this platform's.
+            // returning a default; a value of the wrong type throws on the cast, and a per-platform
+            // value (the fonts) gives this platform's, as compiled XAML takes it.
             if (Resources != null && Resources.TryGetValue(key, out var value))
                 return value is OnPlatform<T> onPlatform ? onPlatform : (T)value;
 
             if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value is OnPlatform<T> onAppPlatform ? onAppPlatform : (T)value;
+                return value is OnPlatform<T> appOnPlatform ? appOnPlatform : (T)value;
 
             throw new KeyNotFoundException($"StaticResource not found for key {key}");
         }
