@@ -84,6 +84,10 @@ namespace VelvaVan.Tests.UI
                 Routing.UnRegisterRoute(route.Route);
             }
 
+            // With the routes Xamarin.Forms made itself for the pages and modals shown (a later
+            // shell would find a page's route twice).
+            typeof(Routing).GetMethod("Clear", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+
             ForgetTranslations();
             SqliteConnection.ClearAllPools();
             FileSystem.AppDataDirectory = _previousDataFolder;

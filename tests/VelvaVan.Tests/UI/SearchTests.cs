@@ -1,0 +1,224 @@
+using System.Linq;
+using System.Threading;
+using VelvaVan.Services.Contracts;
+using VelvaVan.Standard.Models.App.Entities;
+using Xunit;
+using DependencyService = Pelvilix.Services.DependencyService;
+
+namespace VelvaVan.Tests.UI
+{
+    /// <summary>
+    /// Home, search, results and saving solutions (jobs J11-J17), each from the start of the real
+    /// App against the backend stand-in, for the US user of the seed or a German (E3) user.
+    /// </summary>
+    public class SearchTests
+    {
+        private static T Get<T>() where T : class => DependencyService.Instance.Get<T>();
+
+        /// <summary>
+        /// The seed's user made a German one: country and workflow region DE.
+        /// </summary>
+        private static void German(Backend.State state)
+        {
+            state.User.MarketOrigin = "DE";
+            state.User.Subscription.CountryJSON = "DE";
+            foreach (var setting in state.User.Settings.Settings.Where(x => x.Key.ToString() is "countryCode" or "workflowRegion"))
+            {
+                setting.Value = "DE";
+            }
+        }
+
+        /// <summary>
+        /// From the first sign-in through the region and the onboarding to the shell's first tab.
+        /// </summary>
+        private static AppRun SignedIn(bool german = false)
+        {
+            var app = AppRun.Start(german ? German : null);
+            app.Screen.WaitFor("== SelectWorkflowRegionPage");
+            app.Screen.Tap(german ? "Germany" : "United States");
+            app.Screen.Tap("fab_next");
+            app.Screen.WaitFor("LoginCarousalView");
+            app.Screen.Tap(german ? "Skip" : "fab_next");
+            app.Screen.WaitFor(german ? "(SearchPage)" : "== HomePage");
+            return app;
+        }
+
+        /// <summary>
+        /// The number of the screen's first tappable with that caption (items' own lines hold only
+        /// the item's parts).
+        /// </summary>
+        private static string Target(string screen, string caption)
+        {
+            return screen.Split('\n').Select(x => x.TrimStart(' ', '-')).First(x => x.EndsWith("] " + caption)).Split(']')[0].TrimStart('[');
+        }
+
+        /// <summary>
+        /// A dialog on the screen, once it has taken its arguments: the navigation hands them on
+        /// after the page shows, off the main thread, where the host's Settle does not wait.
+        /// </summary>
+        private static void Opened(AppRun app, string page)
+        {
+            app.Screen.WaitFor(page);
+            Thread.Sleep(1000);
+        }
+
+        /// <summary>
+        /// Up to the results of Metallic Pipe, Gypsum Wall and a pipe diameter.
+        /// </summary>
+        private static string GuidedSearchResults(AppRun app, string diameter)
+        {
+            app.Screen.Tap("Metallic Pipe");
+            app.Screen.WaitFor("Gypsum Wall");
+            app.Screen.Tap("Gypsum Wall");
+            app.Screen.WaitFor("Custom value");
+            app.Screen.Tap("Custom value");
+            Opened(app, "] entry");
+            app.Screen.Type(int.Parse(Target(app.Screen.Read(), "entry: ")), diameter);
+            app.Screen.Tap("Select");
+            return app.Screen.WaitFor("(SearchResultView)");
+        }
+
+        [Fact]
+        public void J11_TheHomeTileOpensTheSearchAndTheMenuAsksForTheRequestsProject()
+        {
+            using var app = SignedIn();
+
+            app.Screen.Tap("Engineering judgement");
+            app.Screen.WaitFor("(SelectProjectUserDialog)");
+            app.Screen.Back();
+            app.Screen.WaitFor("== HomePage");
+            app.Screen.Tap("Fire protection");
+            Assert.Contains("Metallic Pipe", app.Screen.WaitFor("(SearchPage)"));
+        }
+
+        [Fact]
+        public void J12_TheSearchStartOffersTheDirectSearchAndTheRegionsRootOptions()
+        {
+            using (var app = SignedIn())
+            {
+                app.Screen.Tap("csAddFSSystems");
+                var screen = app.Screen.WaitFor("Blank Opening");
+                Assert.Contains("Cable Bundle", screen);
+                app.Screen.Tap("ContentView");
+                app.Screen.WaitFor("(DirectSearchView)");
+                app.Screen.Back();
+                app.Screen.Tap("Metallic Pipe");
+                Assert.StartsWith("== GSView", app.Screen.WaitFor("Gypsum Wall"));
+            }
+
+            using (var app = SignedIn(german: true))
+            {
+                var screen = app.Screen.WaitFor("Linear Joint");
+                Assert.Contains("Pipe Penetration", screen);
+                Assert.DoesNotContain("Metallic Pipe", screen);
+                Assert.Single(Backend.Server.State.Selector.Tracked, x => x.Event == "guided-search");
+            }
+        }
+
+        [Fact]
+        public void J13_TheDirectSearchSuggestsShowsTheTakenProductAndKeepsItAsASavedSearch()
+        {
+            using var app = SignedIn();
+            app.Screen.Tap("csAddFSSystems");
+            app.Screen.WaitFor("Metallic Pipe");
+            app.Screen.Tap("ContentView");
+            app.Screen.WaitFor("(DirectSearchView)");
+
+            app.Screen.Type(2, "fireseal");
+            var screen = app.Screen.WaitFor("FireSeal CC 300 Cable Collar");
+            Assert.Contains("FireSeal IS 100 Intumescent Sealant", screen);
+            app.Screen.Tap("FireSeal WS 200 Wrap Strip");
+            screen = app.Screen.WaitFor("WL-1102");
+            Assert.DoesNotContain("FireSeal IS 100", screen);
+
+            app.Screen.Back();
+            screen = app.Screen.WaitFor("Previous searches: 1");
+            Assert.Contains("FireSeal WS 200 Wrap Strip", screen);
+            Assert.Single(Backend.Server.State.Selector.Tracked, x => x.Event == "direct-search");
+        }
+
+        [Fact]
+        public void J14_TheGuidedSearchGoesBackStartsOverAndSearchesWithTheDiameterTyped()
+        {
+            using var app = SignedIn();
+            app.Screen.Tap("csAddFSSystems");
+            app.Screen.WaitFor("Metallic Pipe");
+            app.Screen.Tap("Metallic Pipe");
+            app.Screen.WaitFor("Gypsum Wall");
+            app.Screen.Tap("Gypsum Wall");
+            app.Screen.WaitFor("Custom value");
+            app.Screen.Tap("arrowbackward");
+            Assert.Contains("Concrete Wall", app.Screen.WaitFor("Gypsum Wall"));
+            app.Screen.Tap("Start over");
+            Assert.Contains("Blank Opening", app.Screen.WaitFor("(SearchPage)"));
+
+            var screen = GuidedSearchResults(app, "200");
+            Assert.Contains("FireSeal WS 200 Wrap Strip", screen);
+            Assert.DoesNotContain("FireSeal IS 100", screen);
+            Assert.Contains("WL-1102", screen);
+        }
+
+        /// <summary>
+        /// The menu strip's buttons are, in order: back, settings, sort, grid, list, filters.
+        /// </summary>
+        [Fact]
+        public void J15_TheResultsNarrowByAFilterAndKeepTheLayoutChosen()
+        {
+            using var app = SignedIn();
+            app.Screen.Tap("csAddFSSystems");
+            app.Screen.WaitFor("Metallic Pipe");
+            var screen = GuidedSearchResults(app, "110");
+            Assert.Contains("FireSeal IS 100 Intumescent Sealant", app.Screen.WaitFor("FireSeal WS 200 Wrap Strip"));
+            Assert.Contains("WL-1101", screen);
+
+            app.Screen.Tap("4");
+            Assert.True(Get<IApplicationSettingsService>().SearchResultGridView);
+            app.Screen.Tap("6");
+            Opened(app, "(SecondaryFiltersUserDialog)");
+            app.Screen.Tap("F-Rating 3 hr");
+            app.Screen.WaitFor("[5] check box: on");
+            app.Screen.Tap("1");
+            screen = app.Screen.WaitFor("WL-1102");
+            Assert.Contains("FireSeal WS 200 Wrap Strip", screen);
+            Assert.DoesNotContain("FireSeal IS 100", screen);
+        }
+
+        [Fact]
+        public void J15_NameAToZAndZToASortTheTypicalsByName()
+        {
+            using var app = SignedIn();
+            app.Screen.Tap("csAddFSSystems");
+            app.Screen.WaitFor("Metallic Pipe");
+            app.Screen.Tap("ContentView");
+            app.Screen.WaitFor("(DirectSearchView)");
+            app.Screen.Type(2, "IS 100");
+            app.Screen.Tap(app.Screen.WaitFor("Intumescent Sealant").Contains("[3]") ? "3" : "Intumescent Sealant");
+            var screen = app.Screen.WaitFor("CAJ-1103");
+            Assert.True(screen.IndexOf("WL-1101") < screen.IndexOf("CAJ-1103"), screen);
+
+            app.Screen.Tap("3");
+            Opened(app, "(SelectActionUserDialog)");
+            app.Screen.Tap("Name A-Z");
+            app.Screen.Tap("1");
+            app.Screen.WaitFor("- [11] CAJ-1103");
+            app.Screen.Tap("3");
+            Opened(app, "(SelectActionUserDialog)");
+            app.Screen.Tap("Name Z-A");
+            app.Screen.Tap("1");
+            app.Screen.WaitFor("- [11] WL-1101");
+        }
+
+        [Fact]
+        public void J16_TheProductInfoShowsTheProduct()
+        {
+            using var app = SignedIn();
+            app.Screen.Tap("csAddFSSystems");
+            app.Screen.WaitFor("Metallic Pipe");
+            GuidedSearchResults(app, "200");
+
+            app.Screen.Tap(Target(app.Screen.Read(), "image resource://velvavan.ui.resources.images.info.svg/"));
+            var screen = app.Screen.WaitFor("(ProductInfoPopUp)");
+            Assert.Contains("Product: FireSeal WS 200 Wrap Strip", screen);
+        }
+    }
+}
