@@ -53,6 +53,22 @@ namespace VelvaVan.Tests.UI
         }
 
         /// <summary>
+        /// The screen once it meets the condition (within ten seconds).
+        /// </summary>
+        private static string Until(AppRun app, System.Func<string, bool> condition)
+        {
+            var screen = app.Screen.Read();
+            for (var i = 0; i < 100 && !condition(screen); i++)
+            {
+                Thread.Sleep(100);
+                screen = app.Screen.Read();
+            }
+
+            Assert.True(condition(screen), screen);
+            return screen;
+        }
+
+        /// <summary>
         /// A dialog on the screen, once it has taken its arguments: the navigation hands them on
         /// after the page shows, off the main thread, where the host's Settle does not wait.
         /// </summary>
@@ -98,7 +114,7 @@ namespace VelvaVan.Tests.UI
             {
                 app.Screen.Tap("csAddFSSystems");
                 var screen = app.Screen.WaitFor("Blank Opening");
-                Assert.Contains("Cable Bundle", screen);
+                Assert.Contains(screen.Split('\n'), x => x.EndsWith("] Cable Bundle"));
                 app.Screen.Tap("ContentView");
                 app.Screen.WaitFor("(DirectSearchView)");
                 app.Screen.Back();
@@ -183,6 +199,29 @@ namespace VelvaVan.Tests.UI
             Assert.DoesNotContain("FireSeal IS 100", screen);
         }
 
+        /// <summary>
+        /// Outside the US and Canada a filter keeps the products found and hides those it leaves
+        /// out (the backend's answer to the filters posted), where in the US it searches again.
+        /// </summary>
+        [Fact]
+        public void J15_AGermanUsersFilterHidesTheProductsItLeavesOut()
+        {
+            using var app = SignedIn(german: true);
+            app.Screen.Tap("Pipe Penetration");
+            app.Screen.WaitFor("Plastic Pipe");
+            app.Screen.Tap("Plastic Pipe");
+            Assert.Contains("Brandschutzkitt BK 200", app.Screen.WaitFor("Brandschutzmanschette BM 50"));
+
+            app.Screen.Tap("6");
+            Opened(app, "(SecondaryFiltersUserDialog)");
+            app.Screen.Tap("EI 120");
+            app.Screen.WaitFor("check box: on");
+            app.Screen.Tap("1");
+            var screen = Until(app, x => x.Contains("(SearchResultView)") && !x.Contains("BM 50"));
+
+            Assert.Contains("TY-7001", screen);
+        }
+
         [Fact]
         public void J15_NameAToZAndZToASortTheTypicalsByName()
         {
@@ -200,12 +239,12 @@ namespace VelvaVan.Tests.UI
             Opened(app, "(SelectActionUserDialog)");
             app.Screen.Tap("Name A-Z");
             app.Screen.Tap("1");
-            app.Screen.WaitFor("- [11] CAJ-1103");
+            Until(app, x => x.IndexOf("CAJ-1103") >= 0 && x.IndexOf("CAJ-1103") < x.IndexOf("WL-1101"));
             app.Screen.Tap("3");
             Opened(app, "(SelectActionUserDialog)");
             app.Screen.Tap("Name Z-A");
             app.Screen.Tap("1");
-            app.Screen.WaitFor("- [11] WL-1101");
+            Until(app, x => x.IndexOf("WL-1101") >= 0 && x.IndexOf("WL-1101") < x.IndexOf("CAJ-1103"));
         }
 
         [Fact]
