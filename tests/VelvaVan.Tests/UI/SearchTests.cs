@@ -69,16 +69,6 @@ namespace VelvaVan.Tests.UI
         }
 
         /// <summary>
-        /// A dialog on the screen, once it has taken its arguments: the navigation hands them on
-        /// after the page shows, off the main thread, where the host's Settle does not wait.
-        /// </summary>
-        private static void Opened(AppRun app, string page)
-        {
-            app.Screen.WaitFor(page);
-            Thread.Sleep(1000);
-        }
-
-        /// <summary>
         /// Up to the results of Metallic Pipe, Gypsum Wall and a pipe diameter.
         /// </summary>
         private static string GuidedSearchResults(AppRun app, string diameter)
@@ -88,7 +78,7 @@ namespace VelvaVan.Tests.UI
             app.Screen.Tap("Gypsum Wall");
             app.Screen.WaitFor("Custom value");
             app.Screen.Tap("Custom value");
-            Opened(app, "] entry");
+            app.Screen.WaitFor("] entry");
             app.Screen.Type(int.Parse(Target(app.Screen.Read(), "entry: ")), diameter);
             app.Screen.Tap("Select");
             return app.Screen.WaitFor("(SearchResultView)");
@@ -190,7 +180,7 @@ namespace VelvaVan.Tests.UI
             app.Screen.Tap("4");
             Assert.True(Get<IApplicationSettingsService>().SearchResultGridView);
             app.Screen.Tap("6");
-            Opened(app, "(SecondaryFiltersUserDialog)");
+            app.Screen.WaitFor("F-Rating 3 hr");
             app.Screen.Tap("F-Rating 3 hr");
             app.Screen.WaitFor("[5] check box: on");
             app.Screen.Tap("1");
@@ -213,7 +203,7 @@ namespace VelvaVan.Tests.UI
             Assert.Contains("Brandschutzkitt BK 200", app.Screen.WaitFor("Brandschutzmanschette BM 50"));
 
             app.Screen.Tap("6");
-            Opened(app, "(SecondaryFiltersUserDialog)");
+            app.Screen.WaitFor("EI 120");
             app.Screen.Tap("EI 120");
             app.Screen.WaitFor("check box: on");
             app.Screen.Tap("1");
@@ -236,12 +226,12 @@ namespace VelvaVan.Tests.UI
             Assert.True(screen.IndexOf("WL-1101") < screen.IndexOf("CAJ-1103"), screen);
 
             app.Screen.Tap("3");
-            Opened(app, "(SelectActionUserDialog)");
+            app.Screen.WaitFor("== Sort (SelectActionUserDialog)");
             app.Screen.Tap("Name A-Z");
             app.Screen.Tap("1");
             Until(app, x => x.IndexOf("CAJ-1103") >= 0 && x.IndexOf("CAJ-1103") < x.IndexOf("WL-1101"));
             app.Screen.Tap("3");
-            Opened(app, "(SelectActionUserDialog)");
+            app.Screen.WaitFor("== Sort (SelectActionUserDialog)");
             app.Screen.Tap("Name Z-A");
             app.Screen.Tap("1");
             Until(app, x => x.IndexOf("WL-1101") >= 0 && x.IndexOf("WL-1101") < x.IndexOf("CAJ-1103"));
