@@ -118,6 +118,7 @@ namespace Backend
                                         AddressPostalCode = x.Account.PostalCode,
                                         AddressCity = x.Account.City,
                                         AddressCountry = x.Account.Country,
+                                        CommunicationPhoneNumber = x.Phone,
                                     },
                                 },
                             },

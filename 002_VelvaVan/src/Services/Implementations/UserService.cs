@@ -428,7 +428,8 @@ namespace VelvaVan.Services.Implementations
         }
 
         /// <summary>
-        /// Every region with its calling code, by code.
+        /// Every region with its calling code, by code; shown as region and code ("US +1"), which
+        /// the contact look-up reads back.
         /// </summary>
         public IList<CountryPhoneCode> GetCountryPhoneCodes()
         {
@@ -442,7 +443,7 @@ namespace VelvaVan.Services.Implementations
                                       country = x.Region,
                                       isoCodes = x.Region,
                                       countryCode = x.Code.ToString(CultureInfo.InvariantCulture),
-                                      displayCountryCode = "+" + x.Code.ToString(CultureInfo.InvariantCulture)
+                                      displayCountryCode = x.Region + " +" + x.Code.ToString(CultureInfo.InvariantCulture)
                                   })
                                   .ToList();
         }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using VelvaVan.UI.ViewModels;
@@ -5,6 +6,8 @@ using Pelvilix.MVVM.Extensions;
 using Pelvilix.MVVM.Views.Controls;
 using Pelvilix.MVVM.ViewModels;
 using VelvaVan.Core.Constants;
+using Grid = Xamarin.Forms.Grid;
+using Label = Xamarin.Forms.Label;
 
 namespace VelvaVan.UI.Views.JALLALIA
 {
@@ -14,6 +17,7 @@ namespace VelvaVan.UI.Views.JALLALIA
 		public CCMSContactDetailsView()
 		{
 			InitializeComponent ();
+			ctrSuggestions.ItemTemplate = new DataTemplate(LoadDataTemplate);
 		}
 
         /// <summary>
@@ -129,17 +133,18 @@ namespace VelvaVan.UI.Views.JALLALIA
         }
 
         /// <summary>
-        /// Page-level resources take precedence over application resources. If a key is in neither,
-        /// the application dictionary indexer throws, so every key used in the template must exist
-        /// in one of them.
+        /// Page-level resources take precedence over application resources (their merged
+        /// dictionaries included). A key in neither throws, so every key used in the template must
+        /// exist in one of them. A value kept per platform (the fonts) gives this platform's.
         /// </summary>
         private object FindResource(string key)
         {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
+            if ((Resources == null || !Resources.TryGetValue(key, out var value)) && !Application.Current.Resources.TryGetValue(key, out value))
             {
-                return value;
+                throw new KeyNotFoundException($"StaticResource not found for key {key}");
             }
-            return Application.Current.Resources[key];
+
+            return value is OnPlatform<string> onPlatform ? (string)onPlatform : value;
         }
 
         /// <summary>

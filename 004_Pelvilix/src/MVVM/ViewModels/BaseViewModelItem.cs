@@ -144,7 +144,9 @@ namespace Pelvilix.MVVM.ViewModels
         #region Protected
 
         /// <summary>
-        /// A parameter of type TModel becomes the Model before OnNavigatedProtectedWithModel runs.
+        /// A parameter of type TModel becomes the Model before OnNavigatedProtectedWithModel runs;
+        /// with no parameter that hook runs with none (the pages opened without arguments check
+        /// for it).
         /// </summary>
         protected override Task OnNavigatedProtected(object p)
         {
@@ -152,6 +154,11 @@ namespace Pelvilix.MVVM.ViewModels
             {
                 Model = model;
                 return OnNavigatedProtectedWithModel(model);
+            }
+
+            if (p == null)
+            {
+                return OnNavigatedProtectedWithModel(default);
             }
 
             return base.OnNavigatedProtected(p);
