@@ -3,7 +3,8 @@
 // button or element with a command or tap gesture as a numbered tappable; collection items made from
 // their item templates; a web view's page text) and acts on it as a person would through typed lines:
 // tap, type, pick, back, link, offline, online, file, quit. A WebView is followed for real over HTTP,
-// and the page that comes on top is told that it appears, as a renderer tells it.
+// and the page that comes on top is told that it appears, as a renderer tells it; when the app shows
+// another main page, the modal pages of the one before go with it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -50,6 +51,7 @@ namespace Host
         {
             Platform = platform;
             App = app;
+            app.PropertyChanged += App_PropertyChanged;
         }
 
         #endregion
@@ -59,6 +61,11 @@ namespace Host
         public PlatformServices Platform { get; }
 
         public Application App { get; }
+
+        /// <summary>
+        /// The page on top as text as soon as the app has started, before its start goes on.
+        /// </summary>
+        public string FirstScreen { get; private set; }
 
         /// <summary>
         /// The page on top: the last modal page, or the main page, down through its navigation
@@ -78,18 +85,20 @@ namespace Host
         /// <summary>
         /// Sets the platform going, creates the app on the main thread (the real VelvaVan.UI.App
         /// unless another is given) and starts it as a renderer would. It hands back at once, with
-        /// the app's first page shown and its start still running: Settle or WaitFor wait for it.
+        /// the app's first page shown (FirstScreen) and its start still running: Settle or WaitFor
+        /// wait for it.
         /// </summary>
         public static Screen Start(Func<Application> createApp = null)
         {
             var platform = PlatformServices.Start();
-            var app = platform.Invoke(() =>
+            return platform.Invoke(() =>
             {
                 var created = createApp != null ? createApp() : CreateApp();
                 created.SendStart();
-                return created;
+                var screen = new Screen(platform, created);
+                screen.FirstScreen = screen.Read();
+                return screen;
             });
-            return new Screen(platform, app);
         }
 
         /// <summary>
@@ -317,6 +326,23 @@ namespace Host
                 }
 
                 Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>
+        /// As a phone's renderer does when the app shows another main page: the modal pages of the
+        /// one before go with it.
+        /// </summary>
+        private void App_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName != nameof(Application.MainPage) || App.MainPage == null)
+            {
+                return;
+            }
+
+            while (App.MainPage.Navigation.ModalStack.Count > 0)
+            {
+                App.MainPage.Navigation.PopModalAsync(false);
             }
         }
 
