@@ -947,7 +947,7 @@ namespace VelvaVan.UI.ViewModels
 
             foreach (var item in IDs)
             {
-                var selectedSolution = SolutionItems.FirstOrDefault(x => x.Solution.ID == item);
+                var selectedSolution = SolutionItems.FirstOrDefault(x => x.Model.SolutionId == item);
 
                 if (selectedSolution != null)
                 {
@@ -1233,11 +1233,13 @@ namespace VelvaVan.UI.ViewModels
                         break;
 
                     case enCustomCommand.SolutionDeleted:
+                    case enCustomCommand.SolutionsDeleted:
                     case enCustomCommand.ManageAssetsHelperDeletionFromMobile:
                         SolutionDeletedHandler(param);
                         break;
 
                     case enCustomCommand.ManageAssetsHelperAddUnASsingedHelper:
+                    case enCustomCommand.FORCE_SOLUTION_REFRESH:
                         AddSolutionItemToListHandler(param).SafeFireAndForget();
                         break;
                 }

@@ -120,6 +120,23 @@ namespace VelvaVan.UI.Views
             };
         }
 
+        /// <summary>
+        /// After a refresh the top panel shows again, as the list it hid for may be gone.
+        /// </summary>
+        void UpdateTopPanelUI()
+        {
+            ShowTopPanelInMainThread();
+        }
+
+        /// <summary>
+        /// The floating add opens or closes its menu.
+        /// </summary>
+        void FloatingButton_Tapped(object sender, EventArgs e)
+        {
+            var bindingContext = (BindingContext as ManageAssetsPageViewModel);
+            bindingContext.IsMenuOpened = !bindingContext.IsMenuOpened;
+        }
+
         void HideTopPanel()
         {
             double distanceToMove = actionBarGrid.Height + actionBarGrid.Margin.Top;

@@ -135,16 +135,28 @@ namespace Pelvilix.Services
             });
         }
 
+        /// <summary>
+        /// A stored item is made ready as an added one too before it is updated: the entities give
+        /// their children their keys there (a solution's typicals), and store them again after.
+        /// </summary>
         public async Task<bool> AddOrUpdateItem<T>(T item) where T : class, IBaseEntity
         {
-            return await IsStored(item) ? await UpdateItemAsync(item) : await AddItem(item);
+            if (!await IsStored(item))
+                return await AddItem(item);
+
+            item.VerifyBeforeAdd();
+            return await UpdateItemAsync(item);
         }
 
+        /// <summary>
+        /// Each item is stored as the type it is: items of a shared base type (the requests of a
+        /// project) have no set of that type.
+        /// </summary>
         public async Task<bool> AddOrUpdateItems<T>(IEnumerable<T> items) where T : class, IBaseEntity
         {
             var isSaved = true;
             foreach (var item in items.ToList())
-                isSaved &= await AddOrUpdateItem(item);
+                isSaved &= await AddOrUpdateItem((dynamic)item);
 
             return isSaved;
         }
