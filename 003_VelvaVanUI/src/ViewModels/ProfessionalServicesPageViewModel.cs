@@ -193,9 +193,10 @@ namespace VelvaVan.UI.ViewModels
 
                 professionalServices = SortBy switch
                 {
-                    enSortType.TicketNoDescending => professionalServices.OrderByDescending(x => x.TicketName).ToList(),
-                    enSortType.TicketNoAscending => professionalServices.OrderBy(x => x.TicketName).ToList(),
+                    enSortType.NameDesc => professionalServices.OrderByDescending(x => x.TicketName).ToList(),
+                    enSortType.NameAsc => professionalServices.OrderBy(x => x.TicketName).ToList(),
                     enSortType.Created => professionalServices.OrderByDescending(x => x.CreatedAt).ToList(),
+                    enSortType.lastModifiedOn => professionalServices.OrderByDescending(x => x.ModifiedAt).ToList(),
                     enSortType.Status => professionalServices.OrderByDescending(x => x.Status).ToList(),
                     _ => professionalServices,
                 };
@@ -302,7 +303,7 @@ namespace VelvaVan.UI.ViewModels
             if (BottomSheetParameter is ProfessionalServiceViewModelItem item)
             {
                 return _navigationService.Navigate(NavigationRoutes.csProfessionalServiceView,
-                    new CreateProfessionalServiceArgs(enAction.DuplicateRequest, item.Model.ProfessionalServiceType,
+                    new CreateProfessionalServiceArgs(enAction.Duplicate, item.Model.ProfessionalServiceType,
                         (arg as Tuple<bool, object>).Item2 as Project, item.Model), true);
             }
 
@@ -522,7 +523,7 @@ namespace VelvaVan.UI.ViewModels
                         if (response.IsSuccess)
                         {
                             await _navigationService.Navigate(NavigationRoutes.csProfessionalServiceView,
-                                new CreateProfessionalServiceArgs(enAction.ReviseRequest, response.Model.ProfessionalServicesType,
+                                new CreateProfessionalServiceArgs(enAction.Edit, response.Model.ProfessionalServicesType,
                                     SelectedProject, response.Model.ProfessionalServiceBaseObject.ProfessionalServiceInfo), true);
                         }
 

@@ -1,7 +1,11 @@
+using System.Collections.Generic;
 using VelvaVan.UI.ViewModels;
 using FFImageLoading.Forms;
 using Xamarin.Forms;
 using Pelvilix.MVVM.Views.Controls;
+using Frame = Xamarin.Forms.Frame;
+using Grid = Xamarin.Forms.Grid;
+using Label = Xamarin.Forms.Label;
 
 namespace VelvaVan.UI.Views
 {
@@ -141,15 +145,15 @@ namespace VelvaVan.UI.Views
         }
 
         /// <summary>
-        /// Looks up a resource on the page first, then falls back to the application dictionary. A
-        /// missing key in both throws from the application indexer, and a stored value of another
-        /// type throws on the cast.
+        /// Looks up a resource on the page first, then falls back to the application dictionary
+        /// (its merged dictionaries included). A missing key in both throws, and a stored value of
+        /// another type throws on the cast; a value kept per platform gives this platform's.
         /// </summary>
         T FindResource<T>(string key)
         {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return (T) value;
-            return (T) Application.Current.Resources[key];
+            if ((Resources == null || !Resources.TryGetValue(key, out var value)) && !Application.Current.Resources.TryGetValue(key, out value))
+                throw new KeyNotFoundException($"StaticResource not found for key {key}");
+            return value is OnPlatform<T> onPlatform ? onPlatform : (T) value;
         }
     }
 }

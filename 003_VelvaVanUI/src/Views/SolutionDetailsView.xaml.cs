@@ -1,15 +1,15 @@
 using VelvaVan.UI.ViewModels;
-using Xamarin.Forms.Xaml;
+using Xamarin.Forms;
 
 namespace VelvaVan.UI.Views
 {
-    [XamlFilePath("Views/ManageSolutions/SolutionDetailsView.xaml")]
     public partial class SolutionDetailsView : BaseModalPage<SolutionDetailsViewModel>
     {
         public SolutionDetailsView()
         {
             // Builds the XAML-declared layout; named elements stay null until this call returns.
             InitializeComponent();
+            ctrSecondaryProducts.ItemTemplate = new DataTemplate(LoadDataTemplate);
         }
     }
 }

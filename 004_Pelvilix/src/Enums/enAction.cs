@@ -7,8 +7,6 @@ namespace Pelvilix.Enums
     {
         Create,
         Edit,
-        Duplicate,
-        DuplicateRequest,
-        ReviseRequest
+        Duplicate
     }
 }

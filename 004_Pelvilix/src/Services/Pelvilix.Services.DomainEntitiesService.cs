@@ -136,16 +136,14 @@ namespace Pelvilix.Services
         }
 
         /// <summary>
-        /// A stored item is made ready as an added one too before it is updated: the entities give
-        /// their children their keys there (a solution's typicals), and store them again after.
+        /// The item is made ready as an added one first, stored or not: the entities give the keys
+        /// there (a request's detail row takes its ticket's ID, a solution's typicals get its
+        /// key), which tell whether it is stored and which an update needs too.
         /// </summary>
         public async Task<bool> AddOrUpdateItem<T>(T item) where T : class, IBaseEntity
         {
-            if (!await IsStored(item))
-                return await AddItem(item);
-
             item.VerifyBeforeAdd();
-            return await UpdateItemAsync(item);
+            return await IsStored(item) ? await UpdateItemAsync(item) : await AddItem(item);
         }
 
         /// <summary>

@@ -72,7 +72,8 @@ namespace VelvaVan.Services.Implementations
             // The local read and the server request are started together and awaited as a pair, so
             // the cost is the slower of the two, not their sum.
             var taskExistedLocallyProject = _domainEntitiesService.GetItemAsync<Project>(projectID);
-            var taskRequest = _webService.SendGetRequest<Core.Models.Web.Requests.Projects.ProjectByIdRequest>(projectID);
+            // The request type names the route; the answer is read and stored as the project it is.
+            var taskRequest = _webService.SendGetRequest<Core.Models.Web.Requests.Projects.ProjectByIdRequest, Project>(true, projectID);
             await Task.WhenAll(taskExistedLocallyProject, taskRequest);
             var projectResponse = await taskRequest;
             var existedLocallyProject = await taskExistedLocallyProject;
@@ -82,7 +83,7 @@ namespace VelvaVan.Services.Implementations
             if (projectResponse.Model != null)
             {
                 // keep unreaded flag
-                projectResponse.Model.HasUnread = existedLocallyProject.HasUnread;
+                projectResponse.Model.HasUnread = existedLocallyProject?.HasUnread ?? false;
 
                 // HasUnread is set from the local row first, because the server model does not
                 // carry it and saving without it would clear the unread flag.

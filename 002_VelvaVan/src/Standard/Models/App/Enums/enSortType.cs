@@ -11,8 +11,6 @@ namespace VelvaVan.Standard.Models.App.Enums
         NameDesc,
         Created,
         lastModifiedOn,
-        Status,
-        TicketNoAscending,
-        TicketNoDescending
+        Status
     }
 }
