@@ -75,11 +75,11 @@ namespace VelvaVan.UI.Views
         }
 
         /// <summary>
-        /// Stops listening to the text and drops a pending stopped-typing run.
+        /// Drops a pending stopped-typing run. The page calls it when it disappears, which it also
+        /// does under a dialog it comes back from, so the text is still listened to.
         /// </summary>
         public void Dispose()
         {
-            TextChanged -= OnTextChanged;
             _typing?.Cancel();
         }
 

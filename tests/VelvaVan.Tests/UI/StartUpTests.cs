@@ -150,7 +150,7 @@ namespace VelvaVan.Tests.UI
             app.Screen.WaitFor("LoginCarousalView");
             app.Screen.Tap("Skip");
 
-            var screen = app.Screen.WaitFor("== SearchPage");
+            var screen = app.Screen.WaitFor("(SearchPage)");
             Assert.DoesNotContain("HomePage", screen);
             Assert.Contains(Backend.Server.State.User.Settings.Settings, x => x.Key.ToString() == "workflowRegion" && x.Value.ToString() == "DE");
             Assert.True(Get<IUserService>().CurrentUser.UserSubscribtionInstance.IsWorkflowRegionSelected);

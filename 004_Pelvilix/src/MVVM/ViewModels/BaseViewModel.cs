@@ -518,10 +518,14 @@ namespace Pelvilix.MVVM.ViewModels
 
         /// <summary>
         /// Waits for the operation slot first, so overlapping refreshes run one after another
-        /// instead of at the same time.
+        /// instead of at the same time. A refresh is not asked for again while it runs: a refresh
+        /// view bound to IsRefreshing runs its command once more when IsRefreshing turns on.
         /// </summary>
         public async Task RefreshAsync()
         {
+            if (IsRefreshing)
+                return;
+
             await StartOperationUnit();
             GoToBusyState();
             IsRefreshing = true;

@@ -55,6 +55,10 @@ namespace Pelvilix.MVVM.ViewModels
 
                 // The bus holds this view model until UnsubscribeEvents detaches it.
                 _commandsBus.CommandExecuted += CommandsBus_CommandExecuted;
+
+                // The texts in the current language from the start; a subclass's own services are
+                // not set yet.
+                UpdateTranslationsProtected();
             }
             catch (Exception e)
             {
