@@ -135,16 +135,26 @@ namespace Pelvilix.Services
             });
         }
 
+        /// <summary>
+        /// The item is made ready as an added one first, stored or not: the entities give the keys
+        /// there (a request's detail row takes its ticket's ID, a solution's typicals get its
+        /// key), which tell whether it is stored and which an update needs too.
+        /// </summary>
         public async Task<bool> AddOrUpdateItem<T>(T item) where T : class, IBaseEntity
         {
+            item.VerifyBeforeAdd();
             return await IsStored(item) ? await UpdateItemAsync(item) : await AddItem(item);
         }
 
+        /// <summary>
+        /// Each item is stored as the type it is: items of a shared base type (the requests of a
+        /// project) have no set of that type.
+        /// </summary>
         public async Task<bool> AddOrUpdateItems<T>(IEnumerable<T> items) where T : class, IBaseEntity
         {
             var isSaved = true;
             foreach (var item in items.ToList())
-                isSaved &= await AddOrUpdateItem(item);
+                isSaved &= await AddOrUpdateItem((dynamic)item);
 
             return isSaved;
         }

@@ -58,7 +58,7 @@ namespace VelvaVan.Tests.UI
         /// <summary>
         /// From the region page of the first sign-in to the shell, through the onboarding.
         /// </summary>
-        private static void OpenTheShell(AppRun app)
+        internal static void OpenTheShell(AppRun app)
         {
             app.Screen.WaitFor("== SelectWorkflowRegionPage");
             app.Screen.Tap("United States");
@@ -150,7 +150,7 @@ namespace VelvaVan.Tests.UI
             app.Screen.WaitFor("LoginCarousalView");
             app.Screen.Tap("Skip");
 
-            var screen = app.Screen.WaitFor("== SearchPage");
+            var screen = app.Screen.WaitFor("(SearchPage)");
             Assert.DoesNotContain("HomePage", screen);
             Assert.Contains(Backend.Server.State.User.Settings.Settings, x => x.Key.ToString() == "workflowRegion" && x.Value.ToString() == "DE");
             Assert.True(Get<IUserService>().CurrentUser.UserSubscribtionInstance.IsWorkflowRegionSelected);

@@ -55,6 +55,10 @@ namespace Pelvilix.MVVM.ViewModels
 
                 // The bus holds this view model until UnsubscribeEvents detaches it.
                 _commandsBus.CommandExecuted += CommandsBus_CommandExecuted;
+
+                // The texts in the current language from the start; a subclass's own services are
+                // not set yet.
+                UpdateTranslationsProtected();
             }
             catch (Exception e)
             {
@@ -144,7 +148,9 @@ namespace Pelvilix.MVVM.ViewModels
         #region Protected
 
         /// <summary>
-        /// A parameter of type TModel becomes the Model before OnNavigatedProtectedWithModel runs.
+        /// A parameter of type TModel becomes the Model before OnNavigatedProtectedWithModel runs;
+        /// with no parameter that hook runs with none (the pages opened without arguments check
+        /// for it).
         /// </summary>
         protected override Task OnNavigatedProtected(object p)
         {
@@ -152,6 +158,11 @@ namespace Pelvilix.MVVM.ViewModels
             {
                 Model = model;
                 return OnNavigatedProtectedWithModel(model);
+            }
+
+            if (p == null)
+            {
+                return OnNavigatedProtectedWithModel(default);
             }
 
             return base.OnNavigatedProtected(p);
