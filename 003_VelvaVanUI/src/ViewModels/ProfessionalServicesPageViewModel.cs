@@ -263,6 +263,10 @@ namespace VelvaVan.UI.ViewModels
             // otherwise on the cached project that lists its id.
             var service = SelectedProject.ProfessionalServices.FirstOrDefault(x => x.ID == id);
 
+            // The list's copy shows this status already: nothing to fill again (each row's own
+            // comments fetch ends a synchronization too, and filling the rows fetches them anew).
+            if (service != null && service.Status == profService.Status) return;
+
             if (service != null)
             {
                 service.Status = profService.Status;

@@ -5,7 +5,6 @@ using VelvaVan.UI.ViewModels;
 
 namespace VelvaVan.UI.Views
 {
-    [XamlFilePath("Views/JALLALIA/EJ/CreateProfessionalServicePage.xaml")]
     public partial class CreateProfessionalServicePage : BaseApplicationPage<CreateProfessionalServiceViewModel>
     {
         #region Step Templates
@@ -51,15 +50,6 @@ namespace VelvaVan.UI.Views
 
         public static ControlTemplate SteelProtectionAdditionalDetailsTemplate { get; } =
             CreateStepTemplate<SteelProtectionAdditionalDetailsView>("SteelProtectionAdditionalDetailsVM");
-
-        #endregion
-
-        #region Constructors
-
-        public CreateProfessionalServicePage()
-        {
-            InitializeComponent();
-        }
 
         #endregion
 
