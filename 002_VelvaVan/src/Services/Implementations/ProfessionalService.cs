@@ -782,9 +782,6 @@ namespace VelvaVan.Services.Implementations
             bool isOk = false;
             try
             {
-                // The concrete object's row refers to its info's row, so the info is stored first.
-                await _domainEntitiesService.AddOrUpdateItem(profServiceInfo);
-
                 if (psType == enProfessionalServicesType.EJ)
                 {
                     switch (applicationType)
