@@ -79,10 +79,9 @@ namespace VelvaVan.Tests.UI
         {
             Screen.Platform.Invoke(() => Screen.App.MainPage = new ContentPage());
             Screen.Settle();
-            foreach (var route in DependencyService.Instance.Get<INavigationService>().GetRegisteredRoutes())
-            {
-                Routing.UnRegisterRoute(route.Route);
-            }
+            // Emptied as a new process has it: routes taken out one by one would come back in
+            // another order, and the shell's matching of a route depends on that order.
+            typeof(Routing).GetMethod("Clear", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
 
             ForgetTranslations();
             SqliteConnection.ClearAllPools();
