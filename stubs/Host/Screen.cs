@@ -1,9 +1,10 @@
 // Stand-in for the phone's screen and its renderers: finds the page on top of the app, prints it as
 // text (title; each visible label, entry, editor, switch, check box, picker and image name; each
-// button or element with a command or tap gesture as a numbered tappable; collection items made from
-// their item templates; a web view's page text) and acts on it as a person would through typed lines:
-// tap, type, pick, back, link, offline, online, file, quit. A WebView is followed for real over HTTP,
-// and the page that comes on top is told that it appears, as a renderer tells it.
+// button or element with a command or tap gesture as a numbered tappable, a refresh view as one that
+// pulls it; collection items made from their item templates; a web view's page text) and acts on it as
+// a person would through typed lines: tap, type, pick, back, link, offline, online, file, quit. A
+// WebView is followed for real over HTTP, and the page that comes on top is told that it appears, as a
+// renderer tells it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -50,6 +51,8 @@ namespace Host
         {
             Platform = platform;
             App = app;
+            // The page that a closed modal page uncovers hears Appearing before the app goes on.
+            app.ModalPopped += (sender, e) => ShowPageOnTop();
         }
 
         #endregion
@@ -416,13 +419,19 @@ namespace Host
         /// </summary>
         private void Write(List<string> lines, Element element, bool isInTappable)
         {
-            if (element is VisualElement visual && !visual.IsVisible)
+            // A view moved down below the screen's edge (a bottom sheet at rest) is not on it.
+            if (element is VisualElement visual && (!visual.IsVisible || visual.TranslationY >= ScreenHeight))
             {
                 return;
             }
 
             switch (element)
             {
+                // Pulled down (the host's tap), it sets IsRefreshing and so runs its command.
+                case RefreshView refreshView:
+                    AddTarget(lines, refreshView, "pull to refresh", () => refreshView.IsRefreshing = true);
+                    Write(lines, refreshView.Content, isInTappable);
+                    return;
                 case WebView webView:
                     var webPage = _webPages.TryGetValue(webView, out var loaded) ? loaded : null;
                     lines.Add($"web page {webPage?.Url}:");
@@ -590,6 +599,8 @@ namespace Host
                 command.Execute(parameter);
             }
         }
+
+        private static double ScreenHeight => Xamarin.Essentials.DeviceDisplay.MainDisplayInfo.Height / Xamarin.Essentials.DeviceDisplay.MainDisplayInfo.Density;
 
         private static bool IsTappable(Element element)
         {

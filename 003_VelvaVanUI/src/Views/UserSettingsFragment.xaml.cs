@@ -4,6 +4,7 @@ using Pelvilix.MVVM.Extensions;
 
 namespace VelvaVan.UI.Views
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class UserSettingsFragment : Xamarin.Forms.StackLayout
     {
         /// <summary>

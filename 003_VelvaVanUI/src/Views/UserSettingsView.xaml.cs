@@ -4,14 +4,13 @@ using Xamarin.Forms.Xaml;
 
 namespace VelvaVan.UI.Views
 {
-    [XamlFilePath("Views/UserLogin/UserSettingsView.xaml")]
     public partial class UserSettingsView : BaseApplicationPage<UserSettingsViewModel>
     {
         /// <summary>
         /// Page hides navigation bar, close and back buttons, so leaving relies on controls inside
         /// the page itself.
         /// </summary>
-        public UserSettingsView() : base(showNavBar: false, showCloseBtn: false, automaticallyAdjustKeyboardBehaviour: true, showBackBtn: false)
+        public UserSettingsView() : base(false, false, true, false)
         {
             // Builds the XAML layout; named elements stay null until this call runs.
             InitializeComponent();

@@ -74,6 +74,10 @@ namespace VelvaVan.Services.Implementations
 				case enCommand.OnEULACancelled:
 					_settingsServiceApplication.UserSettingsDuringEULA = null;
 					break;
+				// The app's word for a popup view made by the caller: the page shows it.
+				case enCommand.CustomCommandRaised when customCommand == enCustomCommand.ShowTextPopup:
+					_essentialsService.ExecuteInMainThread(() => _commandsBusService.RaiseCommand(enCommand.OnDisplayPopup, param));
+					break;
 				case enCommand.OnCheckInternetConnection:
 				// The callers' words for a message popup given as its MessagePopupInfo: the view is
 				// made here and shown by the page.
