@@ -1,5 +1,6 @@
 using System.Linq;
 using Xamarin.Forms;
+using Pelvilix.Data.Extensions;
 using Pelvilix.Enums;
 using Pelvilix.MVVM.AttachedProperties;
 using Pelvilix.MVVM.ViewModels;
@@ -99,6 +100,11 @@ namespace Pelvilix.MVVM.Views.Pages
                     // The flag is set on the static Current shell, where ShellAttachedProperty
                     // stores it.
                     ShellAttachedProperty.SetIsPopToRootWhenReselectedBottomTabItem(Current, command == enCommand.PopToRootWhenTabItemIsReselectedOn);
+                    break;
+                // The pages opened in the tab close and the first tab (the home dashboard) shows.
+                case enCommand.GoToHome:
+                    Navigation.PopToRootAsync().SafeFireAndForget();
+                    SetInitialVisualComponent();
                     break;
             }
             
