@@ -140,6 +140,7 @@ namespace VelvaVan.UI.ViewModels
                     {
                         _commandsBus.RaiseCommand(enCustomCommand.CloseLeftPanel);
                         _commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.MoveBack);
+                        _commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.LogOut);
 
                         return Task.CompletedTask;
                     },

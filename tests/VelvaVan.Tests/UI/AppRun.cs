@@ -41,6 +41,11 @@ namespace VelvaVan.Tests.UI
             Connectivity.NetworkAccess = isOnline ? NetworkAccess.Internet : NetworkAccess.None;
 
             Screen = Screen.Start(createApp);
+
+            // The translate extension takes its translations service once a process: it is this
+            // App's, so that its texts follow this App's language changes.
+            var provider = typeof(TranslateExtension).GetField("_TranslationProvider", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            provider.GetType().GetField("_value", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(provider, DependencyService.Instance.Get<ITranslationProvider>());
         }
 
         /// <summary>
@@ -83,6 +88,10 @@ namespace VelvaVan.Tests.UI
             {
                 Routing.UnRegisterRoute(route.Route);
             }
+
+            // With the routes Xamarin.Forms made itself for the pages and modals shown (a later
+            // shell would find a page's route twice).
+            typeof(Routing).GetMethod("Clear", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
 
             ForgetTranslations();
             SqliteConnection.ClearAllPools();

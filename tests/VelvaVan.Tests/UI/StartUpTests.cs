@@ -58,7 +58,7 @@ namespace VelvaVan.Tests.UI
         /// <summary>
         /// From the region page of the first sign-in to the shell, through the onboarding.
         /// </summary>
-        private static void OpenTheShell(AppRun app)
+        internal static void OpenTheShell(AppRun app)
         {
             app.Screen.WaitFor("== SelectWorkflowRegionPage");
             app.Screen.Tap("United States");

@@ -429,7 +429,6 @@ namespace Pelvilix.MVVM.Views.Pages
                 case enCommand.BlockAndShowLoginData:
                 case enCommand.Reload:
                 case enCommand.InitializeHome:
-                case enCommand.LogOut:
                     SetMainPage();
                     LogService.Log($"Logged in with UserID:{DependencyService.Instance.Get<ISettingsService>().UserID}  UserEmailID:{DependencyService.Instance.Get<ISettingsService>().UserEmail}", nameof(App_CommandExecuted));
                     break;
