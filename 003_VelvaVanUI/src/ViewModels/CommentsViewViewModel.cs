@@ -362,6 +362,7 @@ namespace VelvaVan.UI.ViewModels
                 switch (customCommand)
                 {
                     case enCustomCommand.DiscussionTouched:
+                    case enCustomCommand.CommentsMarkedAsRead:
                         {
                             // Setting the count to zero also clears IsAnyComments.
                             NewCommentsCount = 0;

@@ -535,8 +535,9 @@ namespace VelvaVan.UI.ViewModels
                 switch (customCommand)
                 {
                     case enCustomCommand.EDIT_PRO_SERVICE_STATUS_UPDATED:
-                        // A status update from the edit screen resets the new-comment badge to
-                        // zero.
+                    case enCustomCommand.CommentsMarkedAsRead:
+                        // A status update from the edit screen, or the comments read, resets the
+                        // new-comment badge to zero.
                         this.NewCommentsCount = 0;
                         break;
                     case enCustomCommand.PRO_SERVICE_DUPLICATED:
