@@ -41,6 +41,11 @@ namespace VelvaVan.Tests.UI
             Connectivity.NetworkAccess = isOnline ? NetworkAccess.Internet : NetworkAccess.None;
 
             Screen = Screen.Start(createApp);
+
+            // The translate extension takes its translations service once a process: it is this
+            // App's, so that its texts follow this App's language changes.
+            var provider = typeof(TranslateExtension).GetField("_TranslationProvider", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            provider.GetType().GetField("_value", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(provider, DependencyService.Instance.Get<ITranslationProvider>());
         }
 
         /// <summary>
@@ -79,13 +84,8 @@ namespace VelvaVan.Tests.UI
         {
             Screen.Platform.Invoke(() => Screen.App.MainPage = new ContentPage());
             Screen.Settle();
-            foreach (var route in DependencyService.Instance.Get<INavigationService>().GetRegisteredRoutes())
-            {
-                Routing.UnRegisterRoute(route.Route);
-            }
-
-            // With the routes Xamarin.Forms made itself for the pages and modals shown (a later
-            // shell would find a page's route twice).
+            // Emptied as a new process has it: routes taken out one by one would come back in
+            // another order, and the shell's matching of a route depends on that order.
             typeof(Routing).GetMethod("Clear", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
 
             ForgetTranslations();
