@@ -1228,7 +1228,7 @@ namespace VelvaVan.UI.ViewModels
         {
             get
             {
-                if (StepIndex == _controlData[CreateKey(_PSType, _ApplicationType)]?.Count - 1)
+                if (StepIndex == _controlData.GetValueOrDefault(CreateKey(_PSType, _ApplicationType))?.Count - 1)
                 {
                     return _translateExtensionService.Translate("ej.buttons.review");
                 }

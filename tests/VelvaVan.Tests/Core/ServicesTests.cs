@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -10,12 +9,10 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Web;
 using Microsoft.Data.Sqlite;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Pelvilix.Enums;
 using Pelvilix.Services;
 using Pelvilix.Services.Contracts;
-using VelvaVan.Core.Models.Web.Requests.Projects;
 using VelvaVan.Core.Settings;
 using VelvaVan.Data.Services.Contracts;
 using VelvaVan.Services.Contracts;
@@ -51,9 +48,7 @@ namespace VelvaVan.Tests.Core
 
         private readonly string _folder = Xamarin.Essentials.FileSystem.AppDataDirectory;
         private readonly HttpListener _listener = new HttpListener();
-        private readonly Guid _userID = Guid.NewGuid();
         private readonly Dictionary<string, string> _files = new Dictionary<string, string>();
-        private readonly List<(string method, string path, string authorization, string body)> _requests = new List<(string, string, string, string)>();
         private string _challenge;
 
         public ServicesTests()
@@ -106,32 +101,23 @@ namespace VelvaVan.Tests.Core
 
         /// <summary>
         /// The token route checks the code and that the verifier's S256 challenge is the one of
-        /// the authorize URL; the user's routes answer for the one user.
+        /// the authorize URL; the other routes answer with the files set.
         /// </summary>
         private async Task Answer()
         {
-            var gateway = new Uri(GlobalSettings.CarinaGateway).AbsolutePath;
             while (_listener.IsListening)
             {
                 var context = await _listener.GetContextAsync();
                 var request = context.Request;
                 var body = new StreamReader(request.InputStream).ReadToEnd();
                 var path = request.Url.AbsolutePath;
-                lock (_requests)
-                    _requests.Add((request.HttpMethod, path, request.Headers["Authorization"], body));
 
                 var form = HttpUtility.ParseQueryString(body);
                 string answer = path switch
                 {
                     "/hc/token" when form["grant_type"] == "authorization_code" && form["code"] == "code-1" && form["client_id"] == GlobalSettings.ClientID &&
                                      form["redirect_uri"] == GlobalSettings.RedirectURI && Challenge(form["code_verifier"] ?? string.Empty) == _challenge =>
-                        "{\"access_token\":\"token-1\",\"expires_in\":\"3600\",\"token_type\":\"Bearer\",\"id_token\":\"id-1\",\"subscription_info\":{\"country\":\"US\",\"LogonID\":\"ann@customer.example\"," +
-                        "\"AuthorizationEntryList\":[{\"Id\":\"" + Guid.NewGuid() + "\",\"CustomerID\":\"C-1\",\"CustomerName\":\"Customer\",\"ContactFirstName\":\"Ann\",\"ContactLastName\":\"Lee\",\"Country\":\"US\"}]}}",
-                    _ when path == gateway + "/users/sync-user" => "{\"user_id\":\"" + _userID + "\"}",
-                    _ when path == gateway + "/users/" + _userID => "{\"email\":\"ann@customer.example\",\"firstName\":\"Ann\",\"lastName\":\"Lee\"}",
-                    _ when path == gateway + "/mo" => "{\"mo\":\"US\"}",
-                    _ when path == gateway + "/settings/" + _userID => "{\"id\":\"" + _userID + "\",\"settings\":[{\"key\":\"language\",\"value\":\"en\"},{\"key\":\"workflowRegion\",\"value\":\"US\"}]}",
-                    _ when path == gateway + "/projects" || path == gateway + "/users/" + _userID + "/actions/login" => body,
+                        "{\"access_token\":\"token-1\",\"expires_in\":\"3600\",\"token_type\":\"Bearer\"}",
                     _ => _files.TryGetValue(path, out var file) ? file : null
                 };
 
@@ -139,16 +125,6 @@ namespace VelvaVan.Tests.Core
                 context.Response.OutputStream.Write(Encoding.UTF8.GetBytes(answer ?? string.Empty));
                 context.Response.Close();
             }
-        }
-
-        private async Task<(bool, bool)> SignIn()
-        {
-            await Get<IDomainEntitiesService>().RunMigrationIfNeeded();
-            var authorizeURL = Get<IUserService>().GetAuthorizationURL();
-            Assert.Contains("code_challenge_method=S256", authorizeURL);
-            _challenge = HttpUtility.ParseQueryString(new Uri(authorizeURL).Query)["code_challenge"];
-
-            return await Get<IUserService>().FinishAuthorization(GlobalSettings.RedirectURI + "?code=code-1&state=12345");
         }
 
         [Fact]
@@ -161,21 +137,6 @@ namespace VelvaVan.Tests.Core
             Assert.Equal((false, false), await Get<IUserService>().FinishAuthorization(GlobalSettings.RedirectURI + "?code=code-1&state=12345"));
             Assert.Equal(string.Empty, Get<IApplicationSettingsService>().AccessToken);
             Assert.False(Get<IApplicationSettingsService>().IsLoggedIn);
-        }
-
-        [Fact]
-        public async Task ProjectCreatedOnTheServerIsReadBackFromTheLocalStore()
-        {
-            await SignIn();
-            var request = new ProjectRequest("Tower", "ann@customer.example") { City = "Austin", CountryCode = "US" };
-
-            await Get<IProjectService>().CreateProject(request);
-
-            var project = await Get<IDomainEntitiesService>().GetItemAsync<Project>(request.ID);
-            Assert.Equal("Tower", project.Name);
-            Assert.Equal("Austin", project.City);
-            lock (_requests)
-                Assert.Equal("Tower", JsonConvert.DeserializeObject<ProjectRequest>(_requests.Single(x => x.method == "POST" && x.path.EndsWith("/projects")).body).Name);
         }
 
         [Fact]

@@ -33,6 +33,9 @@ namespace VelvaVan.Tests.UI
         {
             StartUpTests.OpenTheShell(app);
             app.Screen.Tap("settings.svg");
+            // A tap while the shell still finishes its own first navigation is not taken.
+            if (!System.Threading.SpinWait.SpinUntil(() => app.Screen.Read().Contains("(UserSettingsView)"), 5000))
+                app.Screen.Tap("settings.svg");
             app.Screen.WaitFor("(UserSettingsView)");
         }
 
@@ -154,7 +157,7 @@ namespace VelvaVan.Tests.UI
             app.Screen.Tap("Germany");
             app.Screen.Tap("arrowbackward.svg");
 
-            Assert.DoesNotContain("HomePage", app.Screen.WaitFor("== SearchPage"));
+            Assert.DoesNotContain("HomePage", app.Screen.WaitFor("(SearchPage)"));
             Assert.Contains(Backend.Server.State.User.Settings.Settings, x => x.Key.ToString() == "workflowRegion" && x.Value.ToString() == "DE");
         }
 

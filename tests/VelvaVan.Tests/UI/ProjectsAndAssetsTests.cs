@@ -87,11 +87,13 @@ namespace VelvaVan.Tests.UI
             app.Screen.WaitFor("== side_menu.navigation.projects");
 
             app.Screen.Tap("csSortBy");
-            app.Screen.Tap("FilterNameZA");
+            app.Screen.Tap("Name Z-A");
             app.Screen.Tap("1");
             var screen = app.Screen.WaitFor("sortactive");
             Assert.True(screen.IndexOf("Riverside Medical Center") < screen.IndexOf("Harbor Point Offices"));
 
+            // A refresh asked for while the sort's own runs is not run again.
+            System.Threading.SpinWait.SpinUntil(() => !ViewModel<SelectProjectUserDialogViewModel>(app).IsRefreshing, 10000);
             app.Screen.Type(Number(screen, "search bar"), "harbor");
             var harbor = Backend.Server.State.Workspace.Projects.First(x => x.Name == "Harbor Point Offices");
             var copy = JObject.FromObject(harbor).ToObject<Backend.StoredProject>();
@@ -227,7 +229,7 @@ namespace VelvaVan.Tests.UI
             Assert.Equal(Guid.Parse(csRiverside), Backend.Server.State.Workspace.Hierarchy.Single(x => x.Id == Guid.Parse(csWL1104)).TreeId);
 
             app.Screen.Tap("csSortBy");
-            app.Screen.Tap("FilterNameZA");
+            app.Screen.Tap("Name Z-A");
             app.Screen.Tap("1");
             screen = app.Screen.WaitFor("sortactive");
             Assert.True(screen.IndexOf("WL-1104") < screen.IndexOf("WL-1101"));
@@ -295,8 +297,8 @@ namespace VelvaVan.Tests.UI
 
             app.Screen.Tap("csFilterBy");
             var screen = app.Screen.WaitFor("== fs_s.additional-filters.filter");
-            Assert.Matches(@"services.tickets.ej\r?\n\[\d+\] check box: on", screen);
-            app.Screen.Tap((Number(screen, "services.tickets.ej") + 1).ToString());
+            Assert.Matches(@"Engineering judgement\r?\n\[\d+\] check box: on", screen);
+            app.Screen.Tap((Number(screen, "Engineering judgement") + 1).ToString());
             app.Screen.Tap("1");
             screen = app.Screen.WaitFor("filteractive");
             Assert.Contains("Sealant for cable bundles", screen);
@@ -304,10 +306,10 @@ namespace VelvaVan.Tests.UI
 
             app.Screen.Tap("csFilterBy");
             screen = app.Screen.WaitFor("== fs_s.additional-filters.filter");
-            app.Screen.Tap((Number(screen, "services.tickets.ej") + 1).ToString());
+            app.Screen.Tap((Number(screen, "Engineering judgement") + 1).ToString());
             app.Screen.Tap("1");
             app.Screen.Tap("csSortBy");
-            app.Screen.Tap("FilterNameAZ");
+            app.Screen.Tap("Name A-Z");
             app.Screen.Tap("1");
             screen = app.Screen.WaitFor("Level 2 pipe penetrations");
             Assert.True(screen.IndexOf("East facade") < screen.IndexOf("Head-of-wall") && screen.IndexOf("Head-of-wall") < screen.IndexOf("Sealant"));
@@ -352,7 +354,7 @@ namespace VelvaVan.Tests.UI
             using var app = AppRun.Start();
             StartUpTests.OpenTheShell(app);
 
-            app.Screen.Tap("services.tickets.questions");
+            app.Screen.Tap("Questions");
             app.Screen.Tap("Riverside Medical Center");
             app.Screen.Tap("csOk");
             app.Screen.WaitFor("== CreateProfessionalServicePage");

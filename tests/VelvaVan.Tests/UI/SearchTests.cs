@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Threading;
+using Pelvilix.Services.Contracts;
 using VelvaVan.Services.Contracts;
 using VelvaVan.Standard.Models.App.Entities;
 using Xunit;
@@ -66,6 +67,14 @@ namespace VelvaVan.Tests.UI
 
             Assert.True(condition(screen), screen);
             return screen;
+        }
+
+        /// <summary>
+        /// The results' Next: the plain button under the products.
+        /// </summary>
+        private static string Next(string screen)
+        {
+            return screen.Split('\n').Last(x => x.EndsWith("] Button")).Split(']')[0].TrimStart('[');
         }
 
         /// <summary>
@@ -248,6 +257,59 @@ namespace VelvaVan.Tests.UI
             app.Screen.Tap(Target(app.Screen.Read(), "image resource://velvavan.ui.resources.images.info.svg/"));
             var screen = app.Screen.WaitFor("(ProductInfoPopUp)");
             Assert.Contains("Product: FireSeal WS 200 Wrap Strip", screen);
+        }
+        [Fact]
+        public void J17_ACheckedTypicalIsSavedUnassignedAndListedBack()
+        {
+            using var app = SignedIn();
+            var seeded = Backend.Server.State.Workspace.Solutions.Count;
+            app.Screen.Tap("csAddFSSystems");
+            app.Screen.WaitFor("Metallic Pipe");
+            GuidedSearchResults(app, "110");
+            app.Screen.Tap(Target(app.Screen.WaitFor("WL-1101"), "check box: off"));
+            app.Screen.WaitFor("Save solutions (1)");
+
+            app.Screen.Tap(Next(app.Screen.Read()));
+            app.Screen.WaitFor("Unassigned");
+            app.Screen.Tap("csSaveUnassigned");
+            app.Screen.Tap("csOk");
+            app.Screen.WaitFor("== ManageAssetsPage");
+
+            var solution = Backend.Server.State.Workspace.Solutions.Skip(seeded).Single();
+            Assert.Equal("WL-1101", solution.Typicals.Single().Details.ExternalId);
+            Assert.Equal(System.Guid.Empty, Backend.Server.State.Workspace.Hierarchy.Single(x => x.Id == solution.IdJson).ParentId);
+            Assert.Contains(Get<ISolutionService>().GetUnAssignedSolutions().Result.Model, x => x.ID == solution.IdJson && x.name == "WL-1101");
+        }
+
+        /// <summary>
+        /// The German selector works the product's quantity out: the solid-wall condition (its
+        /// default) picks formula 901, D*T*3.1416/310000 with D=110 and T=150.
+        /// </summary>
+        [Fact]
+        public void J17_AGermanUsersTypicalIsSavedToAProjectLevelWithItsFormulaWorkedOut()
+        {
+            using var app = SignedIn(german: true);
+            var seeded = Backend.Server.State.Workspace.Solutions.Count;
+            app.Screen.Tap("Pipe Penetration");
+            app.Screen.WaitFor("Steel Pipe");
+            app.Screen.Tap("Steel Pipe");
+            app.Screen.Tap(Target(app.Screen.WaitFor("TY-7001"), "check box: off"));
+            app.Screen.WaitFor("Save solutions (1)");
+
+            app.Screen.Tap(Next(app.Screen.Read()));
+            app.Screen.WaitFor("Riverside Medical Center");
+            app.Screen.Tap(Target(app.Screen.Read(), "Riverside Medical Center | image resource://velvavan.ui.resources.images.chevrondown.svg/"));
+            app.Screen.WaitFor("Level 1");
+            app.Screen.Tap(app.Screen.Read().Split('\n').Last(x => x.EndsWith("] Level 1")).Split(']')[0].Trim(' ', '-', '['));
+            app.Screen.Tap("csOk");
+            app.Screen.WaitFor("== ManageAssetsPage");
+
+            var solution = Backend.Server.State.Workspace.Solutions.Skip(seeded).Single();
+            Assert.Contains(app.Invoke(() => Get<IDomainEntitiesService>().GetItemsAsync<Solution>().Result), x => x.name == "TY-7001");
+            Assert.Equal("1be2d22d-ec9d-4847-8f49-5f208c79d2e3", Backend.Server.State.Workspace.Hierarchy.Single(x => x.Id == solution.IdJson).ParentId.ToString());
+            Assert.Equal(901, solution.Typicals.Single().Details.FormulaID);
+            var tracked = Backend.Server.State.Selector.Tracked.Single(x => x.Event == "save-solution").Body.First;
+            Assert.Equal(110 * 150 * 3.1416 / 310000, (double)tracked["quantity"], 3);
         }
     }
 }
