@@ -128,6 +128,9 @@ namespace VelvaVan.Tests.Pelvilix
         {
             SqliteConnection.ClearAllPools();
             File.Delete(StoreProvider.FilePath);
+            // The shell's routes name this test's pages; the App's shell registers its own under
+            // the same names.
+            typeof(Routing).GetMethod("Clear", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
         }
 
         private static void Run(Screen screen, Func<Task> action)

@@ -33,9 +33,6 @@ namespace VelvaVan.Tests.UI
         {
             StartUpTests.OpenTheShell(app);
             app.Screen.Tap("settings.svg");
-            // A tap while the shell still finishes its own first navigation is not taken.
-            if (!System.Threading.SpinWait.SpinUntil(() => app.Screen.Read().Contains("(UserSettingsView)"), 5000))
-                app.Screen.Tap("settings.svg");
             app.Screen.WaitFor("(UserSettingsView)");
         }
 

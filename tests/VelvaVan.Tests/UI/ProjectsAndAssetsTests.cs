@@ -339,7 +339,8 @@ namespace VelvaVan.Tests.UI
             });
             StartUpTests.OpenTheShell(app);
             app.Screen.Tap("tab csManageAssets");
-            app.Screen.WaitFor("Question 21");
+            // The copies are alike in their dates, so which of them come first is not given.
+            app.Screen.WaitFor("| Question ");
 
             var page = ViewModel<ManageAssetsPageViewModel>(app);
             Assert.Equal(20, page.Items.Count);

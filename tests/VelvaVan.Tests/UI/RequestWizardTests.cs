@@ -266,7 +266,11 @@ namespace VelvaVan.Tests.UI
         public void J34_AQuestionNeedsItsComment()
         {
             using var app = AppRun.Start();
-            OpenTheWizard(app, enProfessionalServicesType.Question);
+            StartUpTests.OpenTheShell(app);
+            app.Screen.Tap("Questions");
+            app.Screen.Tap("Riverside Medical Center");
+            app.Screen.Tap("csOk");
+            app.Screen.WaitFor("== CreateProfessionalServicePage");
 
             Next(app, "ej.create.comments *");
             app.Screen.Tap("ej.buttons.review");
@@ -274,6 +278,8 @@ namespace VelvaVan.Tests.UI
             var ticket = Submit(app, "== ManageAssetsPage", "Which sealant suits cable bundles?");
 
             Assert.Equal("questions", ticket.Type);
+            // Listed once in its project's requests.
+            Assert.Single(Regex.Matches(app.Screen.WaitFor("#" + ticket.SerialId), "#" + ticket.SerialId));
         }
 
         [Fact]

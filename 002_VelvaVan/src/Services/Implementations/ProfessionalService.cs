@@ -836,6 +836,11 @@ namespace VelvaVan.Services.Implementations
                             {
                                 projectFrom.ProfessionalServices = new List<ProfessionalServiceInfo>();
                             }
+                            var itemToRemove = projectFrom.ProfessionalServices.FirstOrDefault(x => x.ID == profServiceInfo.ID);
+                            if (itemToRemove != null)
+                            {
+                                projectFrom.ProfessionalServices.Remove(itemToRemove);
+                            }
                             projectFrom.ProfessionalServices.Add(profServiceInfo);
 
                             await _domainEntitiesService.AddOrUpdateItem(projectFrom);
