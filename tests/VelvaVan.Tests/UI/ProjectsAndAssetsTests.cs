@@ -349,21 +349,6 @@ namespace VelvaVan.Tests.UI
             Assert.Equal(25, page.Items.Count);
         }
 
-        [Fact]
-        public void J26_ARequestStartedFromHomeOpensTheWizardForItsTypeAndProject()
-        {
-            using var app = AppRun.Start();
-            StartUpTests.OpenTheShell(app);
-
-            app.Screen.Tap("Questions");
-            app.Screen.Tap("Riverside Medical Center");
-            app.Screen.Tap("csOk");
-            app.Screen.WaitFor("== CreateProfessionalServicePage");
-
-            var args = ViewModel<CreateProfessionalServiceViewModel>(app).Model;
-            Assert.Equal((enAction.Create, enProfessionalServicesType.Question, "Riverside Medical Center"), (args.ActionState, args.ProfessionalServiceType, args.Project.Name));
-        }
-
         /// <summary>
         /// From a request's menu: a duplicate goes to the project picked, a revision is asked of the
         /// server and edited as its new ticket, a resend leaves the external error.

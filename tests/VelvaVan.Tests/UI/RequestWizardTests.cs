@@ -262,8 +262,12 @@ namespace VelvaVan.Tests.UI
             Assert.Equal("EJ-24-0117", (string)ticket.DataContext["ejNumber"]);
         }
 
+        /// <summary>
+        /// Started from the home menu (J26) with its type and project; listed once in that
+        /// project's requests once sent.
+        /// </summary>
         [Fact]
-        public void J34_AQuestionNeedsItsComment()
+        public void J26_J34_AQuestionStartedFromHomeNeedsItsCommentAndIsListedInItsProject()
         {
             using var app = AppRun.Start();
             StartUpTests.OpenTheShell(app);
@@ -278,7 +282,6 @@ namespace VelvaVan.Tests.UI
             var ticket = Submit(app, "== ManageAssetsPage", "Which sealant suits cable bundles?");
 
             Assert.Equal("questions", ticket.Type);
-            // Listed once in its project's requests.
             Assert.Single(Regex.Matches(app.Screen.WaitFor("#" + ticket.SerialId), "#" + ticket.SerialId));
         }
 
