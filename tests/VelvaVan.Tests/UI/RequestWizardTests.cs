@@ -225,8 +225,6 @@ namespace VelvaVan.Tests.UI
         [Fact]
         public void J32_ASteelProtectionJudgementIsFilledStepByStepAndSubmitted()
         {
-            System.Diagnostics.Trace.AutoFlush = true; System.IO.File.Delete("/tmp/w14/t32.log"); System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener("/tmp/w14/t32.log"));
-
             using var app = AppRun.Start();
             OpenTheWizard(app, enProfessionalServicesType.EJ);
 
