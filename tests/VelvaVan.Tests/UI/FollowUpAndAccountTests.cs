@@ -155,6 +155,7 @@ namespace VelvaVan.Tests.UI
             app.Screen.Tap("arrowbackward.svg");
 
             Assert.DoesNotContain("HomePage", app.Screen.WaitFor("(SearchPage)"));
+            Assert.Contains("Linear Joint", app.Screen.WaitFor("Pipe Penetration"));
             Assert.Contains(Backend.Server.State.User.Settings.Settings, x => x.Key.ToString() == "workflowRegion" && x.Value.ToString() == "DE");
         }
 

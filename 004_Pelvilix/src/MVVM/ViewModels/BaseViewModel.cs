@@ -332,10 +332,20 @@ namespace Pelvilix.MVVM.ViewModels
 
                 // The task from StartOperationUnit is not awaited. With the semaphore free it
                 // takes the slot at once, so while synchronization runs, RefreshAsync waits until
-                // something calls FinishOperationUnit.
+                // the synchronization tells DisplayContent, which gives that slot back once.
                 if(_dependencyService.Get<ISynchronizationService>()?.IsSynchronizationExecuting ?? false)
                 {
                     StartOperationUnit();
+                    var commandsBus = _dependencyService.Get<ICommandsBus>();
+                    CommandExecutedOriginalHandler onDisplayContent = null;
+                    onDisplayContent = (command, param) =>
+                    {
+                        if (command != enCommand.DisplayContent)
+                            return;
+                        commandsBus.CommandExecutedOriginal -= onDisplayContent;
+                        FinishOperationUnit();
+                    };
+                    commandsBus.CommandExecutedOriginal += onDisplayContent;
                 }
             }
             catch(Exception e)
