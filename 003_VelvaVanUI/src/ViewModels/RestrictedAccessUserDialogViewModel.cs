@@ -41,9 +41,10 @@ namespace VelvaVan.UI.ViewModels
         #region Private Methods
         private void OnLogoutCommand()
         {
-            // Logout is not done here; it is raised as a command on the shared bus for another
-            // handler to perform.
-            _commandsBus.RaiseCommand(enCommand.PlaceHolderIn);
+            // Logout is not done here: the notice closes, and the log-out is raised as a command
+            // on the shared bus for its handler to perform.
+            _commandsBus.RaiseCommand(enCommand.ClosePopupCommand);
+            _commandsBus.RaiseCommand(enCommand.LogOut);
         }
 
         private Task OnWebNavigateUsCommand()

@@ -102,6 +102,12 @@ namespace VelvaVan.Tests.UI
             var screen = app.Screen.WaitFor("us-site.example");
             Assert.StartsWith("== UsersLoginView", screen);
             Assert.Contains("csRestrictAccessModalTitle", screen);
+
+            Backend.Server.State.Config.ClientId = "another-app";
+            app.Screen.Tap("csRestrictAccessModalLogout");
+            Assert.StartsWith("== UsersLoginView", app.Screen.WaitFor("Retry"));
+            Assert.DoesNotContain("csRestrictAccessModalTitle", app.Screen.Read());
+            Assert.Empty(Backend.Server.State.Sessions);
         }
 
         [Fact]
