@@ -21,7 +21,7 @@ namespace VelvaVan.UI.ViewModels
 
         public RestrictedAccessUserDialogViewModel()
         {
-            LogoutCommand = new DelegateCommand(nameof(LogoutCommand), OnLogoutCommand);
+            LogoutCommand = new AsyncCommand(nameof(LogoutCommand), OnLogoutCommand);
             WebNavigateUsCommand = new AsyncCommand(nameof(WebNavigateUsCommand), OnWebNavigateUsCommand);
             WebNavigateCanadaCommand = new AsyncCommand(nameof(WebNavigateCanadaCommand), OnWebNavigateCanadaCommand);
             WebNavigateGermanyCommand = new AsyncCommand(nameof(WebNavigateGermanyCommand), OnWebNavigateGermanyCommand);
@@ -39,11 +39,12 @@ namespace VelvaVan.UI.ViewModels
         #endregion
 
         #region Private Methods
-        private void OnLogoutCommand()
+        private async Task OnLogoutCommand()
         {
-            // Logout is not done here: the notice closes, and the log-out is raised as a command
-            // on the shared bus for its handler to perform.
+            // Logout is not done here: the notice closes with the sign-in view that shows it, and
+            // the log-out is raised as a command on the shared bus for its handler to perform.
             _commandsBus.RaiseCommand(enCommand.ClosePopupCommand);
+            await _navigationService.PopModalAsync();
             _commandsBus.RaiseCommand(enCommand.LogOut);
         }
 
