@@ -394,6 +394,12 @@ namespace VelvaVan.UI.ViewModels
                         UpdateStatusProfessionalService(service.ID).SafeFireAndForget();
                     }
                     break;
+                case enCustomCommand.RefreshProfessionalServicesList:
+                    if (param is Project project && project.ID == SelectedProject?.ID)
+                    {
+                        FillItems().SafeFireAndForget();
+                    }
+                    break;
             }
 
             switch (command)

@@ -284,8 +284,9 @@ namespace VelvaVan.Tests.UI
         #region J25-J27 Professional-service requests
 
         /// <summary>
-        /// The requests of the newest project, without the EJs once filtered; by name A-Z; and, once
-        /// refreshed, with the server's new state.
+        /// The requests of the newest project, opened while the first synchronization runs: no row
+        /// stays loading (each shows its menu, #10042 its unread badge); without the EJs once
+        /// filtered; by name A-Z; and, once refreshed, with the server's new state.
         /// </summary>
         [Fact]
         public void J25_TheRequestsAreFilteredSortedAndRefreshed()
@@ -293,10 +294,11 @@ namespace VelvaVan.Tests.UI
             using var app = AppRun.Start();
             StartUpTests.OpenTheShell(app);
             app.Screen.Tap("tab csManageAssets");
-            app.Screen.WaitFor("#10043");
+            var screen = app.Screen.WaitFor("ellipsismenu.svg/ | 1");
+            Assert.DoesNotContain("SvgImageButton", screen);
 
             app.Screen.Tap("csFilterBy");
-            var screen = app.Screen.WaitFor("== fs_s.additional-filters.filter");
+            screen = app.Screen.WaitFor("== fs_s.additional-filters.filter");
             Assert.Matches(@"Engineering judgement\r?\n\[\d+\] check box: on", screen);
             app.Screen.Tap((Number(screen, "Engineering judgement") + 1).ToString());
             app.Screen.Tap("1");
@@ -316,7 +318,7 @@ namespace VelvaVan.Tests.UI
 
             Backend.Server.State.Tickets.First(x => x.Name == "East facade perimeter joint").State = "received";
             app.Screen.Tap("csRefresh");
-            Assert.DoesNotContain("External Error", app.Screen.WaitFor("Level 2 pipe penetrations"));
+            app.Screen.WaitFor("East facade perimeter joint | project_page.tickets.state.ej.Received");
         }
 
         /// <summary>

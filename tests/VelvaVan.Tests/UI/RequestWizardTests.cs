@@ -261,14 +261,17 @@ namespace VelvaVan.Tests.UI
         }
 
         /// <summary>
-        /// Started from the home menu (J26) with its type and project; listed once in that
-        /// project's requests once sent.
+        /// Started from the home menu (J26) with its type and project, Manage assets being open on
+        /// that project; listed once in its requests once sent, with no refresh.
         /// </summary>
         [Fact]
         public void J26_J34_AQuestionStartedFromHomeNeedsItsCommentAndIsListedInItsProject()
         {
             using var app = AppRun.Start();
             StartUpTests.OpenTheShell(app);
+            app.Screen.Tap("tab csManageAssets");
+            app.Screen.WaitFor("#10043");
+            app.Screen.Tap("tab fs_s.dashboard.back_home");
             app.Screen.Tap("Questions");
             app.Screen.Tap("Riverside Medical Center");
             app.Screen.Tap("csOk");

@@ -101,7 +101,7 @@ namespace VelvaVan.Services.Implementations
         }
 
         /// <summary>
-        /// A professional service's end is told to its list as well.
+        /// A professional service's end is told to its list, and to its row as ProServiceOpenApi, as well.
         /// </summary>
         public void UnRegisterFromSynchronization(ISynchronizable item)
         {
@@ -117,7 +117,10 @@ namespace VelvaVan.Services.Implementations
 
             _commandsBusService.RaiseCommand(enCommand.Refreshed, item);
             if (item is ProfessionalServiceInfo)
+            {
                 _commandsBusService.RaiseCommand(enCustomCommand.SynchronizeProfessionalServices, item);
+                _commandsBusService.RaiseCommand(enCommand.ProServiceOpenApi, item);
+            }
         }
 
         public bool IsItemBeingInSynchronization(ISynchronizable item)
