@@ -142,8 +142,8 @@ namespace Backend
             if (type != null && !Enum.TryParse(type, true, out entityType))
                 return Results.BadRequest("Unknown type.");
 
-            // Under the root a flat selection is every entry of the user, in a project or not.
-            var flat = id == Guid.Empty ? workspace.Hierarchy : workspace.Descendants(id).ToList();
+            // Under the root a flat selection is every entry in no project, as the app reads it.
+            var flat = workspace.Descendants(id).ToList();
             flat.Select(x => x.TreeId).Append(treeId.Value).Distinct().ToList().ForEach(workspace.Number);
 
             if (type != null || request.Query["flatSelection"] == "true")

@@ -574,6 +574,7 @@ namespace VelvaVan.UI.ViewModels
             SolutionItems.Where(x => x.IsChecked.HasValue && x.IsChecked.Value).ForEach(x => x.IsChecked = false);
 
             SelectedSolutions.Clear();
+            IsFloatingButtonVisible = true;
 
             HideBottomMenuCommandIfVisible().SafeFireAndForget();
         }

@@ -176,7 +176,8 @@ namespace VelvaVan.Tests.UI
         #region J21-J24 Saved solutions
 
         /// <summary>
-        /// A level shows the solutions under it; unassigned shows those under no project.
+        /// A level shows the solutions under it; unassigned shows those under no project, also once
+        /// refreshed from the server.
         /// </summary>
         [Fact]
         public void J21_TheSavedSolutionsOfALevelOrUnassignedAreShown()
@@ -198,11 +199,19 @@ namespace VelvaVan.Tests.UI
             app.Screen.Tap("csBack");
             screen = app.Screen.WaitFor("WL-1104");
             Assert.DoesNotContain("WL-1101", screen);
+
+            // The refresh puts up a new list once the server has answered.
+            var page = ViewModel<ManageAssetsPageViewModel>(app);
+            var shown = page.SolutionItems;
+            app.Screen.Tap("csRefresh");
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => page.SolutionItems != shown, 10000));
+            Assert.DoesNotContain("WL-1101", app.Screen.WaitFor("WL-1104"));
         }
 
         /// <summary>
         /// The checked unassigned solution's documents are downloaded, and it goes to the project
-        /// picked, whose solutions sort by name.
+        /// picked, whose solutions sort by name; both checked are deleted, and the floating add
+        /// button comes back.
         /// </summary>
         [Fact]
         public void J22_CheckedSolutionsAreAssignedToAProjectAndTheirDocumentsDownloaded()
@@ -233,6 +242,13 @@ namespace VelvaVan.Tests.UI
             app.Screen.Tap("1");
             screen = app.Screen.WaitFor("sortactive");
             Assert.True(screen.IndexOf("WL-1104") < screen.IndexOf("WL-1101"));
+
+            app.Screen.Tap(Number(screen, "check box").ToString());
+            app.Screen.Tap(Number(app.Screen.Read(), "check box: off").ToString());
+            Assert.DoesNotContain("fab_add.svg", app.Screen.Read());
+            app.Screen.Tap("csDeleteSelected");
+            app.Screen.Tap(Number(app.Screen.WaitFor("DoyouwanttodeleteSolutionLabel"), "solution_details.delete").ToString());
+            Assert.DoesNotContain("WL-1101", app.Screen.WaitFor("fab_add.svg"));
         }
 
         /// <summary>

@@ -166,6 +166,10 @@ namespace VelvaVan.Tests.UI
             Assert.Contains("tab csManageAssets", app.Screen.Read());
         }
 
+        /// <summary>
+        /// Offline at the start, the no-connection page until the network returns; once signed in,
+        /// the page open stays when the network goes and returns (no new shell).
+        /// </summary>
         [Fact]
         public void J8_OfflineStartShowsTheNoConnectionPageUntilTheNetworkReturns()
         {
@@ -175,6 +179,17 @@ namespace VelvaVan.Tests.UI
             app.Screen.SetOnline(true);
 
             app.Screen.WaitFor("== SelectWorkflowRegionPage");
+            OpenTheShell(app);
+            app.Screen.Tap("tab csManageAssets");
+            app.Screen.WaitFor("#10043");
+            var shell = app.Invoke(() => app.Screen.App.MainPage);
+            app.Screen.SetOnline(false);
+            app.Screen.WaitFor("== NoConnectionPage");
+            app.Screen.SetOnline(true);
+
+            // Without the page kept, a new shell came about a second after the network.
+            Assert.False(System.Threading.SpinWait.SpinUntil(() => app.Invoke(() => app.Screen.App.MainPage) != shell, 5000));
+            Assert.StartsWith("== ManageAssetsPage", app.Screen.WaitFor("#10043"));
         }
 
         [Fact]

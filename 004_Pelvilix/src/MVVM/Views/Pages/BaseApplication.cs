@@ -425,10 +425,11 @@ namespace Pelvilix.MVVM.Views.Pages
             switch (command)
             {
                 // The callers' words for "signed in, show the app": after the sign-in, the region
-                // and the onboarding.
+                // and the onboarding; the network's return then keeps the page shown.
                 case enCommand.BlockAndShowLoginData:
                 case enCommand.Reload:
                 case enCommand.InitializeHome:
+                    isAuthenticationSuccessfull = true;
                     SetMainPage();
                     LogService.Log($"Logged in with UserID:{DependencyService.Instance.Get<ISettingsService>().UserID}  UserEmailID:{DependencyService.Instance.Get<ISettingsService>().UserEmail}", nameof(App_CommandExecuted));
                     break;
