@@ -176,7 +176,8 @@ namespace VelvaVan.Tests.UI
         #region J21-J24 Saved solutions
 
         /// <summary>
-        /// A level shows the solutions under it; unassigned shows those under no project.
+        /// A level shows the solutions under it; unassigned shows those under no project, also once
+        /// refreshed from the server.
         /// </summary>
         [Fact]
         public void J21_TheSavedSolutionsOfALevelOrUnassignedAreShown()
@@ -198,11 +199,19 @@ namespace VelvaVan.Tests.UI
             app.Screen.Tap("csBack");
             screen = app.Screen.WaitFor("WL-1104");
             Assert.DoesNotContain("WL-1101", screen);
+
+            // The refresh puts up a new list once the server has answered.
+            var page = ViewModel<ManageAssetsPageViewModel>(app);
+            var shown = page.SolutionItems;
+            app.Screen.Tap("csRefresh");
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => page.SolutionItems != shown, 10000));
+            Assert.DoesNotContain("WL-1101", app.Screen.WaitFor("WL-1104"));
         }
 
         /// <summary>
         /// The checked unassigned solution's documents are downloaded, and it goes to the project
-        /// picked, whose solutions sort by name.
+        /// picked, whose solutions sort by name; both checked are deleted, and the floating add
+        /// button comes back.
         /// </summary>
         [Fact]
         public void J22_CheckedSolutionsAreAssignedToAProjectAndTheirDocumentsDownloaded()
@@ -233,6 +242,13 @@ namespace VelvaVan.Tests.UI
             app.Screen.Tap("1");
             screen = app.Screen.WaitFor("sortactive");
             Assert.True(screen.IndexOf("WL-1104") < screen.IndexOf("WL-1101"));
+
+            app.Screen.Tap(Number(screen, "check box").ToString());
+            app.Screen.Tap(Number(app.Screen.Read(), "check box: off").ToString());
+            Assert.DoesNotContain("fab_add.svg", app.Screen.Read());
+            app.Screen.Tap("csDeleteSelected");
+            app.Screen.Tap(Number(app.Screen.WaitFor("DoyouwanttodeleteSolutionLabel"), "solution_details.delete").ToString());
+            Assert.DoesNotContain("WL-1101", app.Screen.WaitFor("fab_add.svg"));
         }
 
         /// <summary>
@@ -284,8 +300,9 @@ namespace VelvaVan.Tests.UI
         #region J25-J27 Professional-service requests
 
         /// <summary>
-        /// The requests of the newest project, without the EJs once filtered; by name A-Z; and, once
-        /// refreshed, with the server's new state.
+        /// The requests of the newest project, opened while the first synchronization runs: no row
+        /// stays loading (each shows its menu, #10042 its unread badge); without the EJs once
+        /// filtered; by name A-Z; and, once refreshed, with the server's new state.
         /// </summary>
         [Fact]
         public void J25_TheRequestsAreFilteredSortedAndRefreshed()
@@ -293,10 +310,11 @@ namespace VelvaVan.Tests.UI
             using var app = AppRun.Start();
             StartUpTests.OpenTheShell(app);
             app.Screen.Tap("tab csManageAssets");
-            app.Screen.WaitFor("#10043");
+            var screen = app.Screen.WaitFor("ellipsismenu.svg/ | 1");
+            Assert.DoesNotContain("SvgImageButton", screen);
 
             app.Screen.Tap("csFilterBy");
-            var screen = app.Screen.WaitFor("== fs_s.additional-filters.filter");
+            screen = app.Screen.WaitFor("== fs_s.additional-filters.filter");
             Assert.Matches(@"Engineering judgement\r?\n\[\d+\] check box: on", screen);
             app.Screen.Tap((Number(screen, "Engineering judgement") + 1).ToString());
             app.Screen.Tap("1");
@@ -316,7 +334,7 @@ namespace VelvaVan.Tests.UI
 
             Backend.Server.State.Tickets.First(x => x.Name == "East facade perimeter joint").State = "received";
             app.Screen.Tap("csRefresh");
-            Assert.DoesNotContain("External Error", app.Screen.WaitFor("Level 2 pipe penetrations"));
+            app.Screen.WaitFor("East facade perimeter joint | project_page.tickets.state.ej.Received");
         }
 
         /// <summary>
