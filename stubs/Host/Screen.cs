@@ -489,6 +489,12 @@ namespace Host
                     return;
             }
 
+            // Dragged to the left across the screen (the host's tap), as a renderer hands on a pan.
+            if (element is View panned && panned.GestureRecognizers.OfType<PanGestureRecognizer>().Any())
+            {
+                AddTarget(lines, panned, "swipe left", () => SwipeLeft(panned));
+            }
+
             if (IsTappable(element))
             {
                 AddTarget(lines, element, Caption(element), () => Tap(element));
@@ -622,6 +628,16 @@ namespace Host
             if (command.CanExecute(parameter))
             {
                 command.Execute(parameter);
+            }
+        }
+
+        private static void SwipeLeft(View view)
+        {
+            foreach (IPanGestureController pan in view.GestureRecognizers.OfType<PanGestureRecognizer>().ToList())
+            {
+                pan.SendPanStarted(view, 0);
+                pan.SendPan(view, -Xamarin.Essentials.DeviceDisplay.MainDisplayInfo.Width, 0, 0);
+                pan.SendPanCompleted(view, 0);
             }
         }
 

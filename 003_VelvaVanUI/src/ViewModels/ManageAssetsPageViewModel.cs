@@ -1053,7 +1053,7 @@ namespace VelvaVan.UI.ViewModels
 
         private TypicalViewModelItem CreateTypicalViewModelItem(Solution solution)
         {
-            var item = new TypicalViewModelItem(solution.TypicalsItems?.FirstOrDefault())
+            var item = new TypicalViewModelItem(solution.TypicalsItems?.FirstOrDefault(), enItemTemplate.ListView, true)
             {
                 IsEnabled = !IsDownloading,
             };

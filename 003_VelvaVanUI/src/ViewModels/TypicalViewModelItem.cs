@@ -18,7 +18,7 @@ namespace VelvaVan.UI.ViewModels
 {
     public class TypicalViewModelItem : BaseApplicationViewModelItem<Typical>
     {
-        public ObservableRangeCollection<BaseViewModel> Features { get; private set; } = new ObservableRangeCollection<BaseViewModel>();
+        public ObservableRangeCollection<BaseViewModel> Features { get; set; } = new ObservableRangeCollection<BaseViewModel>();
 
         private readonly SearchResultViewModel _parent;
 

@@ -1,12 +1,14 @@
-namespace __XamlGeneratedCode__ {
+namespace VelvaVan.UI.Views.Styles {
     using System;
     using Xamarin.Forms;
     using Controls = Pelvilix.MVVM.Views.Controls;
     
     
-    public partial class __Typef2c8f911c3ca4d2698ed7eb16d26c362 : global::Xamarin.Forms.ResourceDictionary {
+    public partial class SolutionsTemplates : global::Xamarin.Forms.ResourceDictionary {
         
         private sealed partial class d {
+            
+            internal object[] parentValues;
             
             /// <summary>
             /// Builds one list item per call, so each row gets its own control tree. The root
@@ -19,11 +21,10 @@ namespace __XamlGeneratedCode__ {
                 // resources, and with neither it throws rather than returning null.
                 object FindResource(string key) {
                     foreach (object parent in parentValues) {
-                        var provider = parent as IResourcesProvider;
-                        // A provider whose resources are not created yet is treated as a plain
-                        // ResourceDictionary, or skipped if it is not one. Lookup therefore never
-                        // forces the dictionary to be built here.
-                        var resources = provider != null && provider.IsResourcesCreated ? provider.Resources : parent as ResourceDictionary;
+                        var provider = parent as VisualElement;
+                        // An element's resources are searched, else the parent as a plain
+                        // ResourceDictionary, or it is skipped if it is neither.
+                        var resources = provider != null ? provider.Resources : parent as ResourceDictionary;
                         if (resources != null && resources.TryGetValue(key, out object value))
                             return value;
                     }
@@ -31,8 +32,9 @@ namespace __XamlGeneratedCode__ {
                     // or before the app starts. The check keeps that case on the
                     // KeyNotFoundException path instead of a null dereference.
                     object applicationValue = null;
+                    // A font is kept per platform (OnPlatform): the value is this platform's.
                     if (Application.Current != null && Application.Current.Resources != null && Application.Current.Resources.TryGetValue(key, out applicationValue))
-                        return applicationValue;
+                        return applicationValue is OnPlatform<string> onPlatform ? (string)onPlatform : applicationValue;
                     throw new global::System.Collections.Generic.KeyNotFoundException("StaticResource not found for key " + key);
                 }
                 
@@ -262,9 +264,9 @@ namespace __XamlGeneratedCode__ {
                 checkBox.Margin = new Thickness(0d, 5d, 0d, 0d);
                 checkBox.SetBinding(Element.AutomationIdProperty, "AutomationIDCheckBox");
                 checkBox.HorizontalOptions = LayoutOptions.CenterAndExpand;
-                // OneWay means tapping the checkbox does not write IsChecked back. The bound state
-                // changes only through the view model, for example through TapCheckboxCommand.
-                checkBox.SetBinding(Controls.SvgCheckBox.IsCheckedProperty, new Binding("IsChecked", BindingMode.OneWay));
+                // TwoWay writes a tap on the checkbox back into IsChecked, as a tap on the card
+                // does through TapCheckboxCommand.
+                checkBox.SetBinding(Controls.SvgCheckBox.IsCheckedProperty, new Binding("IsChecked", BindingMode.TwoWay));
                 checkBox.Style = (Style)FindResource("listViewCheckBox");
                 checkBox.VerticalOptions = LayoutOptions.Start;
                 wrapper.Children.Add(checkBox);

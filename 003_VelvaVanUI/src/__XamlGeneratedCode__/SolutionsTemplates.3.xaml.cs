@@ -1,5 +1,5 @@
 #pragma warning disable
-namespace __XamlGeneratedCode__ {
+namespace VelvaVan.UI.Views.Styles {
     using System;
     using System.Reflection;
     using Xamarin.Forms;
@@ -20,8 +20,12 @@ namespace __XamlGeneratedCode__ {
     using Pelvilix.MVVM.Extensions;
     using Pelvilix.MVVM.Views.Controls;
 
-    public partial class __Typef2c8f911c3ca4d2698ed7eb16d26c362 : global::Xamarin.Forms.ResourceDictionary {
+    public partial class SolutionsTemplates : global::Xamarin.Forms.ResourceDictionary {
         private sealed partial class h {
+            internal object[] parentValues;
+
+            internal SolutionsTemplates root;
+
             /// <summary>
             /// Builds one solution row: a swipe menu that wraps a white card with a title, a
             /// checkbox, a feature list and two document links, plus a delete panel revealed by
@@ -450,7 +454,7 @@ namespace __XamlGeneratedCode__ {
                 // The feature items use their own loader. It inherits this row's full parent
                 // chain, which lets resources used inside a feature row resolve through the same
                 // ancestors.
-                var dataTemplateLoader_1 = new __Typef2c8f911c3ca4d2698ed7eb16d26c362.h.j();
+                var dataTemplateLoader_1 = new SolutionsTemplates.h.j();
                 dataTemplateLoader_1.parentValues = ConcatParentValues(new object [] {DataTemplate_1, StackLayout_2, Grid_2, StackLayout_5, HorizontalSwipeContextMenu_1});
                 // The nested loader needs the same root so that its lookups end at the same
                 // dictionary.
@@ -756,7 +760,7 @@ namespace __XamlGeneratedCode__ {
                 resolver.Add ("pelvilixControls", "clr-namespace:Pelvilix.MVVM.Views.Controls;assembly=Pelvilix");
                 // Types are resolved against this assembly, so an unqualified clr-namespace such
                 // as vmModels only resolves to types in this UI assembly.
-                serviceProvider.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver (resolver, typeof(global::__XamlGeneratedCode__.__Typef2c8f911c3ca4d2698ed7eb16d26c362.h).GetTypeInfo ().Assembly));
+                serviceProvider.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver (resolver, typeof(SolutionsTemplates.h).GetTypeInfo ().Assembly));
                 serviceProvider.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider (new global::Xamarin.Forms.Xaml.XmlLineInfo (lineNumber, linePosition)));
                 return serviceProvider;
             }

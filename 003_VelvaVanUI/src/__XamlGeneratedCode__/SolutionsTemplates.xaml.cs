@@ -1,16 +1,16 @@
-namespace __XamlGeneratedCode__ {
+namespace VelvaVan.UI.Views.Styles {
     using Xamarin.Forms;
 
-    public partial class __Typef2c8f911c3ca4d2698ed7eb16d26c362 : global::Xamarin.Forms.ResourceDictionary {
-        private sealed partial class b {
+    public partial class SolutionsTemplates : global::Xamarin.Forms.ResourceDictionary {
+        private sealed partial class h {
             
-            internal sealed partial class c {
+            internal sealed partial class j {
                 
                 internal object[] parentValues;
                 
-                internal __Typef2c8f911c3ca4d2698ed7eb16d26c362 root;
+                internal SolutionsTemplates root;
                 
-                public c() {
+                public j() {
                 }
                 
                 /// <summary>
@@ -57,8 +57,9 @@ namespace __XamlGeneratedCode__ {
                     if (root != null && root.TryGetValue(key, out object value)) {
                         return value;
                     }
+                    // A font is kept per platform (OnPlatform): the value is this platform's.
                     if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value)) {
-                        return value;
+                        return value is OnPlatform<string> onPlatform ? (string)onPlatform : value;
                     }
                     return null;
                 }

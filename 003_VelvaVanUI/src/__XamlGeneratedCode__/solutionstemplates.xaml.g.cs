@@ -6,11 +6,14 @@ using Xamarin.Forms.Xaml;
 using Pelvilix.MVVM.Extensions;
 using Pelvilix.MVVM.Views.Animations;
 using AndroidSpecific = Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
-using Controls = Pelvilix.MVVM.Views.Controls;
 
-namespace __XamlGeneratedCode__ {
-    public partial class __Typef2c8f911c3ca4d2698ed7eb16d26c362 : ResourceDictionary {
+namespace VelvaVan.UI.Views.Styles {
+    using Controls = Pelvilix.MVVM.Views.Controls;
+
+    public partial class SolutionsTemplates : ResourceDictionary {
         private sealed partial class g {
+            internal object[] parentValues;
+
             internal object LoadDataTemplate() {
                 var swipeMenu = new Controls.HorizontalSwipeContextMenu();
                 NameScope.SetNameScope(swipeMenu, new NameScope());
@@ -236,8 +239,9 @@ namespace __XamlGeneratedCode__ {
                     if (parent is ResourceDictionary dictionary && dictionary.TryGetValue(key, out var dictionaryValue))
                         return dictionaryValue;
                 }
+                // A font is kept per platform (OnPlatform): the value is this platform's.
                 if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out var applicationValue))
-                    return applicationValue;
+                    return applicationValue is OnPlatform<string> onPlatform ? (string)onPlatform : applicationValue;
                 throw new KeyNotFoundException($"StaticResource not found for key {key}");
             }
         }

@@ -217,6 +217,8 @@ namespace VelvaVan.Tests.UI
             app.Screen.Tap(Number(screen, "check box").ToString());
             app.Screen.Tap("csDownloadSelected");
             Assert.True(File.Exists(Path.Combine(FileSystem.AppDataDirectory, "Download", "WL-1104.pdf")));
+            // The rows stay locked while the download's message shows.
+            System.Threading.SpinWait.SpinUntil(() => !app.Screen.Read().Contains("check box: off (disabled)"), 10000);
 
             app.Screen.Tap(Number(app.Screen.Read(), "check box").ToString());
             app.Screen.Tap("csAssignSelected");
@@ -247,16 +249,17 @@ namespace VelvaVan.Tests.UI
             Platform.Output = device;
             OpenTheSolutions(app);
 
-            app.Screen.Tap("application.system_trade");
+            app.Screen.Tap("image resource://velvavan.ui.resources.images.documentpdf.svg/ | application.system_trade");
             Assert.Contains("WL-1101-trade.pdf", device.ToString());
 
-            app.Screen.Tap("fs_s.remove");
+            app.Screen.Tap("swipe left");
             var screen = app.Screen.WaitFor("fs_mobile.solution_removed");
             Assert.DoesNotContain("WL-1101", screen);
             app.Screen.Tap("fs_s.solution_details.toast_messages.undo");
             app.Screen.WaitFor("WL-1101");
 
-            app.Screen.Tap(Number(app.Screen.Read(), "delete.svg").ToString());
+            // The row, the swipe menu's strip, then its delete panel.
+            app.Screen.Tap((Number(app.Screen.Read(), "delete.svg/ | fs_s.remove") + 2).ToString());
             app.Screen.Tap(Number(app.Screen.WaitFor("DoyouwanttodeleteSolutionLabel"), "solution_details.delete").ToString());
 
             Assert.DoesNotContain("WL-1101", app.Screen.Read());

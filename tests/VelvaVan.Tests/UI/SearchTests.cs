@@ -174,7 +174,8 @@ namespace VelvaVan.Tests.UI
         }
 
         /// <summary>
-        /// The menu strip's buttons are, in order: back, settings, sort, grid, list, filters.
+        /// The menu strip's buttons are, in order: back, settings, sort, grid, list, filters. Only
+        /// the grid's rows show the typical's picture with its zoom hint.
         /// </summary>
         [Fact]
         public void J15_TheResultsNarrowByAFilterAndKeepTheLayoutChosen()
@@ -186,8 +187,12 @@ namespace VelvaVan.Tests.UI
             Assert.Contains("FireSeal IS 100 Intumescent Sealant", app.Screen.WaitFor("FireSeal WS 200 Wrap Strip"));
             Assert.Contains("WL-1101", screen);
 
+            app.Screen.Tap("5");
+            Assert.DoesNotContain("zoomin.svg", Until(app, x => x.Contains("WL-1101") && !x.Contains("zoomin.svg")));
+            Assert.False(Get<IApplicationSettingsService>().SearchResultGridView);
             app.Screen.Tap("4");
             Assert.True(Get<IApplicationSettingsService>().SearchResultGridView);
+            app.Screen.WaitFor("zoomin.svg");
             app.Screen.Tap("6");
             app.Screen.WaitFor("F-Rating 3 hr");
             app.Screen.Tap("F-Rating 3 hr");

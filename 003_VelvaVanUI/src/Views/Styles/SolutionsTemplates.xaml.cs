@@ -12,6 +12,11 @@ namespace VelvaVan.UI.Views.Styles
     [XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class SolutionsTemplates : ResourceDictionary
 	{
+        public SolutionsTemplates()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Registration order matters: FindResource reads this dictionary first, so the base style
         /// and each template must be added before anything that looks them up by key, or the lookup
@@ -52,10 +57,40 @@ namespace VelvaVan.UI.Views.Styles
                 return value;
             }
 
-            // Falls back to app-wide resources; returns null when no application exists, and the
-            // indexer throws if the key is absent there.
-            return Application.Current?.Resources[key];
+            // Falls back to app-wide resources and the dictionaries merged there (which the
+            // indexer does not search); returns null when no application exists or the key is
+            // absent there.
+            return Application.Current != null && Application.Current.Resources.TryGetValue(key, out value) ? value : null;
         }
+
+        #region Template loaders
+
+        /// <summary>
+        /// The rows are made by the compiled loaders in __XamlGeneratedCode__, which look their
+        /// resources up in this dictionary first, then in the application's.
+        /// </summary>
+        private object LoadGridViewTemplate() => new d { parentValues = new object[] { this } }.LoadDataTemplate();
+
+        private object LoadListViewE3SwipeTemplate() => new g { parentValues = new object[] { this } }.LoadDataTemplate();
+
+        private object LoadListViewJALLALIASwipeTemplate() => new h { parentValues = new object[] { this }, root = this }.LoadDataTemplate();
+
+        /// <summary>
+        /// No file holds the loaders of the list rows without swipe menus: such a row is the swipe
+        /// row's own content, taken out of its menu.
+        /// </summary>
+        private object LoadListViewE3Template() => WithoutSwipeMenu(LoadListViewE3SwipeTemplate());
+
+        private object LoadListViewJALLALIATemplate() => WithoutSwipeMenu(LoadListViewJALLALIASwipeTemplate());
+
+        private static View WithoutSwipeMenu(object swipeRow)
+        {
+            var row = ((HorizontalSwipeContextMenu)swipeRow).InternalContent;
+            ((Layout<View>)row.Parent).Children.Remove(row);
+            return row;
+        }
+
+        #endregion
 
         private void OnCheckBoxEffectCheckedChanged(object sender, EventArgs e)
         {
