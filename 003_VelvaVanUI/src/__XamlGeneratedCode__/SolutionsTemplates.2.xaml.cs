@@ -32,9 +32,8 @@ namespace VelvaVan.UI.Views.Styles {
                     // or before the app starts. The check keeps that case on the
                     // KeyNotFoundException path instead of a null dereference.
                     object applicationValue = null;
-                    // A font is kept per platform (OnPlatform): the value is this platform's.
                     if (Application.Current != null && Application.Current.Resources != null && Application.Current.Resources.TryGetValue(key, out applicationValue))
-                        return applicationValue is OnPlatform<string> onPlatform ? (string)onPlatform : applicationValue;
+                        return ForThisPlatform(applicationValue);
                     throw new global::System.Collections.Generic.KeyNotFoundException("StaticResource not found for key " + key);
                 }
                 

@@ -57,9 +57,8 @@ namespace VelvaVan.UI.Views.Styles {
                     if (root != null && root.TryGetValue(key, out object value)) {
                         return value;
                     }
-                    // A font is kept per platform (OnPlatform): the value is this platform's.
                     if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value)) {
-                        return value is OnPlatform<string> onPlatform ? (string)onPlatform : value;
+                        return ForThisPlatform(value);
                     }
                     return null;
                 }

@@ -239,9 +239,8 @@ namespace VelvaVan.UI.Views.Styles {
                     if (parent is ResourceDictionary dictionary && dictionary.TryGetValue(key, out var dictionaryValue))
                         return dictionaryValue;
                 }
-                // A font is kept per platform (OnPlatform): the value is this platform's.
                 if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out var applicationValue))
-                    return applicationValue is OnPlatform<string> onPlatform ? (string)onPlatform : applicationValue;
+                    return ForThisPlatform(applicationValue);
                 throw new KeyNotFoundException($"StaticResource not found for key {key}");
             }
         }

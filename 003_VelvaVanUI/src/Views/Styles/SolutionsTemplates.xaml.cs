@@ -63,6 +63,11 @@ namespace VelvaVan.UI.Views.Styles
             return Application.Current != null && Application.Current.Resources.TryGetValue(key, out value) ? value : null;
         }
 
+        /// <summary>
+        /// A font is kept per platform (OnPlatform): the compiled rows take this platform's value.
+        /// </summary>
+        private static object ForThisPlatform(object value) => value is OnPlatform<string> onPlatform ? (string)onPlatform : value;
+
         #region Template loaders
 
         /// <summary>
