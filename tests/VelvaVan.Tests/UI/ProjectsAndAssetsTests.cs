@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Newtonsoft.Json.Linq;
 using Pelvilix.Enums;
 using VelvaVan.Core.Models.App.Arguments;
@@ -157,6 +158,9 @@ namespace VelvaVan.Tests.UI
             app.Screen.Tap("csAddProject");
             app.Screen.WaitFor("project.edit-project.name-label");
             app.Screen.Tap("ej.buttons.next");
+            app.Screen.WaitFor("address-1-label");
+            // Next takes no second tap for a moment.
+            Thread.Sleep(300);
             app.Screen.Tap("ej.buttons.next");
             var screen = app.Screen.WaitFor("contact_person.email");
 
