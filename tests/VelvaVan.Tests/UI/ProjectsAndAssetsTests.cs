@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Newtonsoft.Json.Linq;
 using Pelvilix.Enums;
 using VelvaVan.Core.Models.App.Arguments;
@@ -157,10 +156,7 @@ namespace VelvaVan.Tests.UI
             app.Screen.Tap("csSelectProject");
             app.Screen.Tap("csAddProject");
             app.Screen.WaitFor("project.edit-project.name-label");
-            app.Screen.Tap("ej.buttons.next");
-            app.Screen.WaitFor("address-1-label");
-            // Next takes no second tap for a moment.
-            Thread.Sleep(300);
+            RequestWizardTests.Next(app, "address-1-label");
             app.Screen.Tap("ej.buttons.next");
             var screen = app.Screen.WaitFor("contact_person.email");
 

@@ -83,7 +83,7 @@ namespace VelvaVan.Tests.UI
         /// <summary>
         /// Next (or Review) until the next step shows; Next takes no second tap for a moment.
         /// </summary>
-        private static void Next(AppRun app, string shows, string button = "ej.buttons.next")
+        internal static void Next(AppRun app, string shows, string button = "ej.buttons.next")
         {
             app.Screen.Tap(button);
             app.Screen.WaitFor(shows);
