@@ -211,13 +211,16 @@ namespace VelvaVan.Tests.UI
         /// <summary>
         /// The checked unassigned solution's documents are downloaded, and it goes to the project
         /// picked, whose solutions sort by name; both checked are deleted, and the floating add
-        /// button comes back.
+        /// button comes back with its add image.
         /// </summary>
         [Fact]
         public void J22_CheckedSolutionsAreAssignedToAProjectAndTheirDocumentsDownloaded()
         {
             using var app = AppRun.Start();
             OpenTheSolutions(app);
+            // The floating menu opened and closed again.
+            app.Screen.Tap("csFloatingButton");
+            app.Screen.Tap("csFloatingButton");
             app.Screen.Tap("csSelectProject");
             app.Screen.Tap("csUntitled");
             app.Screen.Tap("csBack");
