@@ -342,9 +342,10 @@ namespace Host
                 return;
             }
 
-            while (App.MainPage.Navigation.ModalStack.Count > 0)
+            // As a renderer does: off the application's own modal stack, with no routing, each once.
+            for (var count = App.NavigationProxy.ModalStack.Count; count > 0; count--)
             {
-                App.MainPage.Navigation.PopModalAsync(false);
+                App.NavigationProxy.PopModalAsync(false);
             }
         }
 

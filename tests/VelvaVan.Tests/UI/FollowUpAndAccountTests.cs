@@ -145,11 +145,30 @@ namespace VelvaVan.Tests.UI
             Assert.Contains("/US/en/company/legal-and-footer-information/data-subject-right-request.html", requests);
         }
 
+        /// <summary>
+        /// From the settings of the results, once a solution is saved to a project.
+        /// </summary>
         [Fact]
         public void J40_AnotherRegionLogsOutAndOpensTheShellOfThatRegion()
         {
             using var app = AppRun.Start();
-            OpenTheSettings(app);
+            StartUpTests.OpenTheShell(app);
+            app.Screen.Tap("csAddFSSystems");
+            app.Screen.WaitFor("Metallic Pipe");
+            app.Screen.Tap("Metallic Pipe");
+            app.Screen.WaitFor("VIEW RESULTS");
+            app.Screen.Tap("VIEW RESULTS");
+            app.Screen.Tap(SearchTests.Target(app.Screen.WaitFor("WL-1101"), "check box: off"));
+            app.Screen.WaitFor("Save solutions (1)");
+            app.Screen.Tap(SearchTests.Next(app.Screen.Read()));
+            app.Screen.WaitFor("Riverside Medical Center");
+            app.Screen.Tap("Save");
+            app.Screen.WaitFor("== ManageAssetsPage");
+            app.Screen.Tap("tab csAddFSSystems");
+            // The results' second button: its settings.
+            app.Screen.WaitFor("(SearchResultView)");
+            app.Screen.Tap("2");
+            app.Screen.WaitFor("(UserSettingsView)");
 
             app.Screen.Tap("Germany");
             app.Screen.Tap("arrowbackward.svg");

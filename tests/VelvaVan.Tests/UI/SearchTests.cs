@@ -48,7 +48,7 @@ namespace VelvaVan.Tests.UI
         /// The number of the screen's first tappable with that caption (items' own lines hold only
         /// the item's parts).
         /// </summary>
-        private static string Target(string screen, string caption)
+        internal static string Target(string screen, string caption)
         {
             return screen.Split('\n').Select(x => x.TrimStart(' ', '-')).First(x => x.EndsWith("] " + caption)).Split(']')[0].TrimStart('[');
         }
@@ -72,7 +72,7 @@ namespace VelvaVan.Tests.UI
         /// <summary>
         /// The results' Next: the plain button under the products.
         /// </summary>
-        private static string Next(string screen)
+        internal static string Next(string screen)
         {
             return screen.Split('\n').Last(x => x.EndsWith("] Button")).Split(']')[0].TrimStart('[');
         }
