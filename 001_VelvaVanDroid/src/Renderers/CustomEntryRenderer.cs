@@ -75,9 +75,12 @@ namespace VelvaVan.Droid.Renderers
             {
                 base.OnElementPropertyChanged(sender, e);
                 // When IsFitWidth is set and a positive maximum is given, the width is set to the
-                // maximum first, on every property change, before the text is measured.
+                // maximum first, on each change that measures again, before the text is measured.
                 double maxWidth = (Element as CustomEntry).MaximiumWidth;
-                if (maxWidth > 0 && (Element as CustomEntry).IsFitWidth)
+                if (maxWidth > 0 && (Element as CustomEntry).IsFitWidth
+                    && (e.PropertyName == Entry.TextProperty.PropertyName
+                        || e.PropertyName == CustomEntry.MaximiumWidthProperty.PropertyName
+                        || e.PropertyName == "Renderer"))
                 {
                     Element.WidthRequest = maxWidth;
                 }
