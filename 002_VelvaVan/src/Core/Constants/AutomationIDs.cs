@@ -89,7 +89,7 @@ namespace VelvaVan.Core.Constants
         /// </summary>
         public static readonly string csEJLRating = "EJLRating";
         public static readonly string csEJWRating = "EJWRating";
-        public static readonly string csEJPipe = "EJWRating";
+        public static readonly string csEJPipe = "EJPipe";
         public static readonly string csEJFirestopCustom = "EJFirestopCustom";
         public static readonly string csEJ50Pa = "EJ50Pa";
         public static readonly string csEJMovement = "EJMovement";
