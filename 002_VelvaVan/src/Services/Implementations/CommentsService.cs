@@ -114,7 +114,7 @@ namespace VelvaVan.Services.Implementations
 					{
 						x.Result.UpdateHasUnread();
 						await _domainEntitiesService.AddOrUpdateItem(x.Result);
-					}),
+					}).Unwrap(),
 				_domainEntitiesService.UpdateItemsAsync(comments)
 			});
 		}
