@@ -167,7 +167,7 @@ namespace VelvaVan.Services.Implementations
                 await _profServisePostActions[typeof(T)][3]?.Invoke(profService);
                 uiResp = await GetUIProfService(profService.RequestId.ToString());
                 if (!uiResp.IsSuccess)
-                    return result;
+                    return new Result(uiResp.IsSuccess, responseGetProfServiceInfo.Model);
 
                 commands = uiResp.Model;
             }
@@ -189,7 +189,7 @@ namespace VelvaVan.Services.Implementations
                 uiResp = await GetUIProfService(profService.RequestId.ToString());
                 if (!uiResp.IsSuccess)
                 {
-                    result = new Result(response.IsSuccess, responseGetProfServiceInfo.Model);
+                    result = new Result(uiResp.IsSuccess, responseGetProfServiceInfo.Model);
                     return result;
                 }
 
@@ -213,7 +213,7 @@ namespace VelvaVan.Services.Implementations
 
             if (!profServiceRequest)
             {
-                result = new Result(submitReviewResponse.IsSuccess, responseGetProfServiceInfo.Model);
+                result = new Result(profServiceRequest, responseGetProfServiceInfo.Model);
                 return result;
             }
 
