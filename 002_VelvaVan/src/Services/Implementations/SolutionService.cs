@@ -395,11 +395,11 @@ namespace VelvaVan.Services.Implementations
                                                     .Where(x => x.k.IsSuccess ? x.k.IsSuccess : x.k.Exception.StatusCode == HttpStatusCode.NotFound);
 
                     // Only solutions the server confirmed, or no longer knows, are removed from
-                    // the local store. result is true only if every one of those local deletions
-                    // succeeded.
+                    // the local store. result is true only if at least one was removed and every
+                    // one of those local deletions succeeded.
                     var results = await Task.WhenAll(isSuccess.Select(x => _domainEntitiesService.DeleteItemAsync(x.Item2)));
 
-                    result = results.All(x => x);
+                    result = results.Any() && results.All(x => x);
 
                     if (result)
                     {
