@@ -373,7 +373,7 @@ namespace VelvaVan.Standard.Models.App.Entities.ProfessionalServices
             var cloneInfo = new ProfessionalServiceInfo();
 
             foreach (PropertyInfo property in typeof(ProfessionalServiceInfo).GetProperties())
-                if (property.CanWrite)
+                if (property.CanWrite && property.Name != nameof(ProfessionalServiceBaseObject))
                     property.SetValue(cloneInfo, property.GetValue(this, null), null);
 
             return cloneInfo;
