@@ -114,6 +114,10 @@ namespace VelvaVan.Standard.Models.App.Entities
         protected override async System.Threading.Tasks.Task<bool> VerifyBeforeDeleteProtected()
         {
             var isOK = await base.VerifyBeforeDeleteProtected();
+            if (!isOK)
+            {
+                return isOK;
+            }
             if (Solutions != null && Solutions.Any())
             {
                 await _domainEntitiesService.DeleteItemsAsync(Solutions);
