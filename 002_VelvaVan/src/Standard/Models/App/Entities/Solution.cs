@@ -128,8 +128,10 @@ namespace VelvaVan.Standard.Models.App.Entities
 
         protected override async System.Threading.Tasks.Task<bool> AddOrUpdateProtected()
         {
-            TypicalsItems?.ForEach(async x => await _domainEntitiesService.AddOrUpdateItem(x));
-            InstancesItems?.ForEach(async x => await _domainEntitiesService.AddOrUpdateItem(x));
+            foreach (var x in TypicalsItems ?? Enumerable.Empty<Typical>())
+                await _domainEntitiesService.AddOrUpdateItem(x);
+            foreach (var x in InstancesItems ?? Enumerable.Empty<Instance>())
+                await _domainEntitiesService.AddOrUpdateItem(x);
             return await base.AddOrUpdateProtected();
         }
 
