@@ -55,9 +55,9 @@ namespace VelvaVan.Standard.Models.App.Search
 			TranslationKey = childOption.TranslationKey;
 			childOption.Options?.ForEach(x => { Options.Add(new CommonSearchOption(x)); });
 			childOption.Implies?.ForEach(x => { Implies.Add(new CommonSearchOption(x)); });
-			// Shares the source list instead of copying it, and may be null, replacing the empty
+			// Shares the source list instead of copying it; a null source keeps the empty
 			// default.
-			Inputs = childOption.Inputs;
+			Inputs = childOption.Inputs ?? Inputs;
 		}
 	}
 }
