@@ -72,7 +72,13 @@ namespace VelvaVan.UI
         }
 
         void UpdateTranslations()
-            => ctrTabSearch.Title = IDependencyService.Instance.Get<ITranslateExtensionService>().Translate(_userService.CurrentUser.IsJALLALIA ?
+        {
+            User? user = _userService.CurrentUser;
+            if (user is null)
+                return;
+
+            ctrTabSearch.Title = IDependencyService.Instance.Get<ITranslateExtensionService>().Translate(user.IsJALLALIA ?
                                                                                                                                                                    "csAddFSSystems" : "AddLabel");
+        }
     }
 }
