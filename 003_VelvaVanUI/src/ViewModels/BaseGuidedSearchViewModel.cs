@@ -689,6 +689,7 @@ namespace VelvaVan.UI.ViewModels
                             catch (Exception err)
                             {
                                 LogService.Log(err);
+                                return Task.CompletedTask;
                             }
 
                             return FillSelectedStep(data, stepNumber, $"{pipeDiameter} {csMillimetersString}");
