@@ -93,6 +93,7 @@ namespace VelvaVan.UI.ViewModels
                 IsShowNoProjects = false;
                 // Clearing the project last lets the title recompute after IsShowNoProjects has
                 // already been reset.
+                SelectedProjectLevel = null;
                 SelectedProject = null;
                 return OnApplySelectedProjectProtected(arg);
             }
