@@ -67,9 +67,9 @@ namespace VelvaVan.UI.ViewModels
             await base.OnNavigatedProtected(p);
             await FillSettingsItems().ConfigureAwait(false);
             // The English default is written to the field directly, so OnLanguageChanged does not
-            // fire during setup; First throws if the loaded languages lack English or failed to
-            // load.
-            _SelectedLanguage = (PickerItemViewModel<VelvaVan.Standard.Models.Web.Responses.LanguageResponse>)Languages.First(x => x.Option == Pelvilix.Data.Constants.Constants.Languages().First(y => y.Language == Pelvilix.Enums.enLanguage.English).TwoLetterIso);
+            // fire during setup; it stays null if the loaded languages lack English, and this
+            // throws if they failed to load, before any default below is set.
+            _SelectedLanguage = (PickerItemViewModel<VelvaVan.Standard.Models.Web.Responses.LanguageResponse>)Languages.FirstOrDefault(x => x.Option == Pelvilix.Data.Constants.Constants.Languages().First(y => y.Language == Pelvilix.Enums.enLanguage.English).TwoLetterIso);
             RaisePropertyChanged(nameof(SelectedLanguage));
             SelectedTimeZone = (PickerItemViewModel<TimeZoneModel>)TimeZones.First();
             SelectedUnit = (PickerItemViewModel<UnitModel>)Units.First();
