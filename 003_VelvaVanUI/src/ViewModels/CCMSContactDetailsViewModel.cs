@@ -303,6 +303,7 @@ namespace VelvaVan.UI.ViewModels
             {
                 foreach (var contact in ccmsModel.Data)
                 {
+                    if (contact.WorksForAccounts.Data.FirstOrDefault() == null) continue;
                     var item = new UserSuggestionViewModel
                     {
                         Email = contact.WorksForAccounts.Data.FirstOrDefault().CommunicationEmailAddress,
