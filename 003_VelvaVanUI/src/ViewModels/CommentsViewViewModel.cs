@@ -138,12 +138,12 @@ namespace VelvaVan.UI.ViewModels
                     var lastCommentDayItem = Items.LastOrDefault(x => x is CommentDayViewModelItem) as CommentDayViewModelItem;
                     if (lastCommentDayItem == null || lastCommentDayItem.Title != DateTime.Now.ToString("dddd, dd MMMM yyyy", _currentUserCultureInfo))
                     {
-                        Items.Add(new CommentDayViewModelItem(Model.Item1.CommentsObjects.OrderBy(x => x.CreatedAt).Last()));
+                        Items.Add(new CommentDayViewModelItem(_profServiceModel.CommentsObjects.OrderBy(x => x.CreatedAt).Last()));
                     }
 
                     // Only the newest comment by CreatedAt is appended, rather than rebuilding the
                     // whole list.
-                    Items.Add(new CommentViewModelItem(Model.Item1.CommentsObjects.OrderBy(x => x.CreatedAt).Last()));
+                    Items.Add(new CommentViewModelItem(_profServiceModel.CommentsObjects.OrderBy(x => x.CreatedAt).Last()));
 
                     await View.ScrollToIndex(Items.LastOrDefault(), false);
 
