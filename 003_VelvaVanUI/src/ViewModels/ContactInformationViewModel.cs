@@ -268,7 +268,7 @@ namespace VelvaVan.UI.ViewModels
             }
             set
             {
-                if (_revision.Equals(value))
+                if (value == null || _revision.Equals(value))
                 {
                     return;
                 }
