@@ -167,13 +167,16 @@ namespace VelvaVan.UI.ViewModels
             await _navigationService.Navigate("csCCMSContactDetailsView", SetContactDetailsCommand, true);
         }
 
+        private int _suggestionVersion;
+
         public Task OnSetContactDetailsCommand(object p)
         {
             if (p is UserSuggestionViewModel userSuggestionViewModel)
             {
                 // Going through the setter starts validation and, for internal users, the lookup.
-                // Its later result can replace ContactPerson and clear ContactPhone set below.
+                // Its later result keeps the ContactPerson and ContactPhone set below.
                 ContactEmail = userSuggestionViewModel.Email;
+                _suggestionVersion++;
                 ContactPerson = userSuggestionViewModel.DisplayName;
                 // Matches when the first two characters of DisplayValue equal AddressCountry. With
                 // no match the code becomes null and the phone is copied unchanged.
@@ -371,14 +374,18 @@ namespace VelvaVan.UI.ViewModels
         private async Task PopulateInfoByUserEmail(string email, bool isPopulateEmail = false)
         {
             using var _ = new ExecuteWithIsBusyOnTheCurrentPage(nameof(PopulateInfoByUserEmail));
+            int suggestionVersion = _suggestionVersion;
             var responseUser = await _userService.GetUserSubscribtionByEmail(email);
 
             if (responseUser.IsSuccess && responseUser.Model != null && responseUser.Model.Subscribtions.Any())
             {
                 var currentUser = responseUser.Model.Subscribtions[0];
-                // The phone is cleared because the subscription supplies none.
-                ContactPhone = string.Empty;
-                ContactPerson = currentUser.ContactFirstName + " " + currentUser.ContactLastName;
+                if (suggestionVersion == _suggestionVersion)
+                {
+                    // The phone is cleared because the subscription supplies none.
+                    ContactPhone = string.Empty;
+                    ContactPerson = currentUser.ContactFirstName + " " + currentUser.ContactLastName;
+                }
                 if (isPopulateEmail)
                 {
                     // The email comes from the settings, not from the lookup.
