@@ -81,6 +81,7 @@ namespace VelvaVan.UI.ViewModels
                     {
                         // Empty text hides the suggestion panel and reloads saved searches on the
                         // main thread.
+                        _idSequenceOfSuggestionsTasks.CancelExistedTasksBySequenceID();
                         IsAutoSuggestionVisible = false;
                         _essentialsService.ExecuteInMainThread(async () => await FillPreviousSearchResults());
                     }
