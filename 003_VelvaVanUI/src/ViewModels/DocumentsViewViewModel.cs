@@ -109,8 +109,8 @@ namespace VelvaVan.UI.ViewModels
             // The backing field is set directly, so no change notification is raised for
             // ProfessionalServiceInfo.
             _ProfessionalServiceInfo = p;
-            // This dereferences p before the null check below, so a null p throws here.
-            IsDocumentsCanBeSent = (_ProfessionalServiceInfo.ProjectInstance != null) ? _ProfessionalServiceInfo.ProjectInstance.Editing && _ProfessionalServiceInfo.IsCommentsAndDocumentsCanBeSent : _ProfessionalServiceInfo.IsCommentsAndDocumentsCanBeSent;
+            // A null p leaves documents unsendable.
+            IsDocumentsCanBeSent = _ProfessionalServiceInfo != null && ((_ProfessionalServiceInfo.ProjectInstance != null) ? _ProfessionalServiceInfo.ProjectInstance.Editing && _ProfessionalServiceInfo.IsCommentsAndDocumentsCanBeSent : _ProfessionalServiceInfo.IsCommentsAndDocumentsCanBeSent);
 
             if (p == null || !p.IsCommentsAndDocumentsCanBeWatch())
             {
@@ -140,6 +140,7 @@ namespace VelvaVan.UI.ViewModels
                     // replacing it lets the binding see the update.
                     Documents = new List<Document>(documentsResponse.Model);
                 }
+                _documentsSize = Documents.Sum(x => x.Versions?.FirstOrDefault()?.BytesLength ?? 0);
             }
             catch (Exception ex)
             {
@@ -228,12 +229,8 @@ namespace VelvaVan.UI.ViewModels
                                 // is copied and reassigned to refresh bindings.
                                 Documents = new List<Document>(Documents);
                                 OnPropertyChanged("ListHeight");
-                                // The size is lowered only when the content was loaded; server
-                                // documents without content leave the total unchanged.
-                                if (document.Content != null)
-                                {
-                                    _documentsSize -= document.Content.Length;
-                                }
+                                // The size of the document's latest version comes off the total.
+                                _documentsSize -= document.Versions?.FirstOrDefault()?.BytesLength ?? 0;
                             }
                             else
                             {
