@@ -235,8 +235,8 @@ namespace VelvaVan.UI.ViewModels
                 // Assigning through the properties marks the form as changed and sets
                 // IsChangedDuringDuplicateAction, so a later duplicate will not overwrite these
                 // values.
-                MultipleServiceItemsWrappingTogether = endoShieldEJ.MultipleServiceItemsWrappingTogether;
-                UnableToFullyWrapServiceItem = endoShieldEJ.ServiceItemsNotWrapped;
+                MultipleServiceItemsWrappingTogether = endoShieldEJ.MultipleServiceItemsWrappingTogether ?? string.Empty;
+                UnableToFullyWrapServiceItem = endoShieldEJ.ServiceItemsNotWrapped ?? string.Empty;
             }
         }
     }
