@@ -84,7 +84,7 @@ namespace VelvaVan.UI.ViewModels
             get => _FRatingDescription;
             set
             {
-                if (_FRatingDescription.Equals(value))
+                if (string.Equals(_FRatingDescription, value))
                 {
                     return;
                 }
