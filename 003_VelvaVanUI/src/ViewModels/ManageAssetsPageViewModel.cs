@@ -1027,7 +1027,7 @@ namespace VelvaVan.UI.ViewModels
                     return;
                 }
 
-                if ((!solution.IsAssigned) && (!SolutionItems.Any(x => x.Model.ID == solutionID)))
+                if ((!solution.IsAssigned && SelectedProject == null) && (!SolutionItems.Any(x => x.Model.ID == solutionID)))
                 {
                     var unassignedItems = (await _domainEntitiesService.GetItemsFromCacheAsync<Solution>())
                         .Where(x => !x.IsAssigned).ToList();
