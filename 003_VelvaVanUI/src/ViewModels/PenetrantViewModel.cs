@@ -136,6 +136,7 @@ namespace VelvaVan.UI.ViewModels
                     return;
                 }
 
+                IsChanged = true;
                 RaisePropertyChanged(nameof(IsChanged));
                 SetProperty(ref _SelectedMetallicType, value);
             }
@@ -173,6 +174,7 @@ namespace VelvaVan.UI.ViewModels
                     return;
                 }
 
+                IsChanged = true;
                 RaisePropertyChanged(nameof(IsChanged));
                 SetProperty(ref _SelectedDuctType, value);
             }
@@ -210,6 +212,7 @@ namespace VelvaVan.UI.ViewModels
                     return;
                 }
 
+                IsChanged = true;
                 RaisePropertyChanged(nameof(IsChanged));
                 SetProperty(ref _SelectedNonMetallicType, value);
             }
@@ -247,6 +250,7 @@ namespace VelvaVan.UI.ViewModels
                     return;
                 }
 
+                IsChanged = true;
                 RaisePropertyChanged(nameof(IsChanged));
                 SetProperty(ref _SelectedStructuralType, value);
             }
