@@ -22,7 +22,8 @@ namespace VelvaVan.UI.ViewModels
     /// <summary>
     /// List-row view model for one professional service request: derives title, description, status
     /// text, row width and which actions (duplicate, resend, revise, copy, comments) the row shows
-    /// from the model once, in the constructor.
+    /// from the model in the constructor, and again when PRO_SERVICE_EDITED or PRO_SERVICE_DUPLICATED
+    /// brings a new copy of it.
     /// </summary>
     public class ProfessionalServiceViewModelItem : BaseApplicationViewModelItem<ProfessionalServiceInfo>
     {
@@ -376,8 +377,8 @@ namespace VelvaVan.UI.ViewModels
 
         /// <summary>
         /// On success, copies only the status and status colour into the model and then broadcasts
-        /// PRO_SERVICE_EDITED, so every row holding this ID reloads from it. The status text and
-        /// action flags of this row are not recomputed here.
+        /// PRO_SERVICE_EDITED, so every row holding this ID reloads from it, status text and
+        /// action flags included.
         /// </summary>
         private async Task OnResendCommand()
         {
@@ -544,6 +545,16 @@ namespace VelvaVan.UI.ViewModels
                     case enCustomCommand.PRO_SERVICE_EDITED:
                         {
                             base.Model = professionalServiceInfo;
+                            this.Status = professionalServiceInfo.Status;
+                            this.StatusText = this.GetStatusTranslation(professionalServiceInfo.Status);
+                            this.SetWidthPercentByStatus();
+                            base.IsVisible = professionalServiceInfo.IsCommentsAndDocumentsCanBeWatch();
+                            this.IsDuplicateVisible = (base.IsVisible && (professionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.EJ || (professionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.CurtainWall && (professionalServiceInfo.Status == enProfessionalServiceStatus.Complete || professionalServiceInfo.Status == enProfessionalServiceStatus.Received))));
+                            this.IsResendVisible = (base.IsVisible && (professionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.EJ || professionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.CurtainWall || professionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.LBS) && professionalServiceInfo.Status == enProfessionalServiceStatus.ExternalError);
+                            Project editedProject = professionalServiceInfo.ProjectInstance;
+                            this.IsReviseVisible = (this.IsDuplicateVisible && professionalServiceInfo.Status == enProfessionalServiceStatus.Complete && (editedProject == null || editedProject.Editing));
+                            this.IsCopyVisible = ((professionalServiceInfo.Status == enProfessionalServiceStatus.Complete && professionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.EJ) || (professionalServiceInfo.Status != enProfessionalServiceStatus.Complete && (editedProject == null || editedProject.Editing)));
+                            this.IsCommentsVisible = (!this.IsDuplicateVisible && professionalServiceInfo.IsCommentsAndDocumentsCanBeWatch());
                             this.NewCommentsCount = professionalServiceInfo.NewCommentsCount;
                             break;
                         }
