@@ -262,7 +262,7 @@ namespace VelvaVan.UI.ViewModels
 
             // The status is updated on the selected project's copy when it holds the service;
             // otherwise on the cached project that lists its id.
-            var service = SelectedProject.ProfessionalServices.FirstOrDefault(x => x.ID == id);
+            var service = SelectedProject?.ProfessionalServices.FirstOrDefault(x => x.ID == id);
 
             // The list's copy shows this status already: nothing to fill again (each row's own
             // comments fetch ends a synchronization too, and filling the rows fetches them anew).
@@ -281,7 +281,7 @@ namespace VelvaVan.UI.ViewModels
 
                 if (selectedProject == null) return;
 
-                var pService = selectedProject.ProfessionalServices.FirstOrDefault(x => x.ID == id);
+                var pService = selectedProject.ProfessionalServices?.FirstOrDefault(x => x.ID == id);
 
                 if (pService != null)
                 {
