@@ -29,11 +29,18 @@ namespace VelvaVan.UI.ViewModels
         public bool IsFreeTextVisible => !string.IsNullOrEmpty(FreeText);
 
         /// <summary>
-        /// Half of the screen width minus a 40-unit page margin, in display pixels as
-        /// MainDisplayInfo reports them, e.g. (1080 − 40) / 2 = 520; the value is read again on
+        /// Half of the screen width minus a 40-unit page margin, in layout units (display pixels
+        /// divided by density), e.g. (1080 / 3 − 40) / 2 = 160; the value is read again on
         /// every get.
         /// </summary>
-        public double WidthLabel => (Pelvilix.Services.DependencyService.Instance.Get<IEssentialsService>(Pelvilix.Enums.enDependencyFetchTarget.GlobalInstance, null).DeviceDisplay.MainDisplayInfo.Width - PageMargin) / 2;
+        public double WidthLabel
+        {
+            get
+            {
+                var info = Pelvilix.Services.DependencyService.Instance.Get<IEssentialsService>(Pelvilix.Enums.enDependencyFetchTarget.GlobalInstance, null).DeviceDisplay.MainDisplayInfo;
+                return (info.Width / info.Density - PageMargin) / 2;
+            }
+        }
 
         public bool IsDimmed { get; set; }
     }
