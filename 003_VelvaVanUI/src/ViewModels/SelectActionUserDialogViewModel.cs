@@ -36,7 +36,8 @@ namespace VelvaVan.UI.ViewModels
                 _SelectedItem.IsSelected = false;
 
             SelectedItem = p as ActionViewModel;
-            SelectedItem.IsSelected = true;
+            if (SelectedItem != null)
+                SelectedItem.IsSelected = true;
             SelectedValue = SelectedItem?.Action;
 
             return Task.CompletedTask;
