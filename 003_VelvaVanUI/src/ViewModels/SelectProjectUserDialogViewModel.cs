@@ -429,7 +429,7 @@ namespace VelvaVan.UI.ViewModels
                     _selectedProjectLevel = null;
                     _selectedValue = SelectedItem?.Model;
 
-                    base.OnSelectCommandProtected(p);
+                    return base.OnSelectCommandProtected(p);
                 }
 
                 #endregion
@@ -650,10 +650,11 @@ namespace VelvaVan.UI.ViewModels
 
                             if (!isFoundSelectedProjectLevel)
                             {
-                                // A level is preselected only if the caller's level belongs to the
-                                // caller's project. This uses the caller's original level on every
-                                // refresh, not the level last tapped.
-                                if (Model.SelectedProjectLevel != null && Model.SelectedProject.IsSubLevel(Model.SelectedProjectLevel.ID))
+                                // A level is preselected only if the project being filled is the
+                                // caller's project and the caller's level belongs to it. This uses
+                                // the caller's original level on every refresh, not the level
+                                // last tapped.
+                                if (Model.SelectedProjectLevel != null && Model.SelectedProject?.ID == selectedProjectID && Model.SelectedProject.IsSubLevel(Model.SelectedProjectLevel.ID))
                                 {
                                     isFoundSelectedProjectLevel = true;
                                     selectedItem.IsExpanded = true;
@@ -795,7 +796,7 @@ namespace VelvaVan.UI.ViewModels
         {
             if (Projects != null)
             {
-                Projects.ForEach(x =>
+                Projects.Where(x => !_initialProjects.Contains(x)).ToList().ForEach(x =>
                 {
                     x.UnsubscribeEvents();
                 });
