@@ -24,7 +24,8 @@ namespace VelvaVan.UI.ViewModels
         protected override async Task OnNextCommand()
         {
             IsBusy = true;
-
+            try
+            {
             var model = _userService.CurrentUser.UserSubscribtionInstance;
             var settingsModel = _userService.CurrentUser.UserSettingsInstance;
 
@@ -48,8 +49,11 @@ namespace VelvaVan.UI.ViewModels
             {
                 _commandsBus.RaiseCommand(enCommand.Reload);
             }
-
-            IsBusy = false;
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         protected override Task OnSelectCommandProtected(object p)
