@@ -108,16 +108,16 @@ namespace VelvaVan.UI.ViewModels
                 switch (_solutionService.TypicalFilter.FilterNameEnum)
                 {
                     case enStringType.fs_home_energy_attribute_1:
-                        typicalList.AddRange(Typicals.Where(x => x.RealKitchenTypicalTranslation == typicalList.Get<BoilerTypicalInfo>().AllTypicalRealKitchenTranslationsStringValue.Split(',').ToList()[item]));
+                        typicalList.AddRange(Typicals.Where(x => x.RealKitchenTypicalTranslation == new BoilerTypicalInfo().AllTypicalRealKitchenTranslationsStringValue.Split(',').ToList()[item]));
                         break;
                     case enStringType.fs_home_energy_attribute_2:
-                        typicalList.AddRange(Typicals.Where(x => x.ProgramTypicalTranslation == typicalList.Get<BoilerTypicalInfo>().AllTypicalProgramTranslationsStringValue.Split(',').ToList()[item]));
+                        typicalList.AddRange(Typicals.Where(x => x.ProgramTypicalTranslation == new BoilerTypicalInfo().AllTypicalProgramTranslationsStringValue.Split(',').ToList()[item]));
                         break;
                     case enStringType.fs_home_energy_attribute_3:
-                        typicalList.AddRange(Typicals.Where(x => x.SolarPackageTranslation == typicalList.Get<BoilerTypicalInfo>().AllTypicalSolarPackageTranslationsStringValue.Split(',').ToList()[item]));
+                        typicalList.AddRange(Typicals.Where(x => x.SolarPackageTranslation == new BoilerTypicalInfo().AllTypicalSolarPackageTranslationsStringValue.Split(',').ToList()[item]));
                         break;
                     case enStringType.fs_home_energy_attribute_4:
-                        typicalList.AddRange(Typicals.Where(x => x.FixedTranslation == typicalList.Get<BoilerTypicalInfo>().AllTypicalFixedTranslationsStringValue.Split(',').ToList()[item]));
+                        typicalList.AddRange(Typicals.Where(x => x.FixedTranslation == new BoilerTypicalInfo().AllTypicalFixedTranslationsStringValue.Split(',').ToList()[item]));
                         break;
                     case enStringType.razeni_sok2:
                         typicalList.AddRange(Typicals.Where(x => x.IsShassis));
@@ -136,13 +136,14 @@ namespace VelvaVan.UI.ViewModels
         {
             var typicals = FilterTypicalListByCriteria(items, searchedText);
 
-            // For exception-case filters the description is cleared here, but the code below runs
-            // anyway and overwrites both the list and the description.
+            // For exception-case filters the description is cleared here and the rest is skipped.
             if (_solutionService.TypicalFilter.FilterId.IsEnumTypeOf<ExceptionCasesFilter>())
             {
                 FilteredTypicals.Clear();
                 FilteredTypicals.AddRange(typicals);
                 CustomDescription = string.Empty;
+                GroupProjectsIntoRowsOfTwo();
+                return;
             }
 
             FilteredTypicals.Clear();
