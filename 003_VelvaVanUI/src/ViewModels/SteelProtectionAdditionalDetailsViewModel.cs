@@ -216,8 +216,8 @@ namespace VelvaVan.UI.ViewModels
             {
                 // A missing FirestopCustomDetail value counts as false.
                 IsFireStopCustomDetail = steelProtectionEJ.FirestopCustomDetail.HasValue && steelProtectionEJ.FirestopCustomDetail.Value;
-                MultipleServiceItemDetails = steelProtectionEJ.MultipleServiceItemDetails;
-                UnableToFullyCoatServiceItem = steelProtectionEJ.UnableToFullyCoatServiceItem;
+                MultipleServiceItemDetails = steelProtectionEJ.MultipleServiceItemDetails ?? string.Empty;
+                UnableToFullyCoatServiceItem = steelProtectionEJ.UnableToFullyCoatServiceItem ?? string.Empty;
             }
         }
         #endregion
