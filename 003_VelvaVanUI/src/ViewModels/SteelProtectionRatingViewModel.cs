@@ -21,7 +21,7 @@ namespace VelvaVan.UI.ViewModels
         private bool _WasVisitedRating = false;
 
         /// <summary>
-        /// Starts empty rather than null because the setter calls Equals on this field.
+        /// Starts empty; a duplicate may store null, which the setter's string.Equals allows.
         /// </summary>
         private string _RatingDescription = string.Empty;
         private bool _WasVisitedOtherRating = false;
@@ -75,7 +75,7 @@ namespace VelvaVan.UI.ViewModels
             get => _RatingDescription;
             set
             {
-                if (_RatingDescription.Equals(value))
+                if (string.Equals(_RatingDescription, value))
                 {
                     return;
                 }
