@@ -33,7 +33,7 @@ public partial class GSView : BaseApplicationPage<VelvaVan.UI.ViewModels.GuidedS
 
         var gridItemsView = new CollectionView();
         gridItemsView.SetBinding(ItemsView.ItemsSourceProperty, nameof(GuidedSearchViewModel.GridItems));
-        gridItemsView.SetBinding(VisualElement.IsVisibleProperty, nameof(GuidedSearchViewModel.IsAllOptionsInputs));
+        gridItemsView.SetBinding(VisualElement.IsVisibleProperty, nameof(GuidedSearchViewModel.IsAllOptionsInputs), converter: new Pelvilix.MVVM.Converters.InverseBooleanConverter());
 
         var inputItemsView = new CollectionView();
         inputItemsView.SetBinding(ItemsView.ItemsSourceProperty, nameof(GuidedSearchViewModel.InputItems));
