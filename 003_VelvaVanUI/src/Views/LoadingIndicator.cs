@@ -18,7 +18,7 @@ namespace VelvaVan.UI.Views
 
         /// <summary>
         /// Subscribes to the command bus so a UI disable hides the indicator; the loop below
-        /// unsubscribes once it stops.
+        /// subscribes again each time it starts and unsubscribes once it stops.
         /// </summary>
         public LoadingIndicator()
         {
@@ -56,6 +56,8 @@ namespace VelvaVan.UI.Views
                           }
 
                           _isRunning = true;
+                          DependencyService.Instance.Get<ICommandsBus>().CommandExecutedOriginal -= LoadingIndicator_CommandExecuted;
+                          DependencyService.Instance.Get<ICommandsBus>().CommandExecutedOriginal += LoadingIndicator_CommandExecuted;
                           bool direction = true;
                           var rotationX = 180d;
                           var rotationY = 180d;
