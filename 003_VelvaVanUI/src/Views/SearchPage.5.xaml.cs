@@ -79,13 +79,13 @@ namespace VelvaVan.UI.Views
             if (MainStackLayout.Children.Count > 2)
             {
                 // The search starts at the third child from the end and walks backward until it
-                // finds a ContentView. The counter stops the walk after at most Count steps.
+                // finds a ContentView. The counter stops the walk at the first child.
                 var last = MainStackLayout.Children[MainStackLayout.Children.Count - 3];
                 int counter = 1;
                 
-                while (!(last is ContentView) && counter <= MainStackLayout.Children.Count)
+                while (!(last is ContentView) && counter <= MainStackLayout.Children.Count - 3)
                 {
-                    last = MainStackLayout.Children[MainStackLayout.Children.Count - 2 - counter];
+                    last = MainStackLayout.Children[MainStackLayout.Children.Count - 3 - counter];
                     counter++;
                 }
                 SearchListScroll.ScrollToAsync((View)last, ScrollToPosition.Start, true);
