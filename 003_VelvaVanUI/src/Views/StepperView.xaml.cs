@@ -92,7 +92,10 @@ namespace VelvaVan.UI.Views
 
         private void SubscribeEvents()
         {
-            Items.CollectionChanged += Items_CollectionChanged;
+            if (Items != null)
+            {
+                Items.CollectionChanged += Items_CollectionChanged;
+            }
             ctrHeadersItems.LayoutChanged += CtrHeadersItems_LayoutChanged;
         }
 
@@ -106,9 +109,11 @@ namespace VelvaVan.UI.Views
             switch (e.Action)
             {
                 case NotifyCollectionChangedAction.Remove:
-                    // Last() throws on an empty collection, so removing the final remaining item
-                    // raises an exception here.
-                    Items.Last().IsLastItem = true;
+                    // An empty collection has no last item to mark.
+                    if (Items.Count > 0)
+                    {
+                        Items.Last().IsLastItem = true;
+                    }
                     break;
             }
 
