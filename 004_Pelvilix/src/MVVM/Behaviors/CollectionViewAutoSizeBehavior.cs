@@ -15,6 +15,7 @@ namespace Pelvilix.MVVM.Behaviors
 
         private List<View> _itemsView;
         private double _calculcatedHeightRequest = 0d;
+        private Dictionary<View, double> _countedHeights = new Dictionary<View, double>();
 
         protected override void OnAttachedTo(CollectionView bindable)
         {
@@ -44,14 +45,16 @@ namespace Pelvilix.MVVM.Behaviors
         {
             var item = sender as View;
 
-            // Every size change adds the item's height again, so the total only grows. Heights 40,
+            // A size change replaces the item's previously counted height in the total. Heights 40,
             // spacing 8, max 100: 48, then 96; the third (144) is dropped.
-            var tmp = _calculcatedHeightRequest + item.Height + ItemSpacing;
+            _countedHeights.TryGetValue(item, out var counted);
+            var tmp = _calculcatedHeightRequest - counted + item.Height + ItemSpacing;
 
             // A rejected increment is discarded, but a later smaller one may still fit.
             if(tmp <= MaxHeightRequest)
             {
                 _calculcatedHeightRequest = tmp;
+                _countedHeights[item] = item.Height + ItemSpacing;
                 View.HeightRequest = _calculcatedHeightRequest;
             }
 
