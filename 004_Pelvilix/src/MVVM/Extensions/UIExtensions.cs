@@ -7,7 +7,7 @@ namespace Pelvilix.MVVM.Extensions
     {
         public static object GetAnyLastParent(this Element view)
         {
-            if (view.Parent == null) { return view.Parent; }
+            if (view.Parent == null) { return view; }
 
             if (view.Parent is Element parent)
             {
