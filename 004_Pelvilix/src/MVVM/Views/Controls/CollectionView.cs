@@ -18,8 +18,8 @@ namespace Pelvilix.MVVM.Views.Controls
         {
             base.OnPropertyChanged(propertyName);
 
-            // Recalculates when Y changes, which happens when the view is positioned.
-            if (propertyName == YProperty.PropertyName) CalculateHeight();
+            // Recalculates when Y changes, which happens when the view is positioned, or when the items source changes.
+            if (propertyName == YProperty.PropertyName || propertyName == ItemsSourceProperty.PropertyName) CalculateHeight();
         }
 
         protected override SizeRequest OnMeasure(double widthConstraint, double heightConstraint)
