@@ -115,6 +115,7 @@ namespace Pelvilix.MVVM.Views.Controls
 
         private void SubscribeTBindingContextInstanceEvents()
         {
+            _commandsBus.CommandExecutedOriginal -= CommandsBus_CommandExecutedOriginal;
             _commandsBus.CommandExecutedOriginal += CommandsBus_CommandExecutedOriginal;
             // Context events are hooked only while no selectable context is held. A later binding
             // context does not replace the one that was first captured.
@@ -236,7 +237,7 @@ namespace Pelvilix.MVVM.Views.Controls
                     _essentialsService.ExecuteInMainThread(async () =>
                       {
 
-                          if (!await SwipeToTheLeftCommand?.ExecuteWithResultAsync())
+                          if (SwipeToTheLeftCommand is null || !await SwipeToTheLeftCommand.ExecuteWithResultAsync())
                           {
                               ResetTranslationXToDefault();
                           }
