@@ -20,9 +20,9 @@ namespace Pelvilix.MVVM.Views.Controls
                originalFrameTranslationX;
 
         /// <summary>
-        /// The parent is cached on first use. It is null if the parent is not a View.
+        /// The parent is cached once it is a View; until then, or if it never is, this control is used instead.
         /// </summary>
-        View GetParent() => _parent ?? (_parent = Parent as View);
+        View GetParent() => _parent ?? (_parent = Parent as View) ?? this;
 
         bool _initialPositionWasSet;
         SemaphoreSlim _semaphoreSlim = new SemaphoreSlim(1,1);
