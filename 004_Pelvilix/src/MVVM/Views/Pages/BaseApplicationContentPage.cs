@@ -35,6 +35,7 @@ namespace Pelvilix.MVVM.Views.Pages
         private StackLayout _stackLayoutSnackBarDefault;
         private bool _originalShellTabBarIsVisible = false;
         private bool _originalShellTabBarForPopUpsIsVisible = false;
+        private bool _originalShellTabBarForBottomMenuIsVisible = false;
 
         /// <summary>
         /// Allows one snackbar show or close at a time, so a new message never moves a view that
@@ -221,7 +222,7 @@ namespace Pelvilix.MVVM.Views.Pages
 
                 if (isVisible)
                 {
-                    page._originalShellTabBarIsVisible = Shell.GetTabBarIsVisible(page);
+                    page._originalShellTabBarForBottomMenuIsVisible = Shell.GetTabBarIsVisible(page);
                     // On iOS the menu rests 44 units lower than on other platforms. Y = 0 is its
                     // resting place elsewhere.
                     await page.BottomMenu.TranslateTo(page.BottomMenu.TranslationX,
@@ -232,12 +233,12 @@ namespace Pelvilix.MVVM.Views.Pages
                     if (cancellationToken.IsCancellationRequested)
                         return;
 
-                    if (page._originalShellTabBarIsVisible)
+                    if (page._originalShellTabBarForBottomMenuIsVisible)
                         Shell.SetTabBarIsVisible(page, false);
                 }
                 else
                 {
-                    if (page._originalShellTabBarIsVisible)
+                    if (page._originalShellTabBarForBottomMenuIsVisible)
                         Shell.SetTabBarIsVisible(page, true);
 
                     // The hide slide takes 400 ms, longer than the 250 ms show, and moves the menu
@@ -608,7 +609,7 @@ namespace Pelvilix.MVVM.Views.Pages
                 if (skeletonRow > 0 && _contentViewInner is Grid grid)
                     grid.Children.Add(SkeletonLayout);
                 else
-                    _rootPageLayout.Children.Insert(0, SkeletonLayout);
+                    _rootPageLayout.Children.Insert(_rootPageLayout.Children.IndexOf(_contentViewInner) + 1, SkeletonLayout);
 
                 // Tells the view model that a skeleton is present on this page.
                 if (BindingContext is BaseViewModel vm)
