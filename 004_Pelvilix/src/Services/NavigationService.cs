@@ -146,13 +146,25 @@ namespace Pelvilix.Services
             {
                 LogService.Log("", "PopAsync");
 
-                // A multi-page pop always goes through the Shell's navigation and skips event
-                // unsubscription; with a count of zero or less, one page is popped.
+                // A multi-page pop unsubscribes each page before popping it; with a count of zero
+                // or less, one page is popped.
                 if (countOfPages > 1)
                 {
+                    var navigation = BaseShell.Current == null ? Application.Current.MainPage.Navigation : BaseShell.Current.Navigation;
                     for (int i = 0; i < countOfPages; i++)
                     {
-                        await BaseShell.Current.Navigation.PopAsync(animated);
+                        var lastPage = navigation.NavigationStack.LastOrDefault();
+                        if (navigation.NavigationStack.Count > 1 && lastPage is IBusObject pageObject)
+                        {
+                            pageObject.UnsubscribeEvents();
+
+                            if (lastPage.BindingContext is IBusObject pageContextObject)
+                            {
+                                pageContextObject.UnsubscribeEvents();
+                            }
+                        }
+
+                        await navigation.PopAsync(animated);
                         if (animated)
                         {
                             // A short pause between animated pops lets each pop settle before the
@@ -209,9 +221,9 @@ namespace Pelvilix.Services
                 // Without a Shell this does nothing.
                 if (BaseShell.Current != null)
                 {
-                    // Every page on the stack, root included, is unsubscribed before the pop,
-                    // though the root stays shown.
-                    foreach (var lastPage in BaseShell.Current.Navigation.NavigationStack)
+                    // Every page on the stack except the root, which stays shown, is unsubscribed
+                    // before the pop.
+                    foreach (var lastPage in BaseShell.Current.Navigation.NavigationStack.Skip(1))
                     {
                         if (lastPage != null)
                         {
