@@ -203,7 +203,11 @@ namespace Pelvilix.Services
         }
         public void TerminateApplication()
         {
+#if __ANDROID__
+            Platform.CurrentActivity?.FinishAffinity();
+#else
             System.Diagnostics.Process.GetCurrentProcess().CloseMainWindow();
+#endif
         }
 
         public void StartVersionTracking()
