@@ -418,14 +418,14 @@ namespace VelvaVan.UI.ViewModels
                 SelectedApplicationDetails = endoShieldEJ.EndoShieldApplication.IsNotNullOrEmpty()
                                             ? EndoShieldApplicationDetails.First(x => x.Value == endoShieldEJ.EndoShieldApplication) as EJPickerItemViewModel
                                             : SelectedApplicationDetails;
-                ApplicationDetailsDescription = endoShieldEJ.EndoShieldApplicationOther;
+                ApplicationDetailsDescription = endoShieldEJ.EndoShieldApplicationOther ?? string.Empty;
 
                 SelectedServiceItem = endoShieldEJ.EndoShieldServiceItem.IsNotNullOrEmpty()
                                       ? ServiceItems.First(x => x.Value == endoShieldEJ.EndoShieldServiceItem) as EJPickerItemViewModel
                                       : SelectedServiceItem;
-                ServiceItemDescription = endoShieldEJ.EndoShieldServiceOther;
-                MinimumSize = endoShieldEJ.MinimumSize;
-                MaximumSize = endoShieldEJ.MaximumSize;
+                ServiceItemDescription = endoShieldEJ.EndoShieldServiceOther ?? string.Empty;
+                MinimumSize = endoShieldEJ.MinimumSize ?? string.Empty;
+                MaximumSize = endoShieldEJ.MaximumSize ?? string.Empty;
             }
         }
         #endregion ApplyDuplicate
