@@ -169,6 +169,7 @@ namespace VelvaVan.Tests.UI
             screen = app.Screen.WaitFor("contact_person.name\": Jordan Lee");
             Assert.Contains("contact_person.email\": jordan.lee@buildright.example", screen);
             Assert.Contains("US +1", screen);
+            Assert.Contains("469 555 0187", screen);
         }
 
         #endregion
@@ -407,6 +408,23 @@ namespace VelvaVan.Tests.UI
             app.Screen.Tap((Number(screen, "#10043") + 3).ToString());
             app.Screen.Tap("ej.buttons.resend");
             Assert.Equal("received", Backend.Server.State.Tickets.Single(x => x.SerialId == "10043").State);
+        }
+
+        /// <summary>
+        /// The resend button of a row in error sends it again; the row then shows the new status
+        /// and no longer offers the resend.
+        /// </summary>
+        [Fact]
+        public void J27_TheRowsResendButtonShowsTheNewStatusInItsPlace()
+        {
+            using var app = AppRun.Start();
+            StartUpTests.OpenTheShell(app);
+            app.Screen.Tap("tab csManageAssets");
+            var screen = app.Screen.WaitFor("#10043");
+
+            app.Screen.Tap((Number(screen, "#10043") + 2).ToString());
+            screen = app.Screen.WaitFor("project_page.tickets.state.ej.Received");
+            Assert.DoesNotContain("sync.svg", screen.Split('\n').Single(x => x.Contains("#10043")));
         }
 
         #endregion

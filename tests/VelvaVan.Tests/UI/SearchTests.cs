@@ -78,9 +78,10 @@ namespace VelvaVan.Tests.UI
         }
 
         /// <summary>
-        /// Up to the results of Metallic Pipe, Gypsum Wall and a pipe diameter.
+        /// Up to the results of Metallic Pipe, Gypsum Wall and a pipe diameter, or to what a
+        /// diameter that is refused leaves shown.
         /// </summary>
-        private static string GuidedSearchResults(AppRun app, string diameter)
+        private static string GuidedSearchResults(AppRun app, string diameter, string shows = "(SearchResultView)")
         {
             app.Screen.Tap("Metallic Pipe");
             app.Screen.WaitFor("Gypsum Wall");
@@ -90,7 +91,7 @@ namespace VelvaVan.Tests.UI
             app.Screen.WaitFor("] entry");
             app.Screen.Type(int.Parse(Target(app.Screen.Read(), "entry: ")), diameter);
             app.Screen.Tap("Select");
-            return app.Screen.WaitFor("(SearchResultView)");
+            return app.Screen.WaitFor(shows);
         }
 
         [Fact]
@@ -167,6 +168,9 @@ namespace VelvaVan.Tests.UI
             app.Screen.Tap("Start over");
             Assert.Contains("Blank Opening", app.Screen.WaitFor("(SearchPage)"));
 
+            Assert.Contains("== GSView", GuidedSearchResults(app, "12.5", "Custom value"));
+            app.Screen.Tap("Start over");
+            app.Screen.WaitFor("(SearchPage)");
             var screen = GuidedSearchResults(app, "200");
             Assert.Contains("FireSeal WS 200 Wrap Strip", screen);
             Assert.DoesNotContain("FireSeal IS 100", screen);
