@@ -1,3 +1,4 @@
+using VelvaVan.Core.Constants;
 using VelvaVan.Core.Models.App.EJ;
 using VelvaVan.Core.Models.App.UserDialogs.Interfaces;
 using VelvaVan.Core.Services.Contracts;
@@ -59,7 +60,7 @@ namespace VelvaVan.UI.ViewModels
             {
                 // Each row is 36 units tall, so 5 documents give 180; the result is capped at the
                 // display height.
-                double newHeight = (36 * Documents.Count);
+                double newHeight = (CommonConstants.DocumentListItemHeight * Documents.Count);
                 if (newHeight > _maxListHeight)
                 {
                     return _maxListHeight;

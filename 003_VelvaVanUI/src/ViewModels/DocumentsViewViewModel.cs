@@ -1,3 +1,4 @@
+using VelvaVan.Core.Constants;
 using VelvaVan.Core.Models.App.UserDialogs.Interfaces;
 using VelvaVan.Core.Services.Contracts;
 using VelvaVan.Standard.Models.App.Entities.ProfessionalServices;
@@ -70,7 +71,7 @@ namespace VelvaVan.UI.ViewModels
         {
             get
             {
-                double newHeight = (36 * Documents.Count);
+                double newHeight = (CommonConstants.DocumentListItemHeight * Documents.Count);
                 if(newHeight > _maxListHeight)
                 {
                     return _maxListHeight;

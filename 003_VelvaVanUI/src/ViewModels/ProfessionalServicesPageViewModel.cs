@@ -203,7 +203,7 @@ namespace VelvaVan.UI.ViewModels
 
                 // Pages are 20 items; for example, with skip 40 this adds items 41 to 60 of the
                 // filtered and sorted list.
-                var items = professionalServices.Skip(skip).Take(20).Select(x =>
+                var items = professionalServices.Skip(skip).Take(CommonConstants.API.csProfServicesPortionSize).Select(x =>
                 {
                     if (x.ProjectInstance == null)
                     {

@@ -1,3 +1,4 @@
+using VelvaVan.Core.Constants;
 using VelvaVan.Core.Settings;
 using VelvaVan.Standard.Models.App.Enums;
 using VelvaVan.UI.ViewModels;
@@ -23,7 +24,7 @@ namespace VelvaVan.UI.Views
             // Scaling is wired up only on iOS screens at least 710 points wide (pixel width
             // divided by density).
             if (_essentialsService.DeviceRuntimePlatform == enPlatform.iOS &&
-                _essentialsService.DeviceDisplay.MainDisplayInfo.Width / _essentialsService.DeviceDisplay.MainDisplayInfo.Density >= 710)
+                _essentialsService.DeviceDisplay.MainDisplayInfo.Width / _essentialsService.DeviceDisplay.MainDisplayInfo.Density >= CommonConstants.csMinimumSupportedWidthByLoginWebForm)
             {
                 webview.PropertyChanged += Webview_PropertyChanged;
             }
@@ -37,7 +38,7 @@ namespace VelvaVan.UI.Views
                 {
                     // Scale is relative to a 414-point-wide layout; a screen 828 pixels wide at
                     // density 2 gives 414 / 414 = 1, and 1024 at density 2 gives 512 / 414 ≈ 1.24.
-                    var scaleWebView = _essentialsService.DeviceDisplay.MainDisplayInfo.Width / _essentialsService.DeviceDisplay.MainDisplayInfo.Density / 414;
+                    var scaleWebView = _essentialsService.DeviceDisplay.MainDisplayInfo.Width / _essentialsService.DeviceDisplay.MainDisplayInfo.Density / CommonConstants.csAppliedWidthByLoginWebFormForMiniumSupportedWidth;
                     webview.ScaleX = scaleWebView;
                     webview.ScaleY = scaleWebView * 0.98;
                     // Unsubscribing makes the scaling apply once, on the first height change, so

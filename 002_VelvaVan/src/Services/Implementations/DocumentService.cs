@@ -129,7 +129,7 @@ namespace VelvaVan.Services.Implementations
         /// </summary>
         public bool CheckDataLength(long documentSize)
         {
-            return documentSize > 10485760L &&
+            return documentSize > CommonConstants.MaxDocumentSize &&
                    _permissionsService.CheckPermissionAndValidation(true, enPermissionStatus.Granted,
                        _translateExtensionService.Translate("ej.create.mob_information"),
                        _translateExtensionService.Translate("ej.create.mob_error_datalength"));
@@ -142,7 +142,7 @@ namespace VelvaVan.Services.Implementations
         /// </summary>
         public bool CheckMaxDataLength(long documentSize, long totalDocumentsSize)
         {
-            return ((documentSize + totalDocumentsSize) > 52428800L &&
+            return ((documentSize + totalDocumentsSize) > CommonConstants.MaxTotalsDocumentsSize &&
                     _permissionsService.CheckPermissionAndValidation(true, enPermissionStatus.Granted,
                         _translateExtensionService.Translate("InfomationLabel"),
                         _translateExtensionService.Translate("ErrorAllDocSizeLabel")));
@@ -672,7 +672,7 @@ namespace VelvaVan.Services.Implementations
                 // with a null stream is shown as the size error here.
                 if (_essentialsService.DeviceRuntimePlatform == enPlatform.Android)
                 {
-                    var fileMetaData = await DependencyService.Instance.Get<IFileBrowserService>().OpenFile(10485760);
+                    var fileMetaData = await DependencyService.Instance.Get<IFileBrowserService>().OpenFile(CommonConstants.MaxDocumentSize);
                     if (fileMetaData != null)
                     {
                         if(fileMetaData.Stream == null)

@@ -16,6 +16,7 @@ using VelvaVan.Data.Services.Contracts;
 using VelvaVan.Data.Models.Web.Responses;
 using System;
 using VelvaVan.Services.Contracts;
+using VelvaVan.Core.Constants;
 
 namespace VelvaVan.Services.Implementations
 {
@@ -105,7 +106,7 @@ namespace VelvaVan.Services.Implementations
             var suggestionRequest = new ApprovalSuggestionRequest()
             {
                 text = inputjson,
-                size = 1000,
+                size = CommonConstants.API.csDirectSearchSuggestionsPortion,
                 system = "string",
             };
 
