@@ -307,17 +307,17 @@ namespace VelvaVan.Standard.Models.Web.Responses.Translations
         public string DescriptionProject { get; set; }
 
         /// <summary>
-        /// TionMenu is the type bound to "action-menu"; it repeats RowMenu's keys and adds the
+        /// ActionMenu is the type bound to "action-menu"; it repeats RowMenu's keys and adds the
         /// subscribe and bill-of-materials entries.
         /// </summary>
         [JsonProperty("action-menu")]
-        public TionMenu ActionMenu { get; set; }
+        public ActionMenu ActionMenu { get; set; }
 
         [JsonProperty("modals")]
         public SolutionsNavigationModals Modals { get; set; }
     }
 
-    public partial class TionMenu
+    public partial class ActionMenu
     {
         [JsonProperty("edit")]
         public string Edit { get; set; }

@@ -76,10 +76,10 @@ namespace VelvaVan.Standard.Models.Web.Responses.Translations
         public SolutionTabs Tabs { get; set; }
         
         /// <summary>
-        /// TionMenu is used here as it stands; only its type name is shown.
+        /// The dashboard's action menu type, with the same keys.
         /// </summary>
         [JsonProperty("action_menu")]
-        public TionMenu ActionMenu { get; set; }
+        public ActionMenu ActionMenu { get; set; }
 
 	    /// <summary>
 	    /// SolutionValidation is shared with Ticket, so renaming its key or property changes both

@@ -211,10 +211,9 @@ namespace VelvaVan.Standard.Models.Web.Responses.Translations
         [Newtonsoft.Json.JsonPropertyAttribute("alt_for_empty_icon")] public string AltForEmptyIcon { get; set; }
 
         /// <summary>
-        /// The type TionMenu is not defined in the shown files; this key must hold an object
-        /// matching its shape.
+        /// This key holds an object of the action menu's shape.
         /// </summary>
-        [Newtonsoft.Json.JsonPropertyAttribute("solution_menu")] public TionMenu SolutionMenu { get; set; }
+        [Newtonsoft.Json.JsonPropertyAttribute("solution_menu")] public ActionMenu SolutionMenu { get; set; }
 
         [Newtonsoft.Json.JsonPropertyAttribute("tabs")] public SolutionsTabs Tabs { get; set; }
     }
