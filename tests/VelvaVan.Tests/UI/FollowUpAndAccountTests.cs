@@ -10,7 +10,7 @@ using DependencyService = Pelvilix.Services.DependencyService;
 namespace VelvaVan.Tests.UI
 {
     /// <summary>
-    /// Following a submitted request up (jobs J37-J39) and the account screens (J40-J42), each
+    /// Following a submitted request up and the account screens, each
     /// from the start of the real App against the backend stand-in.
     /// </summary>
     public class FollowUpAndAccountTests
@@ -37,7 +37,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J37_J38_TheReviewOpensTheCommentsWhichAreReadAndAnswered()
+        public void TheReviewOpensTheCommentsWhichAreReadAndAnswered()
         {
             using var app = AppRun.Start();
             OpenTheReview(app);
@@ -56,7 +56,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J39_TheDocumentsTabListsUploadsDownloadsAndDeletes()
+        public void TheDocumentsTabListsUploadsDownloadsAndDeletes()
         {
             using var app = AppRun.Start();
             OpenTheReview(app);
@@ -84,7 +84,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J39_AFileOfAKindNotTakenIsRefusedWithANotice()
+        public void AFileOfAKindNotTakenIsRefusedWithANotice()
         {
             using var app = AppRun.Start();
             OpenTheReview(app);
@@ -102,7 +102,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J40_SettingsAreSavedOnBackAndTheLanguageAppliesAtOnce()
+        public void SettingsAreSavedOnBackAndTheLanguageAppliesAtOnce()
         {
             using var app = AppRun.Start();
             OpenTheSettings(app);
@@ -121,7 +121,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J40_TheLinksAndTheLogsGoToTheBrowserAndTheMail()
+        public void TheLinksAndTheLogsGoToTheBrowserAndTheMail()
         {
             var output = new StringWriter();
             Xamarin.Essentials.Platform.Output = output;
@@ -149,7 +149,7 @@ namespace VelvaVan.Tests.UI
         /// From the settings of the results, once a solution is saved to a project.
         /// </summary>
         [Fact]
-        public void J40_AnotherRegionLogsOutAndOpensTheShellOfThatRegion()
+        public void AnotherRegionLogsOutAndOpensTheShellOfThatRegion()
         {
             using var app = AppRun.Start();
             StartUpTests.OpenTheShell(app);
@@ -179,7 +179,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J41_DeletingTheDataConfirmsTellsAndGoesBack()
+        public void DeletingTheDataConfirmsTellsAndGoesBack()
         {
             using var app = AppRun.Start();
             OpenTheSettings(app);
@@ -204,7 +204,7 @@ namespace VelvaVan.Tests.UI
         /// stays on the screen (with its retry).
         /// </summary>
         [Fact]
-        public void J42_LogOutTruncatesTheStoreEndsTheSessionRevokesTheTokenAndShowsTheSignIn()
+        public void LogOutTruncatesTheStoreEndsTheSessionRevokesTheTokenAndShowsTheSignIn()
         {
             using var app = AppRun.Start();
             OpenTheSettings(app);

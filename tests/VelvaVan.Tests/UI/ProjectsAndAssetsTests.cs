@@ -13,7 +13,7 @@ using Xunit;
 namespace VelvaVan.Tests.UI
 {
     /// <summary>
-    /// Projects and the saved assets (jobs J18-J27), each from the start of the real App against the
+    /// Projects and the saved assets, each from the start of the real App against the
     /// backend stand-in: the project dialog, a new project and its contact look-up, the saved
     /// solutions and their actions, and the professional-service requests' list.
     /// </summary>
@@ -51,10 +51,10 @@ namespace VelvaVan.Tests.UI
 
         #endregion
 
-        #region J18 Project dialog
+        #region Project dialog
 
         [Fact]
-        public void J18_TheProjectDialogSearchesAndHandsBackTheUnassignedChoice()
+        public void TheProjectDialogSearchesAndHandsBackTheUnassignedChoice()
         {
             using var app = AppRun.Start();
             OpenTheSolutions(app);
@@ -79,7 +79,7 @@ namespace VelvaVan.Tests.UI
         /// and a refresh brings the projects the server has now and keeps the search.
         /// </summary>
         [Fact]
-        public void J18_TheDialogSortsRefreshesAndKeepsItsSearch()
+        public void TheDialogSortsRefreshesAndKeepsItsSearch()
         {
             using var app = AppRun.Start();
             OpenTheSolutions(app);
@@ -109,14 +109,14 @@ namespace VelvaVan.Tests.UI
 
         #endregion
 
-        #region J19-J20 New project and its contact
+        #region New project and its contact
 
         /// <summary>
         /// From the dialog's add: name, address and contact, then the dialog shows the new project
         /// chosen, which the backend holds.
         /// </summary>
         [Fact]
-        public void J19_ANewProjectMadeInThreeStepsIsChosenInTheDialogThatOpenedIt()
+        public void ANewProjectMadeInThreeStepsIsChosenInTheDialogThatOpenedIt()
         {
             using var app = AppRun.Start();
             StartUpTests.OpenTheShell(app);
@@ -147,7 +147,7 @@ namespace VelvaVan.Tests.UI
         /// contact step's e-mail, name and phone code.
         /// </summary>
         [Fact]
-        public void J20_AContactLookedUpFillsTheContactStep()
+        public void AContactLookedUpFillsTheContactStep()
         {
             using var app = AppRun.Start(state => state.User.Information.email = "sam.ortiz@vendor.example");
             StartUpTests.OpenTheShell(app);
@@ -174,14 +174,14 @@ namespace VelvaVan.Tests.UI
 
         #endregion
 
-        #region J21-J24 Saved solutions
+        #region Saved solutions
 
         /// <summary>
         /// A level shows the solutions under it; unassigned shows those under no project, also once
         /// refreshed from the server.
         /// </summary>
         [Fact]
-        public void J21_TheSavedSolutionsOfALevelOrUnassignedAreShown()
+        public void TheSavedSolutionsOfALevelOrUnassignedAreShown()
         {
             using var app = AppRun.Start();
             var screen = OpenTheSolutions(app);
@@ -215,7 +215,7 @@ namespace VelvaVan.Tests.UI
         /// button comes back with its add image.
         /// </summary>
         [Fact]
-        public void J22_CheckedSolutionsAreAssignedToAProjectAndTheirDocumentsDownloaded()
+        public void CheckedSolutionsAreAssignedToAProjectAndTheirDocumentsDownloaded()
         {
             using var app = AppRun.Start();
             OpenTheSolutions(app);
@@ -262,7 +262,7 @@ namespace VelvaVan.Tests.UI
         /// delete, once confirmed, removes it on the server.
         /// </summary>
         [Fact]
-        public void J23_ASolutionOpensItsPdfAndIsDeletedWithUndoOrConfirmation()
+        public void ASolutionOpensItsPdfAndIsDeletedWithUndoOrConfirmation()
         {
             using var app = AppRun.Start();
             var device = new StringWriter();
@@ -287,7 +287,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J24_TheSolutionDetailsShowItsProductsAndOpenItsDocument()
+        public void TheSolutionDetailsShowItsProductsAndOpenItsDocument()
         {
             using var app = AppRun.Start();
             var device = new StringWriter();
@@ -304,7 +304,7 @@ namespace VelvaVan.Tests.UI
 
         #endregion
 
-        #region J25-J27 Professional-service requests
+        #region Professional-service requests
 
         /// <summary>
         /// The requests of the newest project, opened while the first synchronization runs: no row
@@ -312,7 +312,7 @@ namespace VelvaVan.Tests.UI
         /// filtered; by name A-Z; and, once refreshed, with the server's new state.
         /// </summary>
         [Fact]
-        public void J25_TheRequestsAreFilteredSortedAndRefreshed()
+        public void TheRequestsAreFilteredSortedAndRefreshed()
         {
             using var app = AppRun.Start();
             StartUpTests.OpenTheShell(app);
@@ -348,7 +348,7 @@ namespace VelvaVan.Tests.UI
         /// A project of 25 requests shows 20, and the rest once the list nears its end.
         /// </summary>
         [Fact]
-        public void J25_TheRequestsComeTwentyAtATime()
+        public void TheRequestsComeTwentyAtATime()
         {
             using var app = AppRun.Start(state =>
             {
@@ -379,7 +379,7 @@ namespace VelvaVan.Tests.UI
         /// server and edited as its new ticket, a resend leaves the external error.
         /// </summary>
         [Fact]
-        public void J27_ARequestIsDuplicatedRevisedOrResent()
+        public void ARequestIsDuplicatedRevisedOrResent()
         {
             using var app = AppRun.Start();
             StartUpTests.OpenTheShell(app);
@@ -415,7 +415,7 @@ namespace VelvaVan.Tests.UI
         /// and no longer offers the resend.
         /// </summary>
         [Fact]
-        public void J27_TheRowsResendButtonShowsTheNewStatusInItsPlace()
+        public void TheRowsResendButtonShowsTheNewStatusInItsPlace()
         {
             using var app = AppRun.Start();
             StartUpTests.OpenTheShell(app);

@@ -18,7 +18,7 @@ using Ticket = Backend.Ticket;
 namespace VelvaVan.Tests.UI
 {
     /// <summary>
-    /// The professional-service request wizard (jobs J28-J36): each kind of request filled step by
+    /// The professional-service request wizard: each kind of request filled step by
     /// step and submitted from the start of the real App, its header, and its submit offline.
     /// </summary>
     public class RequestWizardTests
@@ -120,7 +120,7 @@ namespace VelvaVan.Tests.UI
         #endregion
 
         [Fact]
-        public void J28_APenetrationJudgementIsFilledStepByStepAndSubmitted()
+        public void APenetrationJudgementIsFilledStepByStepAndSubmitted()
         {
             using var app = AppRun.Start();
             OpenTheWizard(app, enProfessionalServicesType.EJ);
@@ -154,7 +154,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J29_AJointJudgementIsFilledStepByStepAndSubmitted()
+        public void AJointJudgementIsFilledStepByStepAndSubmitted()
         {
             using var app = AppRun.Start();
             OpenTheWizard(app, enProfessionalServicesType.EJ);
@@ -180,7 +180,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J30_ACurtainWallJudgementIsFilledStepByStepAndSubmitted()
+        public void ACurtainWallJudgementIsFilledStepByStepAndSubmitted()
         {
             using var app = AppRun.Start();
             OpenTheWizard(app, enProfessionalServicesType.EJ);
@@ -202,7 +202,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J31_AnEndoShieldJudgementIsFilledStepByStepAndSubmitted()
+        public void AnEndoShieldJudgementIsFilledStepByStepAndSubmitted()
         {
             using var app = AppRun.Start();
             OpenTheWizard(app, enProfessionalServicesType.EJ);
@@ -223,7 +223,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J32_ASteelProtectionJudgementIsFilledStepByStepAndSubmitted()
+        public void ASteelProtectionJudgementIsFilledStepByStepAndSubmitted()
         {
             using var app = AppRun.Start();
             OpenTheWizard(app, enProfessionalServicesType.EJ);
@@ -245,7 +245,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J33_ARevisionNeedsTheNumberOfTheJudgementItRevises()
+        public void ARevisionNeedsTheNumberOfTheJudgementItRevises()
         {
             using var app = AppRun.Start();
             OpenTheWizard(app, enProfessionalServicesType.RevisionEJ);
@@ -261,11 +261,11 @@ namespace VelvaVan.Tests.UI
         }
 
         /// <summary>
-        /// Started from the home menu (J26) with its type and project, Manage assets being open on
+        /// Started from the home menu with its type and project, Manage assets being open on
         /// that project; listed once in its requests once sent, with no refresh.
         /// </summary>
         [Fact]
-        public void J26_J34_AQuestionStartedFromHomeNeedsItsCommentAndIsListedInItsProject()
+        public void AQuestionStartedFromHomeNeedsItsCommentAndIsListedInItsProject()
         {
             using var app = AppRun.Start();
             StartUpTests.OpenTheShell(app);
@@ -287,7 +287,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J35_TheHeaderRenamesTheTicketAndAttachesAndRemovesDocuments()
+        public void TheHeaderRenamesTheTicketAndAttachesAndRemovesDocuments()
         {
             using var app = AppRun.Start();
             OpenTheWizard(app, enProfessionalServicesType.Question);
@@ -311,7 +311,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J36_OfflineTheSubmittedRequestIsSavedOnThePhone()
+        public void OfflineTheSubmittedRequestIsSavedOnThePhone()
         {
             using var app = AppRun.Start();
             OpenTheWizard(app, enProfessionalServicesType.Question);

@@ -9,7 +9,7 @@ using DependencyService = Pelvilix.Services.DependencyService;
 namespace VelvaVan.Tests.UI
 {
     /// <summary>
-    /// Home, search, results and saving solutions (jobs J11-J17), each from the start of the real
+    /// Home, search, results and saving solutions, each from the start of the real
     /// App against the backend stand-in, for the US user of the seed or a German (E3) user.
     /// </summary>
     public class SearchTests
@@ -95,7 +95,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J11_TheHomeTileOpensTheSearchAndTheMenuAsksForTheRequestsProject()
+        public void TheHomeTileOpensTheSearchAndTheMenuAsksForTheRequestsProject()
         {
             using var app = SignedIn();
 
@@ -108,7 +108,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J12_TheSearchStartOffersTheDirectSearchAndTheRegionsRootOptions()
+        public void TheSearchStartOffersTheDirectSearchAndTheRegionsRootOptions()
         {
             using (var app = SignedIn())
             {
@@ -132,7 +132,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J13_TheDirectSearchSuggestsShowsTheTakenProductAndKeepsItAsASavedSearch()
+        public void TheDirectSearchSuggestsShowsTheTakenProductAndKeepsItAsASavedSearch()
         {
             using var app = SignedIn();
             app.Screen.Tap("csAddFSSystems");
@@ -154,7 +154,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J14_TheGuidedSearchGoesBackStartsOverAndSearchesWithTheDiameterTyped()
+        public void TheGuidedSearchGoesBackStartsOverAndSearchesWithTheDiameterTyped()
         {
             using var app = SignedIn();
             app.Screen.Tap("csAddFSSystems");
@@ -182,7 +182,7 @@ namespace VelvaVan.Tests.UI
         /// the grid's rows show the typical's picture with its zoom hint.
         /// </summary>
         [Fact]
-        public void J15_TheResultsNarrowByAFilterAndKeepTheLayoutChosen()
+        public void TheResultsNarrowByAFilterAndKeepTheLayoutChosen()
         {
             using var app = SignedIn();
             app.Screen.Tap("csAddFSSystems");
@@ -212,7 +212,7 @@ namespace VelvaVan.Tests.UI
         /// out (the backend's answer to the filters posted), where in the US it searches again.
         /// </summary>
         [Fact]
-        public void J15_AGermanUsersFilterHidesTheProductsItLeavesOut()
+        public void AGermanUsersFilterHidesTheProductsItLeavesOut()
         {
             using var app = SignedIn(german: true);
             app.Screen.Tap("Pipe Penetration");
@@ -231,7 +231,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J15_NameAToZAndZToASortTheTypicalsByName()
+        public void NameAToZAndZToASortTheTypicalsByName()
         {
             using var app = SignedIn();
             app.Screen.Tap("csAddFSSystems");
@@ -256,7 +256,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J16_TheProductInfoShowsTheProduct()
+        public void TheProductInfoShowsTheProduct()
         {
             using var app = SignedIn();
             app.Screen.Tap("csAddFSSystems");
@@ -268,7 +268,7 @@ namespace VelvaVan.Tests.UI
             Assert.Contains("Product: FireSeal WS 200 Wrap Strip", screen);
         }
         [Fact]
-        public void J17_ACheckedTypicalIsSavedUnassignedAndListedBack()
+        public void ACheckedTypicalIsSavedUnassignedAndListedBack()
         {
             using var app = SignedIn();
             var seeded = Backend.Server.State.Workspace.Solutions.Count;
@@ -295,7 +295,7 @@ namespace VelvaVan.Tests.UI
         /// default) picks formula 901, D*T*3.1416/310000 with D=110 and T=150.
         /// </summary>
         [Fact]
-        public void J17_AGermanUsersTypicalIsSavedToAProjectLevelWithItsFormulaWorkedOut()
+        public void AGermanUsersTypicalIsSavedToAProjectLevelWithItsFormulaWorkedOut()
         {
             using var app = SignedIn(german: true);
             var seeded = Backend.Server.State.Workspace.Solutions.Count;

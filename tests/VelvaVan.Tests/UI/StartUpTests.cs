@@ -15,7 +15,7 @@ using DependencyService = Pelvilix.Services.DependencyService;
 namespace VelvaVan.Tests.UI
 {
     /// <summary>
-    /// The app's start, sign-in and first run (jobs J1-J10), each from the start of the real App
+    /// The app's start, sign-in and first run, each from the start of the real App
     /// against the backend stand-in.
     /// </summary>
     public class StartUpTests
@@ -72,7 +72,7 @@ namespace VelvaVan.Tests.UI
         /// The sign-in service refuses the app here, so the sign-in step stays on the screen.
         /// </summary>
         [Fact]
-        public void J1_LaunchShowsTheLoadingPageMigratesTheStoreAndOpensTheSignIn()
+        public void LaunchShowsTheLoadingPageMigratesTheStoreAndOpensTheSignIn()
         {
             using var app = AppRun.Start(state => state.Config.ClientId = "another-app");
 
@@ -82,7 +82,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J2_SignInGoesSilentThenInteractiveExchangesTheCodeAndStoresTheUser()
+        public void SignInGoesSilentThenInteractiveExchangesTheCodeAndStoresTheUser()
         {
             using var app = AppRun.Start();
 
@@ -95,7 +95,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J3_ARestrictedUserSeesTheRestrictedAccessNotice()
+        public void ARestrictedUserSeesTheRestrictedAccessNotice()
         {
             using var app = AppRun.Start(state => state.User.Restricted = true);
 
@@ -111,7 +111,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J4_AFirstRunUserChoosesCountryAndLanguageBeforeTheLicence()
+        public void AFirstRunUserChoosesCountryAndLanguageBeforeTheLicence()
         {
             using var app = AppRun.Start(state => state.User.Settings = null);
 
@@ -128,7 +128,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J5_AcceptingTheLicencePostsTheDecisionAndSavesTheSettings()
+        public void AcceptingTheLicencePostsTheDecisionAndSavesTheSettings()
         {
             using var app = AppRun.Start(state => state.User.Settings = null);
             app.Screen.WaitFor("== BeforeStartSettingsPage");
@@ -147,7 +147,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J6_TheRegionPickedOpensTheShellForThatRegion()
+        public void TheRegionPickedOpensTheShellForThatRegion()
         {
             using var app = AppRun.Start();
             app.Screen.WaitFor("== SelectWorkflowRegionPage");
@@ -163,7 +163,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J7_TheOnboardingGoesOnWithNextAndIsNotShownAgain()
+        public void TheOnboardingGoesOnWithNextAndIsNotShownAgain()
         {
             using var app = AppRun.Start();
 
@@ -177,7 +177,7 @@ namespace VelvaVan.Tests.UI
         /// the page open stays when the network goes and returns (no new shell).
         /// </summary>
         [Fact]
-        public void J8_OfflineStartShowsTheNoConnectionPageUntilTheNetworkReturns()
+        public void OfflineStartShowsTheNoConnectionPageUntilTheNetworkReturns()
         {
             using var app = AppRun.Start(isOnline: false);
 
@@ -199,7 +199,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J9_AnAppLinkToARequestOpensIt()
+        public void AnAppLinkToARequestOpensIt()
         {
             using var app = AppRun.Start();
             OpenTheShell(app);
@@ -212,7 +212,7 @@ namespace VelvaVan.Tests.UI
         }
 
         [Fact]
-        public void J10_AFullStorageStopsTheStartWithItsNotice()
+        public void AFullStorageStopsTheStartWithItsNotice()
         {
             using var app = AppRun.Start(createApp: () => new AppOnFullStorage());
 
@@ -226,7 +226,7 @@ namespace VelvaVan.Tests.UI
         /// The sign-in service refuses the app here, so only the version check answers.
         /// </summary>
         [Fact]
-        public void J10_AVersionTheBackendNoLongerSupportsStopsTheAppWithTheUpdateDialog()
+        public void AVersionTheBackendNoLongerSupportsStopsTheAppWithTheUpdateDialog()
         {
             using var app = AppRun.Start(state =>
             {
