@@ -71,14 +71,14 @@ namespace VelvaVan.UI.Views.Styles
         #region Template loaders
 
         /// <summary>
-        /// The rows are made by the compiled loaders in __XamlGeneratedCode__, which look their
-        /// resources up in this dictionary first, then in the application's.
+        /// The rows are made by the compiled loaders of the SolutionsTemplates.*Template files,
+        /// which look their resources up in this dictionary first, then in the application's.
         /// </summary>
-        private object LoadGridViewTemplate() => new d { parentValues = new object[] { this } }.LoadDataTemplate();
+        private object LoadGridViewTemplate() => new GridViewTemplate { parentValues = new object[] { this } }.LoadDataTemplate();
 
-        private object LoadListViewE3SwipeTemplate() => new g { parentValues = new object[] { this } }.LoadDataTemplate();
+        private object LoadListViewE3SwipeTemplate() => new ListViewE3SwipeTemplate { parentValues = new object[] { this } }.LoadDataTemplate();
 
-        private object LoadListViewJALLALIASwipeTemplate() => new h { parentValues = new object[] { this }, root = this }.LoadDataTemplate();
+        private object LoadListViewJALLALIASwipeTemplate() => new ListViewJALLALIASwipeTemplate { parentValues = new object[] { this }, root = this }.LoadDataTemplate();
 
         /// <summary>
         /// No file holds the loaders of the list rows without swipe menus: such a row is the swipe

@@ -2,15 +2,15 @@ namespace VelvaVan.UI.Views.Styles {
     using Xamarin.Forms;
 
     public partial class SolutionsTemplates : global::Xamarin.Forms.ResourceDictionary {
-        private sealed partial class h {
+        private sealed partial class ListViewJALLALIASwipeTemplate {
             
-            internal sealed partial class j {
+            internal sealed partial class FeatureRowTemplate {
                 
                 internal object[] parentValues;
                 
                 internal SolutionsTemplates root;
                 
-                public j() {
+                public FeatureRowTemplate() {
                 }
                 
                 /// <summary>

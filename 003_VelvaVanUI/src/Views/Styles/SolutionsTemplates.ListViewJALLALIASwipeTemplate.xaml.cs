@@ -21,7 +21,7 @@ namespace VelvaVan.UI.Views.Styles {
     using Pelvilix.MVVM.Views.Controls;
 
     public partial class SolutionsTemplates : global::Xamarin.Forms.ResourceDictionary {
-        private sealed partial class h {
+        private sealed partial class ListViewJALLALIASwipeTemplate {
             internal object[] parentValues;
 
             internal SolutionsTemplates root;
@@ -454,7 +454,7 @@ namespace VelvaVan.UI.Views.Styles {
                 // The feature items use their own loader. It inherits this row's full parent
                 // chain, which lets resources used inside a feature row resolve through the same
                 // ancestors.
-                var dataTemplateLoader_1 = new SolutionsTemplates.h.j();
+                var dataTemplateLoader_1 = new SolutionsTemplates.ListViewJALLALIASwipeTemplate.FeatureRowTemplate();
                 dataTemplateLoader_1.parentValues = ConcatParentValues(new object [] {DataTemplate_1, StackLayout_2, Grid_2, StackLayout_5, HorizontalSwipeContextMenu_1});
                 // The nested loader needs the same root so that its lookups end at the same
                 // dictionary.
@@ -760,7 +760,7 @@ namespace VelvaVan.UI.Views.Styles {
                 resolver.Add ("pelvilixControls", "clr-namespace:Pelvilix.MVVM.Views.Controls;assembly=Pelvilix");
                 // Types are resolved against this assembly, so an unqualified clr-namespace such
                 // as vmModels only resolves to types in this UI assembly.
-                serviceProvider.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver (resolver, typeof(SolutionsTemplates.h).GetTypeInfo ().Assembly));
+                serviceProvider.Add(typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver), new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver (resolver, typeof(SolutionsTemplates.ListViewJALLALIASwipeTemplate).GetTypeInfo ().Assembly));
                 serviceProvider.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider (new global::Xamarin.Forms.Xaml.XmlLineInfo (lineNumber, linePosition)));
                 return serviceProvider;
             }

@@ -11,7 +11,7 @@ namespace VelvaVan.UI.Views.Styles {
     using Controls = Pelvilix.MVVM.Views.Controls;
 
     public partial class SolutionsTemplates : ResourceDictionary {
-        private sealed partial class g {
+        private sealed partial class ListViewE3SwipeTemplate {
             internal object[] parentValues;
 
             internal object LoadDataTemplate() {

@@ -6,7 +6,7 @@ namespace VelvaVan.UI.Views.Styles {
     
     public partial class SolutionsTemplates : global::Xamarin.Forms.ResourceDictionary {
         
-        private sealed partial class d {
+        private sealed partial class GridViewTemplate {
             
             internal object[] parentValues;
             
