@@ -18,8 +18,7 @@ namespace VelvaVan.UI.Converters
         {
             if (Application.Current.Resources.TryGetValue(name, out object color))
             {
-                Color theColor = (Color)color;
-                return theColor;
+                return (Color)color;
             }
             else
                 return Color.Black;

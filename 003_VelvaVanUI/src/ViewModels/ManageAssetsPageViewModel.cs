@@ -280,10 +280,8 @@ namespace VelvaVan.UI.ViewModels
                     // When a project is chosen, levelSelected is null, so the tuple holds two
                     // nulls. When a level is chosen, projectSelected is null and the project comes
                     // from the level view model.
-                    var task = _solutionServices.AssignSolutionToProjectUI(_dataToAssignList, projectSelected, _userService.CurrentUser.IsJALLALIA,
+                    return _solutionServices.AssignSolutionToProjectUI(_dataToAssignList, projectSelected, _userService.CurrentUser.IsJALLALIA,
                         selectedItem: new Tuple<Project, ProjectLevel>(levelSelected?.Project, levelSelected?.Model));
-
-                    return task;
                 }
             }
             catch (Exception e)

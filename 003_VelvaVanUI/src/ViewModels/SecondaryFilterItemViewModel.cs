@@ -37,8 +37,8 @@ namespace VelvaVan.UI.ViewModels
                 IsTitleVisible = false,
                 IsNeedPadding = true
             };
-            var tt = DependencyService.Instance.Get<ITextContentPopupView>(enDependencyFetchTarget.NewInstance, p);
-            _commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.ShowPopupCommand, tt);
+            var popUp = DependencyService.Instance.Get<ITextContentPopupView>(enDependencyFetchTarget.NewInstance, p);
+            _commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.ShowPopupCommand, popUp);
         }
 
         public string ToolTipTranslationKey { get; set; }

@@ -26,87 +26,87 @@ namespace VelvaVan.Services.Implementations
 			private async Task<Dictionary<string, string>> GetGeneralTranslations(string twoLetterISOLanguageName, Dictionary<string, string> translations)
 			{
 				// Get all.
-				var task1 = _webService.SendGetRequest<FSSelectorPSi18nTranslationModelResponse>(twoLetterISOLanguageName);
-				var task2 = _webService.SendGetRequest<FSSelectorPSQuestionsi18nTranslationModelResponse>(twoLetterISOLanguageName);
-				var task3 = _webService.SendGetRequest<FSSelectorPSRevisioni18nTranslationModelResponse>(twoLetterISOLanguageName);
-				var task4 = _webService.SendGetRequest<FSSelectorPSEJ18nTranslationModelResponse>(twoLetterISOLanguageName);
-				var task5 = _webService.SendGetRequest<FSSelectorMicroappClientTranslationModel>(twoLetterISOLanguageName);
-				var task6 = _webService.SendGetRequest<FSSelectorCDi18nTranslationModelResponse>(twoLetterISOLanguageName);
+				var psTask = _webService.SendGetRequest<FSSelectorPSi18nTranslationModelResponse>(twoLetterISOLanguageName);
+				var questionsTask = _webService.SendGetRequest<FSSelectorPSQuestionsi18nTranslationModelResponse>(twoLetterISOLanguageName);
+				var revisionTask = _webService.SendGetRequest<FSSelectorPSRevisioni18nTranslationModelResponse>(twoLetterISOLanguageName);
+				var ejTask = _webService.SendGetRequest<FSSelectorPSEJ18nTranslationModelResponse>(twoLetterISOLanguageName);
+				var microappTask = _webService.SendGetRequest<FSSelectorMicroappClientTranslationModel>(twoLetterISOLanguageName);
+				var cdTask = _webService.SendGetRequest<FSSelectorCDi18nTranslationModelResponse>(twoLetterISOLanguageName);
 
 				// All six sources are requested concurrently. Awaiting each task afterwards only
 				// unwraps results that are already complete.
-				await Task.WhenAll(task1, task2, task3, task4, task5, task6);
+				await Task.WhenAll(psTask, questionsTask, revisionTask, ejTask, microappTask, cdTask);
 
-				var task1Response = await task1;
-				var task2Response = await task2;
-				var task3Response = await task3;
-				var task4Response = await task4;
-				var task5Response = await task5;
-				var task6response = await task6;
+				var psResponse = await psTask;
+				var questionsResponse = await questionsTask;
+				var revisionResponse = await revisionTask;
+				var ejResponse = await ejTask;
+				var microappResponse = await microappTask;
+				var cdResponse = await cdTask;
 
 				// Every source writes into the same dictionary in this order, so where the merge
 				// overwrites, a key from a later source wins.
-				translations = ParseJson(task1Response.Content, translations);
-				translations = ParseJson(task2Response.Content, translations);
-				translations = ParseJson(task3Response.Content, translations);
-				translations = ParseJson(task4Response.Content, translations);
-				translations = ParseJson(task5Response.Content, translations);
-				translations = ParseJson(task6response.Content, translations);
+				translations = ParseJson(psResponse.Content, translations);
+				translations = ParseJson(questionsResponse.Content, translations);
+				translations = ParseJson(revisionResponse.Content, translations);
+				translations = ParseJson(ejResponse.Content, translations);
+				translations = ParseJson(microappResponse.Content, translations);
+				translations = ParseJson(cdResponse.Content, translations);
 
 				// Check for 0
-				if (!task1Response.IsSuccess)
+				if (!psResponse.IsSuccess)
 				{
 				   // Each failed source is retried exactly once, one at a time, after all first
 				   // results have been merged. A second failure is parsed and kept as is.
-				   task1 = _webService.SendGetRequest<FSSelectorPSi18nTranslationModelResponse>(twoLetterISOLanguageName);
-				   task1Response = await task1;
+				   psTask = _webService.SendGetRequest<FSSelectorPSi18nTranslationModelResponse>(twoLetterISOLanguageName);
+				   psResponse = await psTask;
 
-				   translations = ParseJson(task1Response.Content, translations);
+				   translations = ParseJson(psResponse.Content, translations);
 				}
 
 				// Check for 1
-				if (!task2Response.IsSuccess)
+				if (!questionsResponse.IsSuccess)
 				{
-					task2 = _webService.SendGetRequest<FSSelectorPSQuestionsi18nTranslationModelResponse>(twoLetterISOLanguageName);
-					task2Response = await task2;
+					questionsTask = _webService.SendGetRequest<FSSelectorPSQuestionsi18nTranslationModelResponse>(twoLetterISOLanguageName);
+					questionsResponse = await questionsTask;
 
-					translations = ParseJson(task2Response.Content, translations);
+					translations = ParseJson(questionsResponse.Content, translations);
 				}
 
 				// Check for 2
-				if (!task3Response.IsSuccess)
+				if (!revisionResponse.IsSuccess)
 				{
-					task3 = _webService.SendGetRequest<FSSelectorPSRevisioni18nTranslationModelResponse>(twoLetterISOLanguageName);
-					task3Response = await task3;
+					revisionTask = _webService.SendGetRequest<FSSelectorPSRevisioni18nTranslationModelResponse>(twoLetterISOLanguageName);
+					revisionResponse = await revisionTask;
 
-				   translations = ParseJson(task3Response.Content, translations);
+				   translations = ParseJson(revisionResponse.Content, translations);
 				}
 
 				// Check for 3
-				if (!task4Response.IsSuccess)
+				if (!ejResponse.IsSuccess)
 				{
-				   task4 = _webService.SendGetRequest<FSSelectorPSEJ18nTranslationModelResponse>(twoLetterISOLanguageName);
-				   task4Response = await task4;
+				   ejTask = _webService.SendGetRequest<FSSelectorPSEJ18nTranslationModelResponse>(twoLetterISOLanguageName);
+				   ejResponse = await ejTask;
 
-				   translations = ParseJson(task4Response.Content, translations);
+				   translations = ParseJson(ejResponse.Content, translations);
 				}
 
 				// Check for 4
-				if (!task5Response.IsSuccess)
+				if (!microappResponse.IsSuccess)
 				{
-					task5 = _webService.SendGetRequest<FSSelectorMicroappClientTranslationModel>(twoLetterISOLanguageName);
-					task5Response = await task5;
+					microappTask = _webService.SendGetRequest<FSSelectorMicroappClientTranslationModel>(twoLetterISOLanguageName);
+					microappResponse = await microappTask;
 
-					translations = ParseJson(task5Response.Content, translations);
+					translations = ParseJson(microappResponse.Content, translations);
 				}
 
 				// Check for 5
-				if (!task6response.IsSuccess)
+				if (!cdResponse.IsSuccess)
 				{
-					task6 = _webService.SendGetRequest<FSSelectorCDi18nTranslationModelResponse>(twoLetterISOLanguageName);
-					task6response = await task6;
+					cdTask = _webService.SendGetRequest<FSSelectorCDi18nTranslationModelResponse>(twoLetterISOLanguageName);
+					cdResponse = await cdTask;
 
-					translations = ParseJson(task6response.Content, translations);
+					translations = ParseJson(cdResponse.Content, translations);
 				}
 
 				return translations;

@@ -17,8 +17,7 @@ namespace Pelvilix.MVVM.Converters
                 return true;
             }
 
-            var res = (bool)value;
-            return res;
+            return (bool)value;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

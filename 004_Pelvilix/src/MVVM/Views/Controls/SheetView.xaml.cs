@@ -177,16 +177,12 @@ namespace Pelvilix.MVVM.Views.Controls
                     switch (Position)
                     {
                         case enPosition.Right:
-                            var t3 = startedX + e.TotalX;
-
-                            frame.TranslationX = t3;
+                            frame.TranslationX = startedX + e.TotalX;
 
                             break;
                         case enPosition.Bottom:
 
-                            var t2 = startedY + e.TotalY;
-
-                            frame.TranslationY = t2;
+                            frame.TranslationY = startedY + e.TotalY;
 
                             break;
                     }

@@ -208,14 +208,10 @@ namespace VelvaVan.Standard.Models.App.Entities
             {
                 if (!string.IsNullOrEmpty(ProfessionalServicesIdsColumn))
                 {
-                    var ids = JsonConvert.DeserializeObject<IList<Guid>>(ProfessionalServicesIdsColumn);
-                    if (ids == null)
-                        return null;
-                    return ids;
+                    return JsonConvert.DeserializeObject<IList<Guid>>(ProfessionalServicesIdsColumn);
                 }
 
-                IList<Guid> guids = new List<Guid>();
-                return guids;
+                return new List<Guid>();
             }
             // Assigning null is ignored, so the column cannot be cleared this way. Assign an empty
             // list instead, which stores "[]".
@@ -295,8 +291,7 @@ namespace VelvaVan.Standard.Models.App.Entities
 
             if (allLevels != null && allLevels.Any())
             {
-                var l = allLevels.FirstOrDefault(x => x.Solutions.Any(y => y.ID == solution.ID));
-                return l ?? null;
+                return allLevels.FirstOrDefault(x => x.Solutions.Any(y => y.ID == solution.ID));
             }
 
             return null;

@@ -147,8 +147,7 @@ namespace VelvaVan.Standard.Models.App.Entities
         {
             get
             {
-                var wfr = WorkflowRegion;
-                switch (wfr)
+                switch (WorkflowRegion)
                 {
                     case "DE":
                         return enWorkflowRegionType.E3Selector;

@@ -87,9 +87,9 @@ namespace VelvaVan.Standard.Models.App.Entities.ProfessionalServices
                 // Despite the property name, the hash is SHA-256 in lower-case hex with "-1"
                 // appended, so it is 64 characters plus the suffix. Setting null content makes
                 // ComputeHash throw.
-                using (SHA256 mds = SHA256.Create())
+                using (SHA256 sha256 = SHA256.Create())
                 {
-                    Md5Hash = BitConverter.ToString(mds.ComputeHash(_content)).Replace("-", "").ToLowerInvariant() + "-1";
+                    Md5Hash = BitConverter.ToString(sha256.ComputeHash(_content)).Replace("-", "").ToLowerInvariant() + "-1";
                 }
             }
         }
