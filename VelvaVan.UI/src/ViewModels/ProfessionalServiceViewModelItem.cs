@@ -262,53 +262,8 @@ namespace VelvaVan.UI.ViewModels
                 this._translateExtensionService.Translate("solution.by", false, false),
                 requesterLabel
             });
-            this.Status = base.Model.Status;
-            this.StatusText = this.GetStatusTranslation(model.Status);
-            // Needs Status already set on the model; WidthPercentOfScreen depends on the status
-            // and the UI language.
-            this.SetWidthPercentByStatus();
-            // Every action flag below depends on IsVisible, so this assignment must come before
-            // them.
-            base.IsVisible = model.IsCommentsAndDocumentsCanBeWatch();
+            this.FillStatusAndActions(model);
             base.IsBusy = this._synchronizationService.IsItemBeingInSynchronization(model);
-            // Duplicate is shown for every EJ request, but for curtain wall requests only once
-            // they are COMPLETE or RECEIVED.
-            this.IsDuplicateVisible = (base.IsVisible && (model.ProfessionalServiceType == enProfessionalServicesType.EJ || (model.ProfessionalServiceType == enProfessionalServicesType.CurtainWall && (model.Status == enProfessionalServiceStatus.Complete || model.Status == enProfessionalServiceStatus.Received))));
-            // Resend applies only to EXTERNAL_ERROR requests of the EJ, curtain wall or LBS types.
-            this.IsResendVisible = (base.IsVisible && (model.ProfessionalServiceType == enProfessionalServicesType.EJ || model.ProfessionalServiceType == enProfessionalServicesType.CurtainWall || model.ProfessionalServiceType == enProfessionalServicesType.LBS) && model.Status == enProfessionalServiceStatus.ExternalError);
-            bool isReviseVisible;
-            // Revise needs a completed, duplicable request whose project is either absent or still
-            // in editing.
-            if (this.IsDuplicateVisible && model.Status == enProfessionalServiceStatus.Complete)
-            {
-                Project projectInstance = model.ProjectInstance;
-                isReviseVisible = (projectInstance == null || projectInstance.Editing);
-            }
-            else
-            {
-                isReviseVisible = false;
-            }
-            this.IsReviseVisible = isReviseVisible;
-            bool isCopyVisible;
-            // A completed EJ request can always be copied; any other completed request never can,
-            // and an unfinished one only while its project is absent or in editing.
-            if (model.Status == enProfessionalServiceStatus.Complete && model.ProfessionalServiceType == enProfessionalServicesType.EJ)
-            {
-                isCopyVisible = true;
-            }
-            else if (model.Status != enProfessionalServiceStatus.Complete)
-            {
-                Project projectInstance2 = model.ProjectInstance;
-                isCopyVisible = (projectInstance2 == null || projectInstance2.Editing);
-            }
-            else
-            {
-                isCopyVisible = false;
-            }
-            this.IsCopyVisible = isCopyVisible;
-            // The comments button and the duplicate button are mutually exclusive, so a row never
-            // shows both.
-            this.IsCommentsVisible = (!this.IsDuplicateVisible && model.IsCommentsAndDocumentsCanBeWatch());
             // Rows that are still syncing skip loading comments; their counts arrive later through
             // the ProServiceOpenApi command.
             if (base.IsVisible && !base.IsBusy)
@@ -368,6 +323,60 @@ namespace VelvaVan.UI.ViewModels
         private Task OnOpenDocumenstCommand()
         {
             return this._navigationService.Navigate("csDocumentsCommentsView", new Tuple<ProfessionalServiceInfo, bool>(base.Model, true), true);
+        }
+
+        /// <summary>
+        /// Status text, row width and the action flags, all from the model's status, type and
+        /// project; base.Model must already be this model.
+        /// </summary>
+        private void FillStatusAndActions(ProfessionalServiceInfo model)
+        {
+            this.Status = base.Model.Status;
+            this.StatusText = this.GetStatusTranslation(model.Status);
+            // Needs Status already set on the model; WidthPercentOfScreen depends on the status
+            // and the UI language.
+            this.SetWidthPercentByStatus();
+            // Every action flag below depends on IsVisible, so this assignment must come before
+            // them.
+            base.IsVisible = model.IsCommentsAndDocumentsCanBeWatch();
+            // Duplicate is shown for every EJ request, but for curtain wall requests only once
+            // they are COMPLETE or RECEIVED.
+            this.IsDuplicateVisible = (base.IsVisible && (model.ProfessionalServiceType == enProfessionalServicesType.EJ || (model.ProfessionalServiceType == enProfessionalServicesType.CurtainWall && (model.Status == enProfessionalServiceStatus.Complete || model.Status == enProfessionalServiceStatus.Received))));
+            // Resend applies only to EXTERNAL_ERROR requests of the EJ, curtain wall or LBS types.
+            this.IsResendVisible = (base.IsVisible && (model.ProfessionalServiceType == enProfessionalServicesType.EJ || model.ProfessionalServiceType == enProfessionalServicesType.CurtainWall || model.ProfessionalServiceType == enProfessionalServicesType.LBS) && model.Status == enProfessionalServiceStatus.ExternalError);
+            bool isReviseVisible;
+            // Revise needs a completed, duplicable request whose project is either absent or still
+            // in editing.
+            if (this.IsDuplicateVisible && model.Status == enProfessionalServiceStatus.Complete)
+            {
+                Project projectInstance = model.ProjectInstance;
+                isReviseVisible = (projectInstance == null || projectInstance.Editing);
+            }
+            else
+            {
+                isReviseVisible = false;
+            }
+            this.IsReviseVisible = isReviseVisible;
+            bool isCopyVisible;
+            // A completed EJ request can always be copied; any other completed request never can,
+            // and an unfinished one only while its project is absent or in editing.
+            if (model.Status == enProfessionalServiceStatus.Complete && model.ProfessionalServiceType == enProfessionalServicesType.EJ)
+            {
+                isCopyVisible = true;
+            }
+            else if (model.Status != enProfessionalServiceStatus.Complete)
+            {
+                Project projectInstance2 = model.ProjectInstance;
+                isCopyVisible = (projectInstance2 == null || projectInstance2.Editing);
+            }
+            else
+            {
+                isCopyVisible = false;
+            }
+            this.IsCopyVisible = isCopyVisible;
+            // The comments button and the duplicate button are mutually exclusive, so a row never
+            // shows both.
+            this.IsCommentsVisible = (!this.IsDuplicateVisible && model.IsCommentsAndDocumentsCanBeWatch());
         }
 
         private Task OnShowReviewCommand()
@@ -545,16 +554,7 @@ namespace VelvaVan.UI.ViewModels
                     case enCustomCommand.PRO_SERVICE_EDITED:
                         {
                             base.Model = professionalServiceInfo;
-                            this.Status = professionalServiceInfo.Status;
-                            this.StatusText = this.GetStatusTranslation(professionalServiceInfo.Status);
-                            this.SetWidthPercentByStatus();
-                            base.IsVisible = professionalServiceInfo.IsCommentsAndDocumentsCanBeWatch();
-                            this.IsDuplicateVisible = (base.IsVisible && (professionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.EJ || (professionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.CurtainWall && (professionalServiceInfo.Status == enProfessionalServiceStatus.Complete || professionalServiceInfo.Status == enProfessionalServiceStatus.Received))));
-                            this.IsResendVisible = (base.IsVisible && (professionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.EJ || professionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.CurtainWall || professionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.LBS) && professionalServiceInfo.Status == enProfessionalServiceStatus.ExternalError);
-                            Project editedProject = professionalServiceInfo.ProjectInstance;
-                            this.IsReviseVisible = (this.IsDuplicateVisible && professionalServiceInfo.Status == enProfessionalServiceStatus.Complete && (editedProject == null || editedProject.Editing));
-                            this.IsCopyVisible = ((professionalServiceInfo.Status == enProfessionalServiceStatus.Complete && professionalServiceInfo.ProfessionalServiceType == enProfessionalServicesType.EJ) || (professionalServiceInfo.Status != enProfessionalServiceStatus.Complete && (editedProject == null || editedProject.Editing)));
-                            this.IsCommentsVisible = (!this.IsDuplicateVisible && professionalServiceInfo.IsCommentsAndDocumentsCanBeWatch());
+                            this.FillStatusAndActions(professionalServiceInfo);
                             this.NewCommentsCount = professionalServiceInfo.NewCommentsCount;
                             break;
                         }
