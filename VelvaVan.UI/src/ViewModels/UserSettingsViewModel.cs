@@ -251,7 +251,7 @@ namespace VelvaVan.UI.ViewModels
 
                 UserName = !string.IsNullOrWhiteSpace(_userService.CurrentUser.FullName) ?
                     _userService.CurrentUser.FullName :
-                    Email.Split('@').First();
+                    Email?.Split('@').First();
 
                 Items.Clear();
 
@@ -356,7 +356,6 @@ namespace VelvaVan.UI.ViewModels
                         await FillSettingsItems();
                         FillSelectedItems();
                         UpdateTranslationsProtected();
-                        _commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.HideCustomLoader);
                     }
                     catch (Exception ex)
                     {
@@ -367,6 +366,7 @@ namespace VelvaVan.UI.ViewModels
                     finally
                     {
                         IsBusy = false;
+                        _commandsBus.RaiseCommand(Pelvilix.Enums.enCommand.HideCustomLoader);
 
                         await _navigationService.PopModalAsync();
                     }
@@ -394,6 +394,7 @@ namespace VelvaVan.UI.ViewModels
         protected override async Task OnBackCommandProtected()
         {
             IsBusy = true;
+            var isLoadingPageShown = false;
 
             try
             {
@@ -406,17 +407,17 @@ namespace VelvaVan.UI.ViewModels
 
                 var subscribtion = user.UserSubscribtionInstance;
 
-                // Throws when no workflow item is selected, and that is possible because
-                // OnSelectCommandProtected can deselect the only selected item. The catch below
-                // only logs it, so no settings are saved and the environment check is skipped.
-                var selected = (Items.First(x => x.IsSelected).Model as Country);
+                // Null when no workflow item is selected, which is possible because
+                // OnSelectCommandProtected can deselect the only selected item; the region then
+                // stays as it is and the other settings are still saved.
+                var selected = (Items.FirstOrDefault(x => x.IsSelected)?.Model as Country);
 
                 var userSettings = user.UserSettings.First();
 
                 var isWorkflowRegionTypeChanged = false;
 
                 var hasChanges = false;
-                if (selected.Code != userSettings.WorkflowRegion)
+                if (selected != null && selected.Code != userSettings.WorkflowRegion)
                 {
                     isWorkflowRegionTypeChanged = true;
                     userSettings.WorkflowRegion = selected.Code;
@@ -458,6 +459,7 @@ namespace VelvaVan.UI.ViewModels
                 if (hasChanges)
                 {
                     await _navigationService.NavigateModal("csLoadingPage");
+                    isLoadingPageShown = true;
 
                     // Runs in this order: the user settings row is stored locally first, then the
                     // subscription, and then the user settings are pushed through the user
@@ -488,6 +490,10 @@ namespace VelvaVan.UI.ViewModels
             catch (Exception ex)
             {
                 ex.Log();
+
+                // A save that throws still takes the loading page away.
+                if (isLoadingPageShown)
+                    await _navigationService.PopModalAsync();
             }
             finally
             {

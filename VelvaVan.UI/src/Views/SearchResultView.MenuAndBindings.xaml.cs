@@ -69,12 +69,14 @@ namespace VelvaVan.UI.Views
             this.ProductsListView.SetBinding(
                 ItemsView.ItemsSourceProperty,
                 nameof(SearchResultViewModel.ProductsList));
+            // The filter entry shows only for a direct search that found nothing.
             this.SearchFilterEntry.SetBinding(
                 IsVisibleProperty,
-                nameof(SearchResultViewModel.IsDirectSearch));
-            this.SearchFilterEntry.SetBinding(
-                IsVisibleProperty,
-                nameof(SearchResultViewModel.IsNoResult));
+                new MultiBinding
+                {
+                    Converter = new AllTrueMultiConverter(),
+                    Bindings = { new Binding(nameof(SearchResultViewModel.IsDirectSearch)), new Binding(nameof(SearchResultViewModel.IsNoResult)) },
+                });
             // The notice shows while there is no result, and Typicalslist while there is one.
             this.NoResultsViewStack.SetBinding(
                 IsVisibleProperty,

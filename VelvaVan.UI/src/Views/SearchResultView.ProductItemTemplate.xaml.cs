@@ -25,6 +25,7 @@ namespace VelvaVan.UI.Views
             var itemTap = new TapGestureRecognizer();
             // The path "." passes the whole bound product, not one of its properties, as the tap's
             // parameter.
+            itemTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding(nameof(SearchResultViewModel.SelectedProductCommand), source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(SearchResultViewModel))));
             itemTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
 
             // The Auto columns size the image and the tick box to their content, and the Star
@@ -44,6 +45,7 @@ namespace VelvaVan.UI.Views
             root.GestureRecognizers.Add(itemTap);
 
             var imageTap = new TapGestureRecognizer();
+            imageTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding(nameof(SearchResultViewModel.SelectedProductCommand), source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(SearchResultViewModel))));
             imageTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
 
             // With AspectFill the picture can be larger than the frame, so clipping keeps the
@@ -57,6 +59,7 @@ namespace VelvaVan.UI.Views
             imageFrame.Content = image;
 
             var textTap = new TapGestureRecognizer();
+            textTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding(nameof(SearchResultViewModel.SelectedProductCommand), source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(SearchResultViewModel))));
             textTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
 
             var textLayout = new StackLayout { VerticalOptions = LayoutOptions.Center };

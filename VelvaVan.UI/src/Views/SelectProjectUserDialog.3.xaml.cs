@@ -5,7 +5,6 @@ using Pelvilix.MVVM.Views.Controls;
 
 namespace VelvaVan.UI.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SelectProjectUserDialog : BaseApplicationPage<SelectProjectUserDialogViewModel>, ISelectProjectUserDialogView
     {
     }

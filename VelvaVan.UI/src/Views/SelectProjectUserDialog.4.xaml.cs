@@ -7,7 +7,6 @@ namespace VelvaVan.UI.Views
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
 
-    [XamlFilePath("Views/Projects/SelectProjectUserDialog.xaml")]
     public partial class SelectProjectUserDialog : BaseApplicationPage<SelectProjectUserDialogViewModel>, ISelectProjectUserDialogView
     {
     }

@@ -12,7 +12,6 @@ using VelvaVan.UI.ViewModels.Base;
 
 namespace VelvaVan.UI.Views
 {
-    [XamlFilePath("Views/Projects/SelectProjectUserDialog.xaml")]
     public partial class SelectProjectUserDialog : BaseApplicationPage<SelectProjectUserDialogViewModel>, ISelectProjectUserDialogView, Pelvilix.Services.Contracts.IView
     {
         private sealed partial class ProjectItemTemplate

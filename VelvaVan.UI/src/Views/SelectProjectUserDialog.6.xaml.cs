@@ -5,7 +5,6 @@ using Pelvilix.Services.Contracts;
 
 namespace VelvaVan.UI.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SelectProjectUserDialog : BaseApplicationPage<SelectProjectUserDialogViewModel>, ISelectProjectUserDialogView, IView
     {
     }

@@ -4,7 +4,9 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Pelvilix.Enums;
+using Pelvilix.Services.Contracts;
 using VelvaVan.Core.Models.App.Arguments;
+using VelvaVan.Standard.Models.App.Entities;
 using VelvaVan.Standard.Models.App.Enums;
 using VelvaVan.UI.ViewModels;
 using Xamarin.Essentials;
@@ -342,6 +344,13 @@ namespace VelvaVan.Tests.UI
             Backend.Server.State.Tickets.First(x => x.Name == "East facade perimeter joint").State = "received";
             app.Screen.Tap("csRefresh");
             app.Screen.WaitFor("East facade perimeter joint | project_page.tickets.state.ej.Received");
+
+            // A refresh whose project requests fail on the server keeps the projects on the phone.
+            var store = global::Pelvilix.Services.DependencyService.Instance.Get<IDomainEntitiesService>();
+            var stored = app.Invoke(() => store.GetItemsWithoutChildrenAsync<Project>().Result.Count);
+            Backend.Server.State.Workspace.Projects = null;
+            app.Screen.Tap("csRefresh");
+            Assert.Equal(stored, app.Invoke(() => store.GetItemsWithoutChildrenAsync<Project>().Result.Count));
         }
 
         /// <summary>

@@ -336,7 +336,7 @@ namespace VelvaVan.Tests.UI
             Assert.Equal("initial", ticket.State);
         }
 
-        private static System.Collections.Generic.IEnumerable<Element> Descendants(Element element)
+        internal static System.Collections.Generic.IEnumerable<Element> Descendants(Element element)
         {
             return new[] { element }.Concat(((IElementController)element).LogicalChildren.SelectMany(Descendants));
         }

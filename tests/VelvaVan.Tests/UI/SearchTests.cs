@@ -175,6 +175,12 @@ namespace VelvaVan.Tests.UI
             Assert.Contains("FireSeal WS 200 Wrap Strip", screen);
             Assert.DoesNotContain("FireSeal IS 100", screen);
             Assert.Contains("WL-1102", screen);
+
+            // Nothing found for a guided search shows no filter entry: that is the direct search's.
+            app.Screen.Tap("1");
+            app.Screen.Tap("Start over");
+            app.Screen.WaitFor("(SearchPage)");
+            Assert.DoesNotContain("] entry", GuidedSearchResults(app, "900", "== SearchResultView =="));
         }
 
         /// <summary>
@@ -288,6 +294,27 @@ namespace VelvaVan.Tests.UI
             Assert.Equal("WL-1101", solution.Typicals.Single().Details.ExternalId);
             Assert.Equal(System.Guid.Empty, Backend.Server.State.Workspace.Hierarchy.Single(x => x.Id == solution.IdJson).ParentId);
             Assert.Contains(Get<ISolutionService>().GetUnAssignedSolutions().Result.Model, x => x.ID == solution.IdJson && x.name == "WL-1101");
+
+            // Saved again as the network drops with the tap on Save, it is kept on the phone alone.
+            app.Screen.Tap("tab csAddFSSystems");
+            app.Screen.Tap(Target(app.Screen.WaitFor("WL-1101"), "check box: off"));
+            app.Screen.WaitFor("Save solutions (1)");
+            app.Screen.Tap(Next(app.Screen.Read()));
+            app.Screen.WaitFor("Unassigned");
+            app.Screen.Tap("csSaveUnassigned");
+            var stored = app.Invoke(() => Get<IDomainEntitiesService>().GetItemsWithoutChildrenAsync<Solution>(x => x.name == "WL-1101").Result.Count);
+            app.Invoke(() =>
+            {
+                var save = RequestWizardTests.Descendants(app.Screen.Page).OfType<Xamarin.Forms.Button>().Single(x => x.AutomationId == "csOk");
+                Xamarin.Essentials.Connectivity.NetworkAccess = Xamarin.Essentials.NetworkAccess.None;
+                save.Command.Execute(null);
+                return 0;
+            });
+            var saved = stored;
+            for (var i = 0; i < 50 && saved == stored; i++, Thread.Sleep(100))
+                saved = app.Invoke(() => Get<IDomainEntitiesService>().GetItemsWithoutChildrenAsync<Solution>(x => x.name == "WL-1101").Result.Count);
+            Assert.Equal(stored + 1, saved);
+            Assert.Equal(seeded + 1, Backend.Server.State.Workspace.Solutions.Count);
         }
 
         /// <summary>

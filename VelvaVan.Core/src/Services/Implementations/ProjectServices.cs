@@ -78,8 +78,9 @@ namespace VelvaVan.Services.Implementations
             var projectResponse = await taskRequest;
             var existedLocallyProject = await taskExistedLocallyProject;
 
-            // The server copy, when it exists, replaces the stored one; a missing server copy
-            // means the project is gone and the local row is removed.
+            // The server copy, when it exists, replaces the stored one; a project the server no
+            // longer finds (NotFound) is gone and its local row is removed, while a request that
+            // failed otherwise keeps it.
             if (projectResponse.Model != null)
             {
                 // keep unreaded flag
@@ -91,9 +92,8 @@ namespace VelvaVan.Services.Implementations
             }
             else
             {
-                // existedLocallyProject is handed to the delete as it came back from the local
-                // store, which may be null when the project was never stored.
-                await _domainEntitiesService.DeleteItemAsync(existedLocallyProject);
+                if (existedLocallyProject != null && projectResponse.Exception?.StatusCode == HttpStatusCode.NotFound)
+                    await _domainEntitiesService.DeleteItemAsync(existedLocallyProject);
                 result.IsSuccess = false;
                 result.Model = null;
                 return result;
@@ -117,7 +117,7 @@ namespace VelvaVan.Services.Implementations
             var locallProjects = await taskExistedLocallyProjects;
 
             // An empty server list skips the save, but the deletion step below still runs and then
-            // removes every local project.
+            // removes every local project; a failed request deletes nothing.
             if (projectsResponse.Model != null && projectsResponse.Model.Data.Any())
             {
                 // Each server project takes over the unread flag of the local project with the
@@ -127,19 +127,18 @@ namespace VelvaVan.Services.Implementations
             }
 
             // With no model or no data the ID set is empty, so every local project is treated as
-            // removed on the server. A failed request therefore clears the local project list.
+            // removed on the server; the deletion below therefore runs only for a listed answer.
             var actualProjectIds = projectsResponse.Model == null || projectsResponse.Model.Data == null ? new List<Guid>() : projectsResponse.Model.Data.Select(x => x.ID);
             // Local projects whose IDs are not in the server list are stale and get deleted with
             // their levels, services and solutions.
             var projectsToDelete = locallProjects.Where(x => !actualProjectIds.Contains(x.ID));
-            if (projectsToDelete != null && projectsToDelete.Any())
+            if (projectsResponse.IsValid() && projectsResponse.Model.Data != null && projectsToDelete != null && projectsToDelete.Any())
             {
                 await DeleteProjectsLocally(projectsToDelete);
             }
 
             result.IsSuccess = projectsResponse.IsSuccess;
-            // The list is sorted newest first by CreatedAt. A null Model gives a null result even
-            // though the deletion above has already run.
+            // The list is sorted newest first by CreatedAt. A null Model gives a null result.
             result.Model = projectsResponse.Model == null ? null : projectsResponse.Model.Data.OrderByDescending(x => x.CreatedAt);
             return result;
         }
@@ -575,16 +574,19 @@ namespace VelvaVan.Services.Implementations
                     {
                         // ContinueWith with an async lambda gives a task that completes once
                         // SyncComments has started, not when it finishes, so comments may still be
-                        // loading after this method returns.
+                        // loading after this method returns. The services count as synced only
+                        // when they loaded.
+                        var isProfessionalServicesLoaded = false;
                         var professionalServicesTask = _professionalService.Value.GetAndSaveProfessionalServicesByProjectID(project, project.ProfessionalServicesIds).ContinueWith(async x =>
                         {
+                            isProfessionalServicesLoaded = x.Result.IsSuccess;
                             await SyncComments(project, isShouldRegisterForSynchronization, cancellationToken, isSyncEvenIfProjectHasUnRead);
                         });
 
                         if (isOnlyProfessionalServices)
                         {
                             await professionalServicesTask;
-                            project.IsProfessionalServicesSynced = true;
+                            project.IsProfessionalServicesSynced = isProfessionalServicesLoaded;
                             _cacheService.AddOrUpdate(project);
                             _synchronizationService.UnRegisterFromSynchronization(project);
                             return project;
@@ -601,12 +603,12 @@ namespace VelvaVan.Services.Implementations
                         else if (project.IsSolutionsSynced)
                         {
                             await professionalServicesTask;
-                            project.IsProfessionalServicesSynced = true;
+                            project.IsProfessionalServicesSynced = isProfessionalServicesLoaded;
                         }
                         else
                         {
                             await Task.WhenAll(professionalServicesTask, SyncSolutions(project));
-                            project.IsProfessionalServicesSynced = true;
+                            project.IsProfessionalServicesSynced = isProfessionalServicesLoaded;
                         }
                     }
                     else if (project.IsLightSynced && !project.IsSolutionsSynced && !isOnlyProfessionalServices)
@@ -626,7 +628,7 @@ namespace VelvaVan.Services.Implementations
                     if (!project.IsSolutionsSynced)
                     {
                         await SyncSolutions(project);
-                        project.IsSynced = true;
+                        project.IsSynced = project.IsSolutionsSynced;
                     }
                 }
 

@@ -544,7 +544,7 @@ namespace VelvaVan.Services.Implementations
             }
             else
             {
-                tasks = await Task.WhenAll(typicals.Select(x => SaveSolutionToDatabase(x, isJALLALIARegion, optionIds)));
+                tasks = await Task.WhenAll(typicals.Select(x => SaveSolutionToDatabase(x, isJALLALIARegion, optionIds, isSaveToWeb: false)));
             }
 
             _commandsBusService.RaiseCommand(enCommand.HideWaitingDialog, null);
@@ -955,10 +955,10 @@ namespace VelvaVan.Services.Implementations
             return result;
         }
 
-        private async Task<Tuple<bool, string>> SaveSolutionToDatabase(Typical typical, bool isJALLALIAVersion, List<int> optionIds = null)
+        private async Task<Tuple<bool, string>> SaveSolutionToDatabase(Typical typical, bool isJALLALIAVersion, List<int> optionIds = null, bool isSaveToWeb = true)
         {
             var solutionsModelObj = GenerateSolutionFromTypical(typical);
-            var state = await SaveUnAssignedSolution(solutionsModelObj, typical, isJALLALIAVersion, optionIds, isSaveToWeb: true);
+            var state = await SaveUnAssignedSolution(solutionsModelObj, typical, isJALLALIAVersion, optionIds, isSaveToWeb);
 
             return new Tuple<bool, string>(state, solutionsModelObj.name);
         }

@@ -200,14 +200,14 @@ namespace VelvaVan.Standard.Models.Web.Requests
 		#region Public Properties
 
 		/// <summary>
-		/// The getter returns only the text entries, so options stored as ints are left out, e.g.
-		/// after setting ["5","a"] it returns ["a"].
+		/// The getter returns every entry as text, so options stored as ints come back as they were
+		/// set, e.g. after setting ["5","a"] it returns ["5","a"].
 		/// </summary>
 		public IList<string> SelectedOptions
 		{
 			get
 			{
-				return SelectedOptionsJSON.OfType<string>().ToList();
+				return SelectedOptionsJSON.Select(x => x.ToString()).ToList();
 			}
 			set
 			{
