@@ -92,7 +92,7 @@ namespace VelvaVan.Services.Implementations
             }
             else
             {
-                if (existedLocallyProject != null && projectResponse.Exception?.StatusCode == HttpStatusCode.NotFound)
+                if (projectResponse.Exception?.StatusCode == HttpStatusCode.NotFound)
                     await _domainEntitiesService.DeleteItemAsync(existedLocallyProject);
                 result.IsSuccess = false;
                 result.Model = null;
